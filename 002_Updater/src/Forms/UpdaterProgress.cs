@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+
+namespace Updater.Forms
+{
+    public partial class UpdaterProgress : Form
+    {
+        Logger _logger = null;
+        string _product = "ft";
+
+        public UpdaterProgress(string[] args)
+        {
+            InitializeComponent();
+            if (args.Length > 0)
+            {
+                foreach (string arg in args)
+                {
+                    if (arg == "ft")
+                    {
+                        _product = arg;
+                        break;
+                    }
+                    else if (arg == "mt")
+                    {
+                        _product = arg;
+                        break;
+                    }
+                }
+            }
+
+            _logger = new Logger(Path.Combine(Application.StartupPath, "UpdateLogs.txt"));
+        }
+
+        private void BtnClose_MouseEnter(object sender, EventArgs e)
+        {
+            btnClose.Image = Properties.Resources.CloseMouseEnter;
+        }
+        private void BtnClose_MouseLeave(object sender, EventArgs e)
+        {
+            btnClose.Image = Properties.Resources.CloseMouseLeave;
+        }
+
+        private void btnClose_Click(object sender, EventArgs e)
+        {
+            if (MessageBox.Show("Do you want to close and cancel updating?", "Are you sure?", MessageBoxButtons.YesNo,
+                MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+            {
+                Close();
+            }
+        }
+
+        private void UpdaterProgress_Shown(object sender, EventArgs e)
+        {
+            var updater = new Updater(_product, "Update", _logger);
+            updater.ProgressValueChanged += Updater_ProgressValueChanged;
+            updater.CurrentOperationChanged += Updater_CurrentOperationChanged;
+            updater.UpdateCompleted += () => Application.Exit();
+            updater.Update();
+        }
+
+        private void Updater_CurrentOperationChanged(string currentOperation)
+        {
+            this.Invoke(new Action(() => lbCurrentOperationValue.Text = currentOperation));
+            Application.DoEvents();
+        }
+
+        private void Updater_ProgressValueChanged(int progressValue)
+        {
+            this.Invoke(new Action(() => mainProgressBar.Value = progressValue));
+            Application.DoEvents();
+        }
+    }
+}

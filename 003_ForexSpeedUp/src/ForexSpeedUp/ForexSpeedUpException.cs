@@ -1,0 +1,15 @@
+namespace ForexSpeedUp
+{
+	using System;
+
+	public class ForexSpeedUpException : Exception
+	{
+		/// <summary>
+		/// Every construction is logged, even if the exception is later caught.
+		/// </summary>
+		public ForexSpeedUpException(string message): base(message)
+		{
+			Logger.Instance.WriteMessage(message);
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace ForexSpeedUp.KeyService {
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.3056.0")]
+    public delegate void GetKeyCompletedEventHandler(object sender, GetKeyCompletedEventArgs e);
+}
