@@ -42,6 +42,16 @@ namespace OrdersEngine
             }
             
         }
+        /// <summary>
+        /// Reads the value as the exe's config file holds it now, so a value saved in this run is
+        /// seen at once (Mono neither refreshes nor writes ConfigurationManager.AppSettings).
+        /// </summary>
+        private static string GetParameterValue(string parameterName)
+        {
+            var setting = ConfigurationManager.OpenExeConfiguration(System.Windows.Forms.Application.ExecutablePath).AppSettings.Settings[parameterName];
+            return setting == null ? null : setting.Value;
+        }
+
         private void RemoveParameterFromConfig(string parameterName)
         {
             // Opens the exe's own config file, so saving writes to the file next to the
@@ -159,13 +169,13 @@ namespace OrdersEngine
                 int count = 0;
                 // A missing or non-numeric count leaves count at 0, which drops into the old
                 // single-key migration below.
-                if (int.TryParse(ConfigurationManager.AppSettings.Get(MtFolderCountParameterName), out count))
+                if (int.TryParse(GetParameterValue(MtFolderCountParameterName), out count))
                 {
                     for (int i = 0; i < count; i++)
                     {
                         try
                         {
-                            string mtpath = ConfigurationManager.AppSettings.Get(MtFolderParameterName+i);
+                            string mtpath = GetParameterValue(MtFolderParameterName+i);
                             // Empty or missing numbered entries are skipped, so the list can be
                             // shorter than the stored count. Later indexes then shift down, for
                             // example count 3 with entry 1 empty gives [path0, path2].
@@ -188,7 +198,7 @@ namespace OrdersEngine
                 if (count == 0)
                 {
                     // попытка считать и сконвертировать из старого формата
-                    string oldPath = ConfigurationManager.AppSettings.Get(MtFolderParameterName);
+                    string oldPath = GetParameterValue(MtFolderParameterName);
                     if (oldPath != null)
                     {
                         if (oldPath.Length > 0)
@@ -210,16 +220,13 @@ namespace OrdersEngine
                 {
                     try
                     {
-                        // Sets the in-memory value too, so readers in this session see it even
-                        // before RefreshSection. The count is written first so the getter knows
-                        // how many numbered keys to read.
-                        ConfigurationManager.AppSettings.Set(MtFolderCountParameterName, value.Count.ToString());
+                        // The count is written first so the getter knows how many numbered keys
+                        // to read.
                         SetParameterValue(MtFolderCountParameterName, value.Count.ToString());
                         // Numbered keys past the new count are left in the file. They are ignored
                         // only because the getter stops at the count.
                         for (int i = 0; i < value.Count; i++)
                         {
-                            ConfigurationManager.AppSettings.Set(MtFolderParameterName+i, value[i]);
                             SetParameterValue(MtFolderParameterName + i, value[i]);                            
                         }
 
@@ -242,7 +249,7 @@ namespace OrdersEngine
             {
                // Boolean.Parse accepts only "True" or "False", ignoring case and surrounding
                // spaces. Any other non-empty text throws FormatException out of this getter.
-               string text  = ConfigurationManager.AppSettings.Get(IsForexWebCopierParameterName);
+               string text  = GetParameterValue(IsForexWebCopierParameterName);
                if (!String.IsNullOrEmpty(text))
                     return Boolean.Parse(text);
                 else
@@ -250,7 +257,6 @@ namespace OrdersEngine
             }
             set
             {
-                ConfigurationManager.AppSettings.Set(IsForexWebCopierParameterName,value.ToString());
                 SetParameterValue(IsForexWebCopierParameterName, value.ToString()); 
             }
         }
