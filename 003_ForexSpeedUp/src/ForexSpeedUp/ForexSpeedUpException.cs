@@ -1,6 +1,7 @@
 namespace ForexSpeedUp
 {
 	using System;
+	using ForexTesterSoftware.Lib;
 
 	public class ForexSpeedUpException : Exception
 	{

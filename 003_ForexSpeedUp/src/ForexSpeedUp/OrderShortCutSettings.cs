@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using ForexBase;
-using ForexSpeedUpLib.Logic;
 
 namespace ForexSpeedUp {
 	public class OrderShortCutSettings {

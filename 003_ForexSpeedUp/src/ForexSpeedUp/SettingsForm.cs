@@ -7,8 +7,8 @@ using System.Windows.Forms;
 using ForexSpeedUp.Installation;
 using ForexSpeedUp.Mt4Communication;
 using ForexSpeedUp.UserControls;
-using NorraLio.Lib;
-using NorraLio.Lib.UserControls;
+using ForexTesterSoftware.Lib;
+using ForexTesterSoftware.Lib.UserControls;
 using OrdersEngine;
 
 namespace ForexSpeedUp

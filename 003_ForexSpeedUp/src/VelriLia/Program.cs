@@ -1,6 +1,6 @@
-using VelriLia.Forms;
-using VelriLia.Interfaces;
-using VelriLia.Mt4Communication;
+using ForexSpeedUp.Forms;
+using ForexSpeedUp.Interfaces;
+using ForexSpeedUp.Mt4Communication;
 using ForexTesterSoftware.Lib;
 using System;
 using System.Diagnostics;
@@ -10,7 +10,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
-namespace VelriLia {
+namespace ForexSpeedUp {
     /// <summary>
     /// Start-up sequence. The order of steps matters: pending file moves, the update check, then
     /// registration, the hidden connection form, the managers and finally the main window.

@@ -1,4 +1,4 @@
-namespace VelriLia {
+namespace ForexSpeedUp {
     /// <summary>
     /// Lazily created singleton. ShowMessage blocks the calling thread until the user closes the
     /// box.

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-namespace VelriLia {
+namespace ForexSpeedUp {
     /// <summary>
     /// Lazily created singleton.
     /// </summary>

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace VelriLia {
+namespace ForexSpeedUp {
     /// <summary>
     /// Order settings for one currency pair. TakeProfit, StopLoss and EntryPrice are prices, while
     /// the *Pips members are pip counts. Nothing here keeps the order-kind flags mutually

@@ -3,7 +3,7 @@ using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 
-namespace VelriLia
+namespace ForexSpeedUp
 {
     /// <summary>
     /// Each entry is written as

@@ -18,7 +18,7 @@ namespace ForexSpeedUp.Forms
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FirstLaunchForm));
             this.btnContinue = new System.Windows.Forms.Button();
             this.lbChooseYourPlatform = new System.Windows.Forms.Label();
-            this.CBTradingPlatform = new NorraLio.Lib.UserControls.MtFoldersUc();
+            this.CBTradingPlatform = new ForexTesterSoftware.Lib.UserControls.MtFoldersUc();
             this.SuspendLayout();
             // 
             // btnContinue
@@ -53,10 +53,10 @@ namespace ForexSpeedUp.Forms
             this.CBTradingPlatform.Location = new System.Drawing.Point(16, 40);
             this.CBTradingPlatform.Margin = new System.Windows.Forms.Padding(0);
             this.CBTradingPlatform.Name = "CBTradingPlatform";
-            this.CBTradingPlatform.Platform = NorraLio.Lib.TradingPlatform.Mt4;
+            this.CBTradingPlatform.Platform = ForexTesterSoftware.Lib.TradingPlatform.Mt4;
             this.CBTradingPlatform.Size = new System.Drawing.Size(350, 68);
             this.CBTradingPlatform.TabIndex = 0;
-            this.CBTradingPlatform.MtFolderValidChanged += new NorraLio.Lib.UserControls.MtFoldersUc.MtFolderValidChangedDelegate(this.CBTradingPlatform_MtFolderValidChanged);
+            this.CBTradingPlatform.MtFolderValidChanged += new ForexTesterSoftware.Lib.UserControls.MtFoldersUc.MtFolderValidChangedDelegate(this.CBTradingPlatform_MtFolderValidChanged);
             // 
             // FirstLaunchForm
             // 
@@ -80,7 +80,7 @@ namespace ForexSpeedUp.Forms
             this.ResumeLayout(false);
         }
 
-        private NorraLio.Lib.UserControls.MtFoldersUc CBTradingPlatform;
+        private ForexTesterSoftware.Lib.UserControls.MtFoldersUc CBTradingPlatform;
         private System.Windows.Forms.Button btnContinue;
         private System.Windows.Forms.Label lbChooseYourPlatform;
     }

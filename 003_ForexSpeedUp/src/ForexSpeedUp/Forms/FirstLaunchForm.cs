@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using NorraLio.Lib;
+using ForexTesterSoftware.Lib;
 
 namespace ForexSpeedUp.Forms
 {

@@ -10,7 +10,6 @@ using CommonLib.UI;
 using ForexSpeedUp.FTWorkers;
 using ForexSpeedUp.Installation;
 using ForexSpeedUp.KeyService;
-using ForexSpeedUp.MTConnector;
 using ForexSpeedUp.UserControls;
 using Microsoft.Win32;
 using ForexTesterSoftware.Lib;

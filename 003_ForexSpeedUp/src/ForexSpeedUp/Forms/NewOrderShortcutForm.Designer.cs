@@ -15,7 +15,7 @@ namespace ForexSpeedUp.Forms
         private Button btnAddOrderShortcut;
         private FlowLayoutPanel flowLayoutPanel1;
         private Panel panelLimitStop;
-        private NorraLio.Lib.UserControls.ValutePairTextBox valutePairTextBox1;
+        private ForexTesterSoftware.Lib.UserControls.ValutePairTextBox valutePairTextBox1;
         private TableLayoutPanel tableLayoutPanel1;
         private Panel panelPipsExactLot;
         private TableLayoutPanel tableLayoutPanel2;
@@ -49,7 +49,7 @@ namespace ForexSpeedUp.Forms
             this.btnAddOrderShortcut = new System.Windows.Forms.Button();
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
             this.panelLimitStop = new System.Windows.Forms.Panel();
-            this.valutePairTextBox1 = new NorraLio.Lib.UserControls.ValutePairTextBox();
+            this.valutePairTextBox1 = new ForexTesterSoftware.Lib.UserControls.ValutePairTextBox();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.panelPipsExactLot = new System.Windows.Forms.Panel();
             this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ForexSpeedUp.Properties;
-using SettingsLib;
 using ForexTesterSoftware.Lib;
 using ForexTesterSoftware.Lib.UserControls;
 

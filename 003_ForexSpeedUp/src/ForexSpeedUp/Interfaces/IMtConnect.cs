@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using OrdersEngine;
-using ForexTesterSoftware.Lib.Utils;
+using static ForexTesterSoftware.Lib.Utils;
 
 namespace ForexSpeedUp.Interfaces
 {

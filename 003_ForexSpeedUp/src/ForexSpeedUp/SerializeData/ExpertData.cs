@@ -1,6 +1,6 @@
 using System;
 using System.Xml.Serialization;
-using NorraLio.Lib;
+using ForexTesterSoftware.Lib;
 
 namespace ForexSpeedUp.SerializeData
 {

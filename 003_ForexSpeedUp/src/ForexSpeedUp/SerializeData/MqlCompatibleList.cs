@@ -52,7 +52,7 @@ namespace ForexSpeedUp.SerializeData
 
         public override string ToString()
         {
-            return NorraLio.Lib.Utils.GetUserFriendlyListDescription(this, ", ");
+            return ForexTesterSoftware.Lib.Utils.GetUserFriendlyListDescription(this, ", ");
         }
     }
 }

@@ -1,5 +1,5 @@
-using NorraLio.Lib;
-using NorraLio.Lib.Experts.FieldTypes;
+using ForexTesterSoftware.Lib;
+using ForexTesterSoftware.Lib.Experts.FieldTypes;
 using System;
 
 namespace ForexSpeedUp.SerializeData

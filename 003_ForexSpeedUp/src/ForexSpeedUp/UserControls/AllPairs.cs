@@ -9,9 +9,6 @@ using ForexTesterSoftware.Lib;
 using ForexSpeedUp.Interfaces;
 using ForexSpeedUp.Forms;
 
-using ForexTesterSoftware.Lib.ForexTester;
-using HelperFunctions;
-using StructuresDataCollecter;
 using ForexTesterSoftware.Lib.Localizator;
 
 namespace ForexSpeedUp.UserControls

@@ -201,7 +201,7 @@ namespace ForexSpeedUp.UserControls
                 if (orderData.StopLossPips > 0) sl += pendingOffset;
                 if (orderData.TakeProfitPips > 0) tp += pendingOffset;
 
-                var toSend = new Order(opType, orderData.ValutePairName, price, orderData.Lot, sl, tp);
+                var toSend = new Order(opType, orderData.ValutePairName, price, (double)orderData.Lot, sl, tp);
                 var sender = new OrdersExecuter();
                 sender.ExecuteOrder(toSend, TradingPlatform.MetaTrader4);
             }

@@ -11,6 +11,7 @@ namespace ForexSpeedUp.UserControls
 	using ForexTesterSoftware.Lib;
 	using ForexSpeedUp.FTWorkers;
 	using ForexSpeedUp.FTWorkers.FTOrderClasses;
+	using GroupOfOrders = ForexSpeedUp.FTWorkers.FTOrderClasses.GroupOfOrders;
 
 	/// <summary>
 	/// Description of WhiteAllPairs.

@@ -7,10 +7,11 @@ using ForexSpeedUp.FTWorkers;
 using ForexSpeedUp.FTWorkers.FTOrderClasses;
 using ForexTesterSoftware.Lib;
 using ForexTesterSoftware.Lib.Localizator;
-using ForexTesterSoftware.Lib.Utils;
+using static ForexTesterSoftware.Lib.Utils;
 using OrdersEngine;
 using ForexSpeedUp.Forms;
 using ForexSpeedUp.Interfaces;
+using GroupOfOrders = ForexSpeedUp.Forms.GroupOfOrders;
 
 namespace ForexSpeedUp.UserControls
 {
@@ -266,7 +267,7 @@ namespace ForexSpeedUp.UserControls
                 if (orderData.StopLossPips > 0) stopLoss += priceOffset;
                 if (orderData.TakeProfitPips > 0) takeProfit += priceOffset;
 
-                var order = new Order(op, orderData.ValutePairName, valutePair, orderData.Lot, stopLoss, takeProfit);
+                var order = new Order(op, orderData.ValutePairName, valutePair, (double)orderData.Lot, stopLoss, takeProfit);
                 // With no folders selected, the order is built but not sent. The filter writes
                 // back into mtFolders, so folders that are gone from Config are dropped for later
                 // clicks and for GetValutePairData too.

@@ -1,4 +1,4 @@
-namespace VelriLia.KeyService {
+namespace ForexSpeedUp.KeyService {
     using System;
     
     
@@ -24,7 +24,7 @@ namespace VelriLia.KeyService {
         /// automatically.
         /// </summary>
         public KeyGen() {
-            this.Url = global::VelriLia.Properties.Settings.Default.Scalper_KeyGenService_KeyGen;
+            this.Url = global::ForexSpeedUp.Properties.Settings.Default.Scalper_KeyGenService_KeyGen;
             if ((this.IsLocalFileSystemWebService(this.Url) == true)) {
                 this.UseDefaultCredentials = true;
                 this.useDefaultCredentialsSetExplicitly = false;

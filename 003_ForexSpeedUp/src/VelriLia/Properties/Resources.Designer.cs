@@ -1,4 +1,4 @@
-namespace VelriLia.Properties {
+namespace ForexSpeedUp.Properties {
     
     
     /// <summary>
