@@ -1,0 +1,12 @@
+namespace ForexSpeedUp
+{
+    /// <summary>
+    /// How a status message is shown.
+    /// </summary>
+    public enum DisplayMessageType
+    {
+        Info,
+        Warning,
+        Error
+    }
+}
