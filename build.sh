@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Builds every part and runs or starts it under Mono (see README.md).
 #   ./build.sh test       build, then run the tests (what .ci/run calls)
+#   ./build.sh start      build, then start the stand-in terminal in run/mt and VelriLia.exe
 #   ./build.sh updater    build, then start Updater.exe mt from run/app
 set -euo pipefail
 cd "$(dirname "$0")"
@@ -11,7 +12,11 @@ BIN=bin/Debug/net48
 build() {
     dotnet build VelriLia.slnx -nologo -v q -clp:ErrorsOnly
     mkdir -p run/app "$APPDATA"
-    cp -r 002_Updater/$BIN/. run/app/
+    # The programs' own config files are kept once there: they hold what the programs saved.
+    for part in 003_ForexSpeedUp 002_Updater; do
+        cp -n $part/$BIN/*.exe.config run/app/
+        cp -r $(ls -d $part/$BIN/* | grep -v '\.exe\.config$') run/app/
+    done
 }
 
 # On a display when there is one, else on a virtual one.
@@ -26,11 +31,21 @@ case "${1:-test}" in
         cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* tests/$BIN/
         xvfb-run -a mono tests/$BIN/xunit.console.exe tests/$BIN/Tests.dll
         ;;
+    start)
+        build
+        # A terminal folder made from the stand-in: terminal.exe, and quotes.txt to edit.
+        mkdir -p run/mt
+        cp stubs/Terminal/$BIN/terminal.exe run/mt/
+        cp -n stubs/Terminal/quotes.txt run/mt/
+        (cd run/mt && exec mono terminal.exe > terminal.log 2>&1) &
+        trap "kill $! 2>/dev/null" EXIT
+        cd run/app && gui mono VelriLia.exe
+        ;;
     updater)
         build
         cd run/app && gui mono Updater.exe mt
         ;;
     *)
-        echo "usage: $0 [test|updater]"; exit 2
+        echo "usage: $0 [test|start|updater]"; exit 2
         ;;
 esac

@@ -134,12 +134,23 @@ namespace ForexSpeedUp
 					SettingsForm.ApplySettingsForTradePlatform();
 					_mtPath = absPath;
 				}
-				return _mtPath;
+				// Once the folder has moved into MtFolders (see there), the first folder of the
+				// list stands for it.
+				return _mtPath.Length > 0 ? _mtPath : FirstMtFolderOrEmpty;
 			}
 			set
 			{
 				_mtPath = value;
 			}
+		}
+
+		/// <summary>
+		/// Only a folder not yet moved into MtFolders is written, so reading config.xml back does
+		/// not add the first folder to the list a second time.
+		/// </summary>
+		public bool ShouldSerializeMTFolderPath()
+		{
+			return _mtPath.Length > 0;
 		}
 
 		public string MTFolderPath2
