@@ -3,6 +3,7 @@
 #   ./build.sh test       build, then run the tests (what .ci/run calls)
 #   ./build.sh start      build, then start the stand-in terminal in run/mt and VelriLia.exe
 #   ./build.sh updater    build, then start Updater.exe mt from run/app
+#   ./build.sh feedback   build, then start the feedback form example (mails to 127.0.0.1:2525)
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
@@ -45,7 +46,11 @@ case "${1:-test}" in
         build
         cd run/app && gui mono Updater.exe mt
         ;;
+    feedback)
+        build
+        cd 001_CommonLibUI/example/$BIN && gui mono FeedbackExample.exe
+        ;;
     *)
-        echo "usage: $0 [test|start|updater]"; exit 2
+        echo "usage: $0 [test|start|updater|feedback]"; exit 2
         ;;
 esac
