@@ -5,6 +5,6 @@ namespace CommonLib.UI
     /// </summary>
     public enum FeedbackPageExpr
     {
-        Skip = 400
+        Skip = 401
     }
 }
