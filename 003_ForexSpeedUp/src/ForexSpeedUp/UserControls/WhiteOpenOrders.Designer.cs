@@ -67,6 +67,7 @@ namespace ForexSpeedUp.UserControls
             // 
             // OrdersDGV
             // 
+            this.OrdersDGV.AllowUserToAddRows = false;
             this.OrdersDGV.AllowUserToResizeRows = false;
             this.OrdersDGV.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right));
