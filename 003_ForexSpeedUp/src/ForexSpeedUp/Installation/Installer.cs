@@ -427,9 +427,7 @@ namespace ForexSpeedUp.Installation
 
                 // The terminal is launched with the expert only when it is not running at this
                 // point; a terminal that is still running keeps its current state.
-                var process = GetTradingPlatformProcess(terminalExePath);
-
-                if (process == null)
+                if (!Terminal.IsLaunched(mtFolder))
                 {
                     Logger.Instance.Log("Launch " + terminalExePath);
                     LaunchTerminalWithExpert(GetForexSpeedUpExpert(), mtFolder);
