@@ -234,10 +234,11 @@ namespace ForexTesterSoftware.Lib
         }
 
         /// <summary>
-        /// The processes that run this folder's terminal.exe: the full path of a process's main
-        /// module, or on Linux any argument of its /proc/&lt;pid&gt;/cmdline (a managed terminal.exe
-        /// runs as "mono-sgen", its exe named on the command line), equals the exe's path. Paths
-        /// are compared ignoring case; relative arguments are taken from the process's folder.
+        /// The processes that run this folder's terminal.exe: on Linux any argument of its
+        /// /proc/&lt;pid&gt;/cmdline (a managed terminal.exe runs as "mono-sgen", its exe named on the
+        /// command line; reading every main module instead takes Mono most of a second), elsewhere
+        /// the full path of its main module, equals the exe's path. Paths are compared ignoring
+        /// case; relative arguments are taken from the process's folder.
         /// </summary>
         private static List<Process> FindProcesses(string mtFolder)
         {
@@ -270,6 +271,7 @@ namespace ForexTesterSoftware.Lib
                         if (NormalizePath(full) == exePath)
                             return true;
                     }
+                    return false;
                 }
                 catch (Exception)
                 {

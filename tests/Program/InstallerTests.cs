@@ -1,0 +1,42 @@
+using System;
+using System.IO;
+using System.Xml.Linq;
+using ForexSpeedUp;
+using ForexTesterSoftware.Lib;
+using OrdersEngine;
+using Xunit;
+
+namespace Tests.Program
+{
+    [Collection("EngineConfig")]
+    public class InstallerTests
+    {
+        [Fact]
+        public void With_the_terminal_stopped_the_installer_writes_the_expert_and_its_settings_and_starts_the_terminal()
+        {
+            using (var terminal = new TerminalFolder())
+            {
+                // A terminal that has run once has its MQL4 folder.
+                Directory.CreateDirectory(Path.Combine(terminal.Folder, "MQL4"));
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "terminal.exe"), Terminal.GetTerminalExePath(terminal.Folder), true);
+                var installer = typeof(Config).Assembly.GetType("ForexSpeedUp.Installation.Installer");
+                try
+                {
+                    installer.GetMethod("InstallinMt4").Invoke(installer.GetProperty("Instance").GetValue(null), null);
+
+                    Assert.True(Terminal.IsLaunched(terminal.Folder));
+                    var settings = XDocument.Load(Path.Combine(terminal.Folder, "MQL4", "Files", "configForexSpeedUp.xml")).Root;
+                    Assert.Equal(OrdersExecuter.GetTasksFolder(terminal.Folder), settings.Element("TasksFolder").Value);
+                    Assert.True(File.Exists(Path.Combine(terminal.Folder, "MQL4", "Experts", "ForexSpeedUp.ex4")));
+                    Assert.True(File.Exists(Path.Combine(terminal.Folder, "MQL4", "Libraries", "ForexSpeedUp.dll")));
+                    // The stand-in runs in the folder: it writes its market info there.
+                    Assert.True(ProgramStart.PumpUntil(() => File.Exists(Path.Combine(Terminal.MtExpertsFilesPath(terminal.Folder), "MarketInfo.dat")), 10000));
+                }
+                finally
+                {
+                    Terminal.ShutDown(terminal.Folder);
+                }
+            }
+        }
+    }
+}
