@@ -24,7 +24,7 @@ namespace Tests.Program
                 {
                     installer.GetMethod("InstallinMt4").Invoke(installer.GetProperty("Instance").GetValue(null), null);
 
-                    Assert.True(Terminal.IsLaunched(terminal.Folder));
+                    Assert.True(ProgramStart.PumpUntil(() => Terminal.IsLaunched(terminal.Folder)));
                     var settings = XDocument.Load(Path.Combine(terminal.Folder, "MQL4", "Files", "configForexSpeedUp.xml")).Root;
                     Assert.Equal(OrdersExecuter.GetTasksFolder(terminal.Folder), settings.Element("TasksFolder").Value);
                     Assert.True(File.Exists(Path.Combine(terminal.Folder, "MQL4", "Experts", "ForexSpeedUp.ex4")));
