@@ -30,7 +30,7 @@ case "${1:-test}" in
         build
         # The runner runs from a copy, so the config files the tests write stay in the build folder.
         cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* tests/$BIN/
-        xvfb-run -a mono tests/$BIN/xunit.console.exe tests/$BIN/Tests.dll
+        xvfb-run -a mono tests/$BIN/xunit.console.exe tests/$BIN/Tests.dll -parallel none
         ;;
     start)
         build
