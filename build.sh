@@ -3,6 +3,7 @@
 #   ./build.sh test       build, then run the tests (what .ci/run calls)
 #   ./build.sh start      build, then start the stand-in terminal in run/mt and VelriLia.exe
 #   ./build.sh updater    build, then start Updater.exe mt from run/app
+#   ./build.sh updateserver [version]   build, then run the stand-in update server on 127.0.0.1:8765
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
@@ -29,7 +30,8 @@ case "${1:-test}" in
         build
         # The runner runs from a copy, so the config files the tests write stay in the build folder.
         cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* tests/$BIN/
-        xvfb-run -a mono tests/$BIN/xunit.console.exe tests/$BIN/Tests.dll
+        # The register form's registry writes go to the tests' own folder, not to Mono's machine-wide one.
+        MONO_REGISTRY_PATH="$PWD/tests/$BIN/registry" xvfb-run -a mono tests/$BIN/xunit.console.exe tests/$BIN/Tests.dll
         ;;
     start)
         build
@@ -45,7 +47,15 @@ case "${1:-test}" in
         build
         cd run/app && gui mono Updater.exe mt
         ;;
+    updateserver)
+        build
+        # Says the given version (default 2.2.0.0) is the latest; its package carries the built VelriLia.exe.
+        mkdir -p run/upgrade
+        cp 003_ForexSpeedUp/$BIN/VelriLia.exe run/upgrade/
+        exec mono stubs/UpdateServer/$BIN/UpdateServer.exe --latest "${2:-2.2.0.0}" --package stubs/UpgradePackage/$BIN/VelriLia_Upgrade.exe \
+            --files run/upgrade --host 127.0.0.1 --port 8765
+        ;;
     *)
-        echo "usage: $0 [test|start|updater]"; exit 2
+        echo "usage: $0 [test|start|updater|updateserver [version]]"; exit 2
         ;;
 esac

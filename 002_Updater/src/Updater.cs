@@ -1,7 +1,9 @@
 using System;
 using System.ComponentModel;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Windows.Forms;
 
@@ -184,10 +186,16 @@ namespace Updater
         {
             var path = Path.Combine(Application.StartupPath, "VelriLia.exe");
             path = Path.GetFullPath(path);
-            foreach (var process in Process.GetProcessesByName("VelriLia"))
+            // Under Mono a managed exe runs as "mono-sgen" (in session 0), and the exe it runs is
+            // mapped in its /proc/<pid>/maps by its full path.
+            foreach (var process in Process.GetProcessesByName("VelriLia").Concat(Process.GetProcessesByName("mono-sgen")))
             {
                 try
                 {
+                    if (process.ProcessName == "mono-sgen" && File.ReadAllLines($"/proc/{process.Id}/maps").Any(line => line.EndsWith(" " + path)))
+                    {
+                        return process;
+                    }
                     if (process.ProcessName != "csrss" && process.SessionId > 0)
                     {
                         if (process.MainModule.FileName.ToLower() == path.ToLower())
@@ -275,7 +283,8 @@ namespace Updater
         private void DownloadLatest()
         {
             OnCurrentOperationChanged("Downloading updates");
-            Uri url = new Uri($"https://velrilia.example/get?update={_product}");
+            // The address is the UpdateUrl app setting of Updater.exe.config, else the update server's own.
+            Uri url = new Uri($"{ConfigurationManager.AppSettings["UpdateUrl"] ?? "https://velrilia.example/get"}?update={_product}");
 
             DirectoryInfo dir = Directory.CreateDirectory(_updateFolder);
             CleanDirectory(dir);

@@ -3,6 +3,7 @@ using ForexSpeedUp.Interfaces;
 using ForexSpeedUp.Mt4Communication;
 using ForexTesterSoftware.Lib;
 using System;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -185,13 +186,14 @@ namespace ForexSpeedUp {
 
         /// <summary>
         /// Any network or parsing failure returns false, so an offline start never triggers an
-        /// update.
+        /// update. The address is the CheckVersionUrl app setting of VelriLia.exe.config, else the
+        /// update server's own.
         /// </summary>
         private static bool NeedUpdates() {
             try {
                 object currentVersion = GetCurrentVersion();
 
-                var needCheckVersionLink = $"https://updates.example/checkversion?v={currentVersion}";
+                var needCheckVersionLink = $"{ConfigurationManager.AppSettings["CheckVersionUrl"] ?? "https://updates.example/checkversion"}?v={currentVersion}";
                 var httpRequest = (HttpWebRequest)WebRequest.Create(needCheckVersionLink);
                 var response = httpRequest.GetResponse();
                 var responseStream = response.GetResponseStream();
