@@ -106,10 +106,17 @@ namespace ForexSpeedUp.Forms
             };
 
             // The form is hidden before listeners run, so any dialog they open does not sit
-            // beneath this TopMost window.
+            // beneath this TopMost window. It is closed also when a listener throws (a shortcut
+            // without symbol), since on Mono a hidden dialog stays modal until it is closed.
             Visible = false;
-            OnReadyToAdd(orderShortcutSettings);
-            Close();
+            try
+            {
+                OnReadyToAdd(orderShortcutSettings);
+            }
+            finally
+            {
+                Close();
+            }
         }
 
         private void RbMarketCheckedChanged(object sender, EventArgs e)
