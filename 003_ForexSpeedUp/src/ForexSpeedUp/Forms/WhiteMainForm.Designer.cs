@@ -143,7 +143,9 @@ namespace ForexSpeedUp.Forms {
             // WhiteMainForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            // Not scaled: Mono scales the shortcuts container's place but not its size, which leaves
+            // the close button beyond the width the form takes from the container.
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(344, 217);
             this.Controls.Add(this.btnMinimize);

@@ -574,7 +574,9 @@ namespace ForexSpeedUp.Forms
             // WhiteNewOrderShortcutForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(9F, 21F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            // Not scaled: Mono shrinks the orders grid but not its columns, which hides the delete
+            // column.
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.BaseText = "Add order shortcut";
             this.ClientSize = new System.Drawing.Size(327, 418);
