@@ -41,6 +41,7 @@ namespace ForexSpeedUp.Forms {
             AssignMovingEvents(this);
             EngineConfig.Instance.isForexSpeedUp = true;
             TopMost = Config.Instance.AlwaysOnTop;
+            Opacity = Config.Instance.MainForOpacity;
             whiteOpenOrders1.Visible = Config.Instance.ShowOrdersControl;
             // The engine's folder is filled from the config only when the engine has none of its
             // own.
