@@ -33,6 +33,15 @@ namespace ForexTesterSoftware.Lib.LocalizableControls
             set { localized.LocalizeID = value; }
         }
 
+        /// <summary>
+        /// Shows the text in the current language again instead of clearing it; the program calls
+        /// it on a language change.
+        /// </summary>
+        public override void ResetText()
+        {
+            localized.Refresh();
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)

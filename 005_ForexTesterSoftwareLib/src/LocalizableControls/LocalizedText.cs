@@ -61,7 +61,7 @@ namespace ForexTesterSoftware.Lib.LocalizableControls
             Loc.Instance.OnLanguageChanged -= Refresh;
         }
 
-        private void Refresh()
+        public void Refresh()
         {
             string text = Compose(baseText, defaultValue, localizeId);
             if (text == null || owner.IsDisposed)
