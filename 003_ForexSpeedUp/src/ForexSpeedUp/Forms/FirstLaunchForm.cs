@@ -49,8 +49,10 @@ namespace ForexSpeedUp.Forms
 
                 if (dialogResult == DialogResult.Yes)
                 {
-                    // Ends the whole application, not just this form.
-                    Application.Exit();
+                    // Ends the whole application, not just this form. Application.Exit would end only
+                    // this dialog's loop under Mono (the main window is still loading), leaving the
+                    // program running without a window.
+                    Environment.Exit(0);
                 }
                 else
                 {
