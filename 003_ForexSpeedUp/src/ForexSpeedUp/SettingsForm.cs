@@ -447,7 +447,7 @@ namespace ForexSpeedUp
 
         public static void ChangeTradePlatformPath(string newPath)
         {
-            Config.Instance.MTFolderPath = newPath;
+            Config.Instance.MtFolders = new List<string> { newPath };
             Config.Instance.Save();
 
             EngineConfig.Instance.MtFolderPath = newPath;
