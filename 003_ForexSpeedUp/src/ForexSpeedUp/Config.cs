@@ -146,11 +146,12 @@ namespace ForexSpeedUp
 
 		/// <summary>
 		/// Only a folder not yet moved into MtFolders is written, so reading config.xml back does
-		/// not add the first folder to the list a second time.
+		/// not add the first folder to the list a second time. MtFolders is read first: it moves the
+		/// folder into the list before the list itself is written.
 		/// </summary>
 		public bool ShouldSerializeMTFolderPath()
 		{
-			return _mtPath.Length > 0;
+			return MtFolders.Count == 0 && _mtPath.Length > 0;
 		}
 
 		public string MTFolderPath2
