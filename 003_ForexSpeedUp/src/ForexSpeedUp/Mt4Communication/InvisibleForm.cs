@@ -132,17 +132,13 @@ namespace ForexSpeedUp.Mt4Communication
             {
                 if (!File.Exists(path))
                     return false;
-                using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
-                using (var reader = new StreamReader(stream))
-                {
-                    text = reader.ReadToEnd();
-                }
+                text = ReadFileContent(path, 1, 0);
                 string last;
                 if (lastContents.TryGetValue(key, out last) && last == text)
                     return false;
                 result = parse(text);
             }
-            catch (Exception ex) when (ex is IOException || ex is FormatException || ex is IndexOutOfRangeException || ex is InvalidCastException || ex is OverflowException)
+            catch (Exception ex) when (ex is FormatException || ex is IndexOutOfRangeException || ex is InvalidCastException || ex is OverflowException)
             {
                 return false;
             }
