@@ -45,6 +45,15 @@ namespace Tests.Program
 
                 var task = terminal.TakeTasks().Single();
                 Assert.Equal(new[] { "202", "DELETE" }, task.Take(2));
+
+                // The clicked close cell stays current while its row becomes the divider, then the
+                // next report has fewer orders: the table shows those left.
+                table.CurrentCell = table["CloseB", 2];
+                terminal.WriteOrdersReport(Buy, Buy.Replace("201;", "203;"), BuyLimit);
+                Assert.True(ProgramStart.PumpUntil(() => table.RowCount == 4));
+                terminal.WriteOrdersReport(Buy);
+                Assert.True(ProgramStart.PumpUntil(() => table.RowCount == 1));
+                Assert.Equal(201L, table["OrderNumber", 0].Value);
             }
         }
 

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using ForexSpeedUp;
@@ -125,6 +126,28 @@ namespace Tests.Program
 
                 Assert.Equal(new[] { "Can't calculate lot size" }, messages);
                 Assert.Empty(terminal.TakeTasks());
+            }
+        }
+
+        [Fact]
+        public void Save_of_a_group_whose_panel_cannot_be_made_closes_the_new_shortcut_dialog()
+        {
+            using (var window = ShowShortcuts())
+            {
+                bool closedBySave = false;
+                Dialogs.Answer(ProgramStart.Find<WhiteAllPairs>(window, "shortcuts").AddNewShortcut, dialog =>
+                {
+                    bool closed = false;
+                    dialog.FormClosed += (sender, e) => closed = true;
+                    // The GROUP tab, as a click on its label shows it.
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<Label>(dialog, "lbAddGroup"), new object[] { System.EventArgs.Empty });
+                    Find<TextBox>(dialog, "tbGroupName").Text = "Group";
+                    // What the panel throws goes to the program's ThreadException handler.
+                    Record.Exception(() => Find<Button>(dialog, "btnSaveGroup").PerformClick());
+                    closedBySave = closed;
+                    dialog.Close();
+                });
+                Assert.True(closedBySave);
             }
         }
 

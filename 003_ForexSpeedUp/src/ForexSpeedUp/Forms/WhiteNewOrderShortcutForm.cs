@@ -157,11 +157,17 @@ namespace ForexSpeedUp.Forms
                 MtFolders = groupOfOrders.MtFolders
             };
 
-            // Hidden before notifying for the same reason as the single-order path. Close follows
-            // once the listeners return.
+            // Hidden before notifying, and closed also when a listener throws, for the same
+            // reasons as the single-order path.
             Visible = false;
-            OnReadyToAdd(orderShortcutSettings);
-            Close();
+            try
+            {
+                OnReadyToAdd(orderShortcutSettings);
+            }
+            finally
+            {
+                Close();
+            }
         }
 
         private void LbAddGroup_Click(object sender, EventArgs e)

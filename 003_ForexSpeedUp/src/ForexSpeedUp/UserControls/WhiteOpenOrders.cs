@@ -31,7 +31,14 @@ namespace ForexSpeedUp.UserControls
             }
             else
                 if (OrdersDGV.RowCount != rowcount)
+                {
+                    // No current cell while rows go: under Mono a current close cell that was swapped
+                    // for the divider's cell keeps a column index past the grid's columns, and the
+                    // grid throws when it moves that cell off a removed row.
+                    if (rowcount < OrdersDGV.RowCount)
+                        OrdersDGV.CurrentCell = null;
                     OrdersDGV.RowCount = rowcount;
+                }
         }
         List<Order> _ordersList = new List<Order>();
         List<Order> _marketList = new List<Order>();
