@@ -8,8 +8,8 @@ namespace CommonLib
     public class EmailSender
     {
         /// <summary>
-        /// Sends one mail. An attachment path of null sends none; a port below 1 keeps the
-        /// configured port.
+        /// Sends one mail. Its only caller gives no attachment (null) and no port (the configured
+        /// one is used).
         /// </summary>
         public void SendEmail(string from, string to, string subject, string body, string attachmentPath, int port, bool isBodyHtml)
         {
@@ -17,10 +17,6 @@ namespace CommonLib
             using (var client = new SmtpClient())
             {
                 message.IsBodyHtml = isBodyHtml;
-                if (attachmentPath != null)
-                    message.Attachments.Add(new Attachment(attachmentPath));
-                if (port > 0)
-                    client.Port = port;
                 client.Send(message);
             }
         }

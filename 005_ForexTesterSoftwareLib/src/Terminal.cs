@@ -86,35 +86,17 @@ namespace ForexTesterSoftware.Lib
         }
 
         /// <summary>
-        /// The name of the user whose process runs this folder's terminal, or null when it does
-        /// not run. Read from /proc on Linux; on Windows (no WMI) it is the current user.
+        /// The user whose process runs this folder's terminal (this user, who started it), or null
+        /// when it does not run.
         /// </summary>
         public static string GetTerminalProcessOwner(string mtFolder)
         {
-            List<Process> processes = FindProcesses(mtFolder);
-            if (processes.Count == 0)
-                return null;
-            string owner = Environment.UserName;
-            try
-            {
-                string statusPath = "/proc/" + processes[0].Id + "/status";
-                if (File.Exists(statusPath))
-                {
-                    string uid = File.ReadAllLines(statusPath).First(line => line.StartsWith("Uid:")).Split(new[] { '\t', ' ' }, StringSplitOptions.RemoveEmptyEntries)[1];
-                    string passwdLine = File.ReadAllLines("/etc/passwd").FirstOrDefault(line => line.Split(':').Length > 2 && line.Split(':')[2] == uid);
-                    owner = passwdLine != null ? passwdLine.Split(':')[0] : uid;
-                }
-            }
-            catch (Exception)
-            {
-            }
-            processes.ForEach(process => process.Dispose());
-            return owner;
+            return IsLaunched(mtFolder) ? Environment.UserName : null;
         }
 
         /// <summary>
         /// Stops this folder's terminal: asks its main window to close, and kills the process if it
-        /// has not ended within 5 seconds (a console stand-in has no window and is killed at once).
+        /// has not ended within 5 seconds (a process without a window is killed at once).
         /// </summary>
         public static void ShutDown(string mtFolder)
         {

@@ -148,26 +148,11 @@ namespace ForexTesterSoftware.Lib
         }
 
         /// <summary>
-        /// The operating system's name, e.g. "Debian GNU/Linux 12 (bookworm)" from /etc/os-release,
-        /// or the runtime's version string on Windows, with its bitness.
+        /// The operating system's name and version as the runtime gives it, with its bitness.
         /// </summary>
         public static string GetOSName()
         {
-            string name = Environment.OSVersion.VersionString;
-            try
-            {
-                const string osRelease = "/etc/os-release";
-                if (File.Exists(osRelease))
-                {
-                    string pretty = File.ReadAllLines(osRelease).FirstOrDefault(line => line.StartsWith("PRETTY_NAME="));
-                    if (pretty != null)
-                        name = pretty.Substring("PRETTY_NAME=".Length).Trim('"');
-                }
-            }
-            catch (Exception)
-            {
-            }
-            return name + (Environment.Is64BitOperatingSystem ? " 64-bit" : " 32-bit");
+            return Environment.OSVersion.VersionString + (Environment.Is64BitOperatingSystem ? " 64-bit" : " 32-bit");
         }
 
         /// <summary>

@@ -47,7 +47,6 @@ namespace TerminalStandIn
         public string Comment;
         public long Magic;
         public int ParentTicket;
-        public long Expiration;
     }
 
     public class Account
@@ -167,43 +166,6 @@ namespace TerminalStandIn
         }
 
         /// <summary>
-        /// Each cycle: pending orders expire or trigger at their entry price, and market orders
-        /// whose stop loss or take profit is reached close at the current price.
-        /// </summary>
-        public void Tick()
-        {
-            long now = Now();
-            foreach (var order in _orders.ToArray())
-            {
-                Quote quote = _quotes[order.Symbol];
-                if (IsPending(order.Type))
-                {
-                    if (order.Expiration > 0 && now >= order.Expiration)
-                    {
-                        _orders.Remove(order);
-                        Program.Log("#" + order.Ticket + " " + OpNames[order.Type] + " expired");
-                    }
-                    else if (Triggered(order, quote))
-                    {
-                        order.Type = IsBuy(order.Type) ? OpBuy : OpSell;
-                        order.OpenTime = now;
-                        order.Expiration = 0;
-                        Program.Log("#" + order.Ticket + " triggered: " + Describe(order));
-                    }
-                    continue;
-                }
-                double price = ClosePrice(order, quote);
-                bool buy = order.Type == OpBuy;
-                bool stopHit = order.StopLoss > 0 && (buy ? price <= order.StopLoss : price >= order.StopLoss);
-                bool takeHit = order.TakeProfit > 0 && (buy ? price >= order.TakeProfit : price <= order.TakeProfit);
-                if (stopHit || takeHit)
-                {
-                    Program.Log("#" + order.Ticket + (stopHit ? " stop loss" : " take profit") + " reached: " + Close(order, quote));
-                }
-            }
-        }
-
-        /// <summary>
         /// The count, then one order a line in the 15 fields that Order(string) parses.
         /// </summary>
         public string OrdersReport()
@@ -299,8 +261,7 @@ namespace TerminalStandIn
                 OpenTime = Now(),
                 Comment = fields[8].Replace(';', ' ').Trim(),
                 Magic = long.Parse(fields[11].Trim(), Invariant),
-                ParentTicket = parent > 0 && parent <= int.MaxValue ? (int)parent : 0,
-                Expiration = IsPending(type) ? long.Parse(fields[15].Trim(), Invariant) : 0
+                ParentTicket = parent > 0 && parent <= int.MaxValue ? (int)parent : 0
             };
             order.StopLoss = Level(order, quote, Number(fields[4]), true);
             order.TakeProfit = Level(order, quote, Number(fields[5]), false);
@@ -385,21 +346,6 @@ namespace TerminalStandIn
             Quote quote = _quotes[order.Symbol];
             double points = order.Type == OpBuy ? quote.Bid - order.OpenPrice : order.OpenPrice - quote.Ask;
             return Math.Round(points / quote.Point * quote.TickValue * order.Lots, 2);
-        }
-
-        private static bool Triggered(TradeOrder order, Quote quote)
-        {
-            switch (order.Type)
-            {
-                case OpBuyLimit:
-                    return quote.Ask <= order.OpenPrice;
-                case OpBuyStop:
-                    return quote.Ask >= order.OpenPrice;
-                case OpSellLimit:
-                    return quote.Bid >= order.OpenPrice;
-                default:
-                    return quote.Bid <= order.OpenPrice;
-            }
         }
 
         /// <summary>

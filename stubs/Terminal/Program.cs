@@ -1,6 +1,7 @@
 // Stand-in for the MetaTrader 4 terminal and the program's expert, for runs and tries on Linux.
 // It takes quotes from <mt>/quotes.txt, executes the program's task files and writes the reports
-// the program reads, as shared/terminal-link.md fixes them. <mt> is the folder of terminal.exe.
+// the program reads, in the formats that the orders engine (OrdersExecuter, Order) and
+// InvisibleForm write and read. <mt> is the folder of terminal.exe.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -63,7 +64,6 @@ namespace TerminalStandIn
             ReadQuotes();
             CheckConfig();
             TakeTasks();
-            _account.Tick();
             _lastOrdersReport = WriteWhole(Path.Combine(_expertsFilesFolder, OrdersReportFileName), _account.OrdersReport(), _lastOrdersReport);
             _lastMarketInfo = WriteWhole(Path.Combine(_expertsFilesFolder, MarketInfoFileName), _account.MarketInfo(), _lastMarketInfo);
         }

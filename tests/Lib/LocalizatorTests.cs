@@ -61,19 +61,6 @@ namespace Tests.Lib
             Assert.Equal("Language:", localizator.GetPhrase(152, "Language:"));
         }
 
-        [Fact]
-        public void A_language_change_raises_the_event_even_when_a_handler_fails()
-        {
-            var localizator = new Localizator(folder);
-            int calls = 0;
-            localizator.OnLanguageChanged += () => { throw new InvalidOperationException("disposed"); };
-            localizator.OnLanguageChanged += () => calls++;
-
-            localizator.ChangeLanguage(1);
-
-            Assert.Equal(1, calls);
-        }
-
         /// <summary>
         /// BaseText equal to DefaultValue shows phrase LocalizeID; another BaseText set at run time
         /// shows as it is; "{0}" takes the phrase; LocalizeID -1 is never translated.

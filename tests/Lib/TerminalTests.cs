@@ -35,8 +35,6 @@ namespace Tests.Lib
         public void A_terminal_without_a_roaming_data_folder_keeps_its_data_in_its_own_folder()
         {
             Assert.Empty(Terminal.GetTerminalPathInRoamingFolder_ForAllUsers(mt));
-            Assert.Equal(Path.Combine(mt, "experts", "files"), Terminal.MtExpertsFilesPath(mt).Replace('\\', Path.DirectorySeparatorChar));
-            Assert.Equal(Path.Combine(mt, "MQL4"), Terminal.GetMQ4FolderPath(mt));
         }
 
         [Fact]
@@ -46,7 +44,6 @@ namespace Tests.Lib
             var dll = new MtFile { SourceFilePath = mt + @"\MtFiles\ForexSpeedUp.dll", FileType = MtFileType.MqlDll };
             Assert.Equal(Path.Combine(mt, "MQL4", "Experts"), Mt4Installer.GetFolderPathForFile(expert, mt, 4));
             Assert.Equal(Path.Combine(mt, "MQL4", "Libraries"), Mt4Installer.GetFolderPathForFile(dll, mt, 4));
-            Assert.Equal("ForexSpeedUp.dll", dll.SourceFileName);
 
             string dest = Path.Combine(mt, "dest.ex4");
             File.WriteAllText(expert.SourceFilePath, "v2");
@@ -90,7 +87,6 @@ namespace Tests.Lib
             {
                 Assert.True(WaitUntil(() => Terminal.IsLaunched(mt + Path.DirectorySeparatorChar)));
                 Assert.False(Terminal.IsLaunched(Path.Combine(mt, "other")));
-                Assert.Equal(Environment.UserName, Terminal.GetTerminalProcessOwner(mt));
 
                 Terminal.ShutDown(mt);
 

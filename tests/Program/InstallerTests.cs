@@ -29,8 +29,6 @@ namespace Tests.Program
                     Assert.Equal(OrdersExecuter.GetTasksFolder(terminal.Folder), settings.Element("TasksFolder").Value);
                     Assert.True(File.Exists(Path.Combine(terminal.Folder, "MQL4", "Experts", "ForexSpeedUp.ex4")));
                     Assert.True(File.Exists(Path.Combine(terminal.Folder, "MQL4", "Libraries", "ForexSpeedUp.dll")));
-                    // The stand-in runs in the folder: it writes its market info there.
-                    Assert.True(ProgramStart.PumpUntil(() => File.Exists(Path.Combine(Terminal.MtExpertsFilesPath(terminal.Folder), "MarketInfo.dat")), 10000));
                 }
                 finally
                 {

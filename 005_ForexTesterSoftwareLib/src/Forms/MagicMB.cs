@@ -11,7 +11,6 @@ namespace ForexTesterSoftware.Lib.Forms
     public class MagicMB : Form
     {
         private readonly FlowLayoutPanel buttons = new FlowLayoutPanel();
-        private readonly Timer autoCloseTimer = new Timer();
 
         public MagicMB(string text) : this(text, "", MessageType.hasntGotOptions)
         {
@@ -21,7 +20,7 @@ namespace ForexTesterSoftware.Lib.Forms
         {
         }
 
-        /// <param name="autoCloseSeconds">Closes the box after so many seconds; -1 or 0: never.</param>
+        /// <param name="autoCloseSeconds">Not used: every caller gives -1 (never).</param>
         /// <param name="topMost">Keeps the box above other windows.</param>
         /// <param name="icon">An icon instead of the type's own one; null: the type's.</param>
         public MagicMB(string text, string caption, MessageType type, int autoCloseSeconds, bool topMost, Icon icon)
@@ -49,13 +48,6 @@ namespace ForexTesterSoftware.Lib.Forms
             layout.SetColumnSpan(buttons, 2);
             Controls.Add(layout);
             AddButton("OK", DialogResult.OK);
-
-            if (autoCloseSeconds > 0)
-            {
-                autoCloseTimer.Interval = autoCloseSeconds * 1000;
-                autoCloseTimer.Tick += (sender, e) => Close();
-                Shown += (sender, e) => autoCloseTimer.Start();
-            }
         }
 
         /// <summary>
@@ -69,13 +61,6 @@ namespace ForexTesterSoftware.Lib.Forms
             CancelButton = (IButtonControl)buttons.Controls[0];
             DialogResult result = ShowDialog();
             return result == DialogResult.Yes ? DialogResult.Yes : DialogResult.No;
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-                autoCloseTimer.Dispose();
-            base.Dispose(disposing);
         }
 
         private void AddButton(string text, DialogResult result)

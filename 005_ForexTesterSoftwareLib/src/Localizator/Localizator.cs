@@ -91,20 +91,7 @@ namespace ForexTesterSoftware.Lib.Localizator
             LanguageID = languageId;
             currentPhrases = phrases;
 
-            Action handlers = OnLanguageChanged;
-            if (handlers == null)
-                return;
-            foreach (Action handler in handlers.GetInvocationList())
-            {
-                try
-                {
-                    handler();
-                }
-                catch (Exception ex)
-                {
-                    Logger.Instance.LogException(ex, "A language change handler failed.");
-                }
-            }
+            OnLanguageChanged?.Invoke();
         }
 
         /// <summary>

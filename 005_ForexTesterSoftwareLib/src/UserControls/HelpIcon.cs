@@ -5,7 +5,7 @@ namespace ForexTesterSoftware.Lib.UserControls
 {
     /// <summary>
     /// A small round "?" that explains the control beside it: its TooltipMessage shows while the
-    /// mouse is over it when ShowDefaultMessage is set, and for ten seconds when it is clicked.
+    /// mouse is over it when ShowDefaultMessage is set.
     /// </summary>
     public class HelpIcon : Control
     {
@@ -31,13 +31,6 @@ namespace ForexTesterSoftware.Lib.UserControls
         {
             get { return showDefaultMessage; }
             set { showDefaultMessage = value; UpdateToolTip(); }
-        }
-
-        protected override void OnClick(System.EventArgs e)
-        {
-            base.OnClick(e);
-            if (tooltipMessage.Length > 0)
-                toolTip.Show(tooltipMessage, this, Width, Height, 10000);
         }
 
         protected override void OnPaint(PaintEventArgs e)

@@ -1,20 +1,16 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using Loc = ForexTesterSoftware.Lib.Localizator.Localizator;
 
 namespace ForexTesterSoftware.Lib.UserControls
 {
     /// <summary>
-    /// Picks a terminal folder: a list of the known folders (those given to SetMtFolder and those
-    /// found under Program Files, also Wine's on Linux) ending with an entry that browses for
-    /// another folder, and below it a line that says when no folder or an invalid one is chosen.
-    /// A folder is valid when it holds terminal.exe (MetaTrader 4; terminal64.exe also for
-    /// MetaTrader 5) or ForexTester*.exe (Forex Tester). Every check of the chosen folder raises
-    /// MtFolderValidChanged.
+    /// Picks a terminal folder: a list of the folders given to SetMtFolder ending with an entry
+    /// that browses for another folder, and below it a line that says when no folder or an invalid
+    /// one is chosen. A folder is valid when it holds terminal.exe (MetaTrader) or ForexTester*.exe
+    /// (Forex Tester). Every check of the chosen folder raises MtFolderValidChanged.
     /// </summary>
     public class MtFoldersUc : UserControl
     {
@@ -137,8 +133,7 @@ namespace ForexTesterSoftware.Lib.UserControls
                     return false;
                 if (platform == TradingPlatform.ForexTester)
                     return Directory.GetFiles(folder, "ForexTester*.exe").Length > 0;
-                return File.Exists(Path.Combine(folder, "terminal.exe"))
-                    || (platform == TradingPlatform.Mt5 && File.Exists(Path.Combine(folder, "terminal64.exe")));
+                return File.Exists(Path.Combine(folder, "terminal.exe"));
             }
             catch (Exception)
             {
@@ -146,41 +141,10 @@ namespace ForexTesterSoftware.Lib.UserControls
             }
         }
 
-        private static IEnumerable<string> FindInstalledFolders(TradingPlatform platform)
-        {
-            var roots = new List<string>
-            {
-                Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles),
-                Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86)
-            };
-            string home = Environment.GetEnvironmentVariable("HOME");
-            if (Path.DirectorySeparatorChar == '/' && !string.IsNullOrEmpty(home))
-            {
-                roots.Add(Path.Combine(home, ".wine", "drive_c", "Program Files"));
-                roots.Add(Path.Combine(home, ".wine", "drive_c", "Program Files (x86)"));
-            }
-            var found = new List<string>();
-            foreach (string root in roots.Where(r => !string.IsNullOrEmpty(r) && Directory.Exists(r)).Distinct())
-            {
-                try
-                {
-                    found.AddRange(Directory.GetDirectories(root).Where(folder => IsValidFolder(folder, platform)));
-                }
-                catch (Exception)
-                {
-                }
-            }
-            return found.OrderBy(folder => folder, StringComparer.OrdinalIgnoreCase);
-        }
-
         private void FillItems()
         {
             changing = true;
             cbMtFolder.Items.Clear();
-            foreach (string folder in FindInstalledFolders(platform))
-            {
-                cbMtFolder.Items.Add(folder);
-            }
             cbMtFolder.Items.Add(otherLocation);
             changing = false;
             lastIndex = -1;
