@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using ForexSpeedUp;
 using ForexSpeedUp.UserControls;
+using OrdersEngine;
 using Xunit;
 
 namespace Tests.Program
@@ -37,6 +38,32 @@ namespace Tests.Program
                 Assert.Equal(0.54, main.Opacity, 2);
                 Assert.Equal(new object[] { false, true, 0.54 },
                     new object[] { Config.Instance.ShowOrdersControl, Config.Instance.AlwaysOnTop, Config.Instance.MainForOpacity });
+            }
+        }
+
+        /// <summary>
+        /// SAVE of the two-terminal settings (their static ChangeTradePlatformPath) gives the orders
+        /// engine just the folders chosen: a cleared second folder leaves it.
+        /// </summary>
+        [Fact]
+        public void Two_terminal_settings_give_the_orders_engine_only_the_chosen_folders()
+        {
+            var engineFolders = EngineConfig.Instance.MtFolderPathes;
+            using (new SavedConfig())
+            {
+                try
+                {
+                    ProgramStart.Connect();
+                    WhiteSettingsForm2MT.ChangeTradePlatformPath("/first", "/second");
+                    WhiteSettingsForm2MT.ChangeTradePlatformPath("/new", "");
+
+                    Assert.Equal(new[] { "/new" }, EngineConfig.Instance.MtFolderPathes);
+                }
+                finally
+                {
+                    ProgramStart.Connect().RemoveAllTerminals();
+                    EngineConfig.Instance.MtFolderPathes = engineFolders;
+                }
             }
         }
 

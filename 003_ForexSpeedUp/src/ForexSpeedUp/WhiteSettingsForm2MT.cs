@@ -441,7 +441,7 @@ namespace ForexSpeedUp
                                                           {"AUDUSD", "AU"},
                                                           {"EURJPY", "EJ"},
                                                           {"AUDJPY", "AJ"},
-                                                          {"AUDCHF", "EU"},
+                                                          {"AUDCHF", "ACf"},
                                                           {"AUDCAD", "AC"},
                                                           {"GBPCHF", "GCf"},
                                                           {"EURGBP", "EG"},
@@ -525,11 +525,11 @@ namespace ForexSpeedUp
             Config.Instance.MTFolderPath2 = newPath2;
             Config.Instance.Save();
 
-            EngineConfig.Instance.MtFolderPath = newPath;
-            // The list of both paths is replaced only when a second folder is given. A blank
-            // second path leaves MtFolderPathes as it was.
-            if (!string.IsNullOrWhiteSpace(newPath2))
-            { EngineConfig.Instance.MtFolderPathes = new List<string>() { newPath, newPath2 }; }
+            // The whole list is replaced, so no old folder stays in it; a blank second path leaves
+            // the first folder alone in it.
+            EngineConfig.Instance.MtFolderPathes = string.IsNullOrWhiteSpace(newPath2)
+                ? new List<string>() { newPath }
+                : new List<string>() { newPath, newPath2 };
 
             // This cast requires an open form named "InvisibleForm". Only the first folder is
             // registered as a terminal.

@@ -424,7 +424,7 @@ namespace ForexSpeedUp
                 {"AUDUSD", "AU"},
                 {"EURJPY", "EJ"},
                 {"AUDJPY", "AJ"},
-                {"AUDCHF", "EU"},
+                {"AUDCHF", "ACf"},
                 {"AUDCAD", "AC"},
                 {"GBPCHF", "GCf"},
                 {"EURGBP", "EG"},
