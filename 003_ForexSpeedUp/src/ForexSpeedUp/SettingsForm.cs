@@ -108,7 +108,7 @@ namespace ForexSpeedUp
             // The config holds opacity as a fraction from 0 to 1, while the track bar works in
             // percent. For example, 0.85 becomes 85. The setter also changes the main form, so the
             // form must have been built with the Form constructor.
-            OpacityPercent = (int)(Config.Instance.MainForOpacity * 100);
+            OpacityPercent = (int)Math.Round(Config.Instance.MainForOpacity * 100);
 
             // A negative check time means the checker is off. Any value from 0 up counts as on.
             cbApplicationChecker.Checked = Config.Instance.ApplicationCheckTimeInSec >= 0;
@@ -253,6 +253,7 @@ namespace ForexSpeedUp
                     // Only alias rows are removed, and the fixed controls stay. The scroll is
                     // reset to 0 so that new rows are positioned from the top of the panel.
                     AliasContainer?.Controls.Remove(alias);
+                    alias.Dispose();
                 }
             }
             if (AliasContainer != null)
@@ -307,6 +308,7 @@ namespace ForexSpeedUp
                 // 0.25, which becomes 45 when the maximum drops to 180.
                 AliasContainer.AutoScrollPosition = new Point(0, (int)(scrollPositionDeltaInPercents * AliasContainer.VerticalScroll.Maximum));
             }
+            aliasControl.Dispose();
         }
 
         private double ShiftAliases(AliasSetting deletedAlias)
@@ -411,6 +413,8 @@ namespace ForexSpeedUp
         private void SettingsForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             SaveAliases();
+            // A form closed within the second gets no tooltip from its timer.
+            timer?.Dispose();
         }
 
         private void CbAlwaysOnTopCheckedChanged1(object sender, EventArgs e)
@@ -478,8 +482,10 @@ namespace ForexSpeedUp
         private void checkBox1_CheckedChanged(object sender, EventArgs e)
         {
             // When checked, the checker runs every 15 seconds. The value -1 means it is disabled,
-            // matching the check done on load.
-            Config.Instance.ApplicationCheckTimeInSec = cbApplicationChecker.Checked ? 15 : -1;
+            // matching the check done on load. A stored interval that already agrees with the box
+            // (as when Load sets it) is kept.
+            if (cbApplicationChecker.Checked != (Config.Instance.ApplicationCheckTimeInSec >= 0))
+                Config.Instance.ApplicationCheckTimeInSec = cbApplicationChecker.Checked ? 15 : -1;
         }
 
         protected override void Dispose(bool disposing)
@@ -778,6 +784,7 @@ namespace ForexSpeedUp
             Text = "Settings";
             FormClosing += SettingsForm_FormClosing;
             Load += SettingsForm_Load;
+            Shown += SettingsForm_Shown;
             Aliases.ResumeLayout(false);
             pnlAliases.ResumeLayout(false);
             pnlAliases.PerformLayout();

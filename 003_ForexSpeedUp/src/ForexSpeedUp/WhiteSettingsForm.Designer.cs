@@ -386,6 +386,7 @@ namespace ForexSpeedUp
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SettingsForm_FormClosing);
 			this.Load += new System.EventHandler(this.SettingsForm_Load);
+			this.Shown += new System.EventHandler(this.SettingsForm_Shown);
 			((System.ComponentModel.ISupportInitialize)(this.tbOpacity)).EndInit();
 			this.flowLayoutPanel2.ResumeLayout(false);
 			this.pnlGeneral.ResumeLayout(false);

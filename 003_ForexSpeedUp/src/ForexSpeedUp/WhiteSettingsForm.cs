@@ -135,7 +135,7 @@ namespace ForexSpeedUp
 			cbAlwaysOnTop.Checked = Config.Instance.AlwaysOnTop;
 			// Setting this moves the track bar, which raises ValueChanged (TbOpacityScroll) and
 			// writes the value back to Config. For example, 0.85 becomes 85.
-			OpacityPercent = (int)(Config.Instance.MainForOpacity * 100);
+			OpacityPercent = (int)Math.Round(Config.Instance.MainForOpacity * 100);
 			// 15 means enabled and -1 means disabled (see checkBox1_CheckedChanged), so any
 			// non-negative value counts as enabled.
 			cbApplicationChecker.Checked = Config.Instance.ApplicationCheckTimeInSec >= 0;
@@ -279,7 +279,7 @@ namespace ForexSpeedUp
 					{
 						AliasContainer.Controls.Remove(aliasControl);
 					}
-
+					aliasControl.Dispose();
 				}
 			}
 			if (AliasContainer != null)
@@ -336,6 +336,7 @@ namespace ForexSpeedUp
 				// the maximum after removal.
 				AliasContainer.AutoScrollPosition = new Point(0, (int)(positionProcent * AliasContainer.VerticalScroll.Maximum));
 			}
+			aliasControl.Dispose();
 
 		}
 
@@ -440,6 +441,9 @@ namespace ForexSpeedUp
 		void SettingsForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			SaveAliases();
+			// A form closed within the second gets no tooltip from its timer.
+			if (timer != null)
+				timer.Dispose();
 		}
 
 		private void CbAlwaysOnTopCheckedChanged1(object sender, EventArgs e)
@@ -521,7 +525,9 @@ namespace ForexSpeedUp
 		private void checkBox1_CheckedChanged(object sender, EventArgs e)
 		{
 			// 15 turns the check on and -1 turns it off; the load step reads any value >= 0 as on.
-			Config.Instance.ApplicationCheckTimeInSec = cbApplicationChecker.Checked ? 15 : -1;
+			// A stored interval that already agrees with the box (as when Load sets it) is kept.
+			if (cbApplicationChecker.Checked != (Config.Instance.ApplicationCheckTimeInSec >= 0))
+				Config.Instance.ApplicationCheckTimeInSec = cbApplicationChecker.Checked ? 15 : -1;
 		}
 
 

@@ -154,10 +154,10 @@ namespace ForexSpeedUp
 
             chbShowOrders.Checked = Config.Instance.ShowOrdersControl;
             cbAlwaysOnTop.Checked = Config.Instance.AlwaysOnTop;
-            // The stored fraction is scaled and truncated to a whole percent. For example, 0.855
-            // becomes 85. If the stored value differs from the slider's current value, the
+            // The stored fraction is scaled and rounded to a whole percent. For example, 0.57
+            // becomes 57. If the stored value differs from the slider's current value, the
             // slider's ValueChanged handler runs and writes the fraction back to Config.
-            OpacityPercent = (int)(Config.Instance.MainForOpacity * 100);
+            OpacityPercent = (int)Math.Round(Config.Instance.MainForOpacity * 100);
             // A negative check time means the checker is off.
             cbApplicationChecker.Checked = Config.Instance.ApplicationCheckTimeInSec >= 0;
         }
@@ -301,6 +301,7 @@ namespace ForexSpeedUp
                     {
                         AliasContainer.Controls.Remove(control);
                     }
+                    control.Dispose();
                 }
             }
             if (AliasContainer != null)
@@ -361,6 +362,7 @@ namespace ForexSpeedUp
                 AliasContainer.Controls.Remove(aliasControl);
                 AliasContainer.AutoScrollPosition = new Point(0, (int)(oldScroll * AliasContainer.VerticalScroll.Maximum));
             }
+            aliasControl.Dispose();
         }
 
         private double ShiftAliases(AliasSetting deletedAlias)
@@ -482,6 +484,9 @@ namespace ForexSpeedUp
         {
             // Aliases are saved on every close, whichever button closed the form.
             SaveAliases();
+            // A form closed within the second gets no tooltip from its timer.
+            if (timer != null)
+                timer.Dispose();
         }
 
         private void CbAlwaysOnTopCheckedChanged1(object sender, EventArgs e)
@@ -556,8 +561,10 @@ namespace ForexSpeedUp
         private void checkBox1_CheckedChanged(object sender, EventArgs e)
         {
             // The checker uses 15 seconds when enabled and -1 when disabled, which matches the >=
-            // 0 test in Load.
-            Config.Instance.ApplicationCheckTimeInSec = cbApplicationChecker.Checked ? 15 : -1;
+            // 0 test in Load. A stored interval that already agrees with the box (as when Load sets
+            // it) is kept.
+            if (cbApplicationChecker.Checked != (Config.Instance.ApplicationCheckTimeInSec >= 0))
+                Config.Instance.ApplicationCheckTimeInSec = cbApplicationChecker.Checked ? 15 : -1;
         }
 
         #region TABS

@@ -172,8 +172,8 @@ namespace ForexSpeedUp
 
             chbShowOrders.Checked = Config.Instance.ShowOrdersControl;
             cbAlwaysOnTop.Checked = Config.Instance.AlwaysOnTop;
-            // The stored fraction is truncated, not rounded. For example, 0.857 becomes 85.
-            OpacityPercent = (int)(Config.Instance.MainForOpacity * 100);
+            // The stored fraction is rounded to a whole percent. For example, 0.857 becomes 86.
+            OpacityPercent = (int)Math.Round(Config.Instance.MainForOpacity * 100);
             // A negative check interval means the checker is off. Any value of zero or more shows
             // the box as checked.
             cbApplicationChecker.Checked = Config.Instance.ApplicationCheckTimeInSec < 0 ? false : true;
@@ -292,6 +292,7 @@ namespace ForexSpeedUp
                     {
                         AliasContainer.Controls.Remove(aliasSetting);
                     }
+                    aliasSetting.Dispose();
                 }
             }
 
@@ -351,6 +352,7 @@ namespace ForexSpeedUp
                 // gives 90.
                 AliasContainer.AutoScrollPosition = new Point(0, (int)(posOfScroll * AliasContainer.VerticalScroll.Maximum));
             }
+            aliasSetting.Dispose();
         }
 
         //return position of scroll of form
@@ -536,8 +538,10 @@ namespace ForexSpeedUp
         private void checkBox1_CheckedChanged(object sender, EventArgs e)
         {
             // The value 15 switches the checker on and -1 switches it off. SettingsForm_Load reads
-            // it back by testing for a negative value.
-            Config.Instance.ApplicationCheckTimeInSec = cbApplicationChecker.Checked ? 15 : -1;
+            // it back by testing for a negative value. A stored interval that already agrees with
+            // the box (as when Load sets it) is kept.
+            if (cbApplicationChecker.Checked != (Config.Instance.ApplicationCheckTimeInSec >= 0))
+                Config.Instance.ApplicationCheckTimeInSec = cbApplicationChecker.Checked ? 15 : -1;
             
         }
 
