@@ -93,6 +93,32 @@ namespace Tests.Updates
             }
         }
 
+        [Fact]
+        public void A_move_that_fails_at_first_is_tried_again_after_a_pause()
+        {
+            string folder = Application.StartupPath;
+            string later = Path.Combine(folder, "upd-later");
+            File.WriteAllText(Path.Combine(folder, "upd-e.tmp"), "e");
+            string commands = Path.Combine(folder, "AdditionalUpdateCommands.txt");
+            File.WriteAllText(commands, "upd-e.tmp upd-later/upd-e.tmp\n");
+            // The destination's folder comes a second after the first try.
+            var maker = new Thread(() => { Thread.Sleep(1000); Directory.CreateDirectory(later); });
+            maker.Start();
+            try
+            {
+                Call("AfterUpdatesOperations");
+
+                Assert.Equal("e", File.ReadAllText(Path.Combine(later, "upd-e.tmp")));
+            }
+            finally
+            {
+                maker.Join();
+                File.Delete(Path.Combine(folder, "upd-e.tmp"));
+                File.Delete(commands);
+                Directory.Delete(later, true);
+            }
+        }
+
         [Theory]
         [InlineData("latest", false)]
         [InlineData("2.2.0.0", true)]

@@ -140,6 +140,7 @@ namespace ForexSpeedUp {
                         if (i < tryCount) {
                             var pauseMessage = $"Some problem with file replacing. Pause for {pauseBetweenTriesInMs} ms before next try";
                             Logger.Instance.Log(pauseMessage);
+                            Thread.Sleep(pauseBetweenTriesInMs);
                             Logger.Instance.Log("after sleep");
                         }
                     }
@@ -195,13 +196,14 @@ namespace ForexSpeedUp {
 
                 var needCheckVersionLink = $"{ConfigurationManager.AppSettings["CheckVersionUrl"] ?? "https://updates.example/checkversion"}?v={currentVersion}";
                 var httpRequest = (HttpWebRequest)WebRequest.Create(needCheckVersionLink);
-                var response = httpRequest.GetResponse();
-                var responseStream = response.GetResponseStream();
+                using (var response = httpRequest.GetResponse()) {
+                    var responseStream = response.GetResponseStream();
 
-                var result = new System.IO.StreamReader(responseStream).ReadToEnd();
-                // Any body other than "latest" (in any letter case) counts as a newer version,
-                // including an empty one. The text is not trimmed.
-                return result.ToLower() != "latest";
+                    var result = new System.IO.StreamReader(responseStream).ReadToEnd();
+                    // Any body other than "latest" (in any letter case) counts as a newer version,
+                    // including an empty one. The text is not trimmed.
+                    return result.ToLower() != "latest";
+                }
             } catch (Exception ex) {
                 Logger.Instance.LogException(ex, "Some problem occured with checking a new version");
                 return false;
