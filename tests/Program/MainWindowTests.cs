@@ -1,3 +1,5 @@
+using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ForexSpeedUp;
@@ -25,6 +27,40 @@ namespace Tests.Program
                 Assert.True(form.Visible && shortcuts.Visible && orders.Visible);
                 Assert.True(ProgramStart.Find<Button>(form, "btnNewShortcut").Visible);
                 Assert.Single(shortcuts.Controls.OfType<ValutePaitShortcut>());
+            }
+        }
+
+        [Fact]
+        public void The_panel_draws_its_black_frame_where_it_is_painted()
+        {
+            ProgramStart.Connect();
+            using (var form = new MainForm(false))
+            using (var bitmap = new Bitmap(form.Width, form.Height))
+            {
+                form.DrawToBitmap(bitmap, new Rectangle(Point.Empty, form.Size));
+
+                // The frame's left edge, below the close button's row.
+                Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(0, 25).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void Feedback_without_a_browser_does_not_fail_the_click()
+        {
+            string path = Environment.GetEnvironmentVariable("PATH");
+            ProgramStart.Connect();
+            using (var form = new MainForm(false))
+            {
+                // No browser opener can be found.
+                Environment.SetEnvironmentVariable("PATH", "");
+                try
+                {
+                    form.ContextMenuStrip.Items["feedbackToolStripMenuItem"].PerformClick();
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("PATH", path);
+                }
             }
         }
     }

@@ -160,7 +160,7 @@ namespace ForexSpeedUp.Forms
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            Graphics g = this.CreateGraphics();
+            Graphics g = e.Graphics;
             // The frame starts just below the close button's row, i.e. below the title strip.
             int top = pictureBox2.Location.Y + pictureBox2.Height;
 
@@ -168,9 +168,11 @@ namespace ForexSpeedUp.Forms
             int height = this.Height - pictureBox2.Height - (openOrdersIsVisible ? 1 : 1);
             // Fills the inside one pixel in from the frame's left and top edges before the frame
             // is drawn over it.
-            g.FillRectangle(new SolidBrush(this.BackColor), 1, top + 1, this.Width - 1, height);
+            using (var brush = new SolidBrush(this.BackColor))
+                g.FillRectangle(brush, 1, top + 1, this.Width - 1, height);
             // Width-1 and height-1 keep the one-pixel black frame inside the visible bounds.
-            g.DrawRectangle(new Pen(Color.Black, 1), 0, top, this.Width-1, height - 1);
+            using (var pen = new Pen(Color.Black, 1))
+                g.DrawRectangle(pen, 0, top, this.Width-1, height - 1);
         }
 
 #endregion
@@ -241,7 +243,7 @@ namespace ForexSpeedUp.Forms
                         var request = System.Net.WebRequest.Create(resultAnswer);
                         // The response is only requested so the answer gets recorded; its contents
                         // are not read.
-                        var response = request.GetResponse();
+                        using (request.GetResponse()) { }
                     }
                     catch (Exception ex)
                     {
@@ -291,8 +293,8 @@ namespace ForexSpeedUp.Forms
         
         private void OpenSettings()
         {
-            SettingsForm settingsForm = new SettingsForm(this);
-            settingsForm.ShowDialog();
+            using (SettingsForm settingsForm = new SettingsForm(this))
+                settingsForm.ShowDialog();
         }
 
         private void OpenSettingsWindowToolStripMenuItemClick(object sender, EventArgs e)
@@ -427,9 +429,8 @@ namespace ForexSpeedUp.Forms
             catch (System.Exception other)
             {
                 Console.WriteLine(other);
-                // Logged to the console and then rethrown, so a failure to open the browser still
-                // reaches the caller.
-                throw;
+                // Only logged to the console: this click handler has no caller that could handle
+                // a failure to open the browser.
             }
         }
 

@@ -96,8 +96,8 @@ namespace ForexSpeedUp.Forms {
                     AssignMovingEvents(child);
                 }
             }
-            // The handler is attached once per call, so a second call on the same control adds a
-            // second handler.
+            // Detached first, so a second walk over the same control leaves one handler.
+            control.MouseDown -= MouseDownHandler;
             control.MouseDown += MouseDownHandler;
         }
 
@@ -169,17 +169,19 @@ namespace ForexSpeedUp.Forms {
         }
 
         private void WhiteMainForm_Paint(object sender, PaintEventArgs e) {
-            Graphics myGraphics = CreateGraphics();
+            Graphics myGraphics = e.Graphics;
             int upX = 0;
             var openOrdersIsShown = whiteOpenOrders1.Height > 0 && whiteOpenOrders1.Visible;
             int height = (Height - (openOrdersIsShown ? 1 : 1));
-            myGraphics.FillRectangle(new SolidBrush(BackColor), 1, upX + 1, Width - 1, height);
-            myGraphics.DrawRectangle(new Pen(Color.Black), 0, upX, Width - 1, height);
+            using (var brush = new SolidBrush(BackColor))
+                myGraphics.FillRectangle(brush, 1, upX + 1, Width - 1, height);
+            using (var pen = new Pen(Color.Black))
+                myGraphics.DrawRectangle(pen, 0, upX, Width - 1, height);
          }
 
         private void BtnSettings_Click(object sender, EventArgs e) {
-            if (Global.Instance.IsMultipleMtVersion) new WhiteSettingsFormMultipleMt4(this).ShowDialog();
-            else new WhiteSettingsForm(this).ShowDialog();
+            if (Global.Instance.IsMultipleMtVersion) using (var settings = new WhiteSettingsFormMultipleMt4(this)) settings.ShowDialog();
+            else using (var settings = new WhiteSettingsForm(this)) settings.ShowDialog();
             // The settings dialog can change the registration state, so the demo button layout is
             // checked again.
             CheckRegistration();
@@ -244,7 +246,7 @@ namespace ForexSpeedUp.Forms {
             try {
                 var url = "http://feedback.example/FSUFeedback.php?answer=" + (dialogResult == DialogResult.Yes ? "Satisfied" : "NotSatisfied");
                 var request = WebRequest.Create(url);
-                var response = request.GetResponse();
+                using (request.GetResponse()) { }
             }
             catch (Exception exception) {
                 Logger.Instance.WriteMessage(exception.Message);
