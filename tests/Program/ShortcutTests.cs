@@ -5,7 +5,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using ForexSpeedUp;
+using ForexSpeedUp.Forms;
 using ForexSpeedUp.UserControls;
+using ForexTesterSoftware.Lib.Localizator;
 using Xunit;
 
 namespace Tests.Program
@@ -148,6 +150,18 @@ namespace Tests.Program
                     dialog.Close();
                 });
                 Assert.True(closedBySave);
+            }
+        }
+
+        [Fact]
+        public void A_closed_group_shortcut_dialog_is_no_longer_called_on_a_language_change()
+        {
+            var languageChanged = typeof(Localizator).GetField("OnLanguageChanged", BindingFlags.NonPublic | BindingFlags.Instance);
+            using (var dialog = new WhiteNewOrderShortcutForm2MT())
+            {
+                Dialogs.Answer(() => dialog.ShowDialog(), answer => { });
+
+                Assert.DoesNotContain(((System.Delegate)languageChanged.GetValue(Localizator.Instance)).GetInvocationList(), handler => handler.Target == dialog);
             }
         }
 

@@ -80,7 +80,7 @@ namespace ForexSpeedUp.Forms {
         private void BtnAddOrderShortcutLocationChanged( object sender, EventArgs e ) {
             // Sizes the panel from the button's bottom edge plus a 5 px margin. Its SizeChanged
             // then resizes the form, so moving the button chains into resizing the whole dialog.
-            flowLayoutPanel1.Height = flowLayoutPanel1.Location.Y + btnAddOrderShortcut.Location.Y + btnAddOrderShortcut.Height + 5;
+            flowLayoutPanel1.Height = btnAddOrderShortcut.Location.Y + btnAddOrderShortcut.Height + 5;
         }
 
         private void NewOrderShortcutForm_FormClosed( object sender, FormClosedEventArgs e ) {

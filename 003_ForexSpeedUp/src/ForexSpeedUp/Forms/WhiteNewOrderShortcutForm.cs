@@ -41,8 +41,8 @@ namespace ForexSpeedUp.Forms
             Text = Localizator.Instance.GetPhrase(NewShortcutFormPhrases.UpdateOrderShortcut, "Update order shortcut");
 
             SetLocalizationTableColumns();
-            // Headers are set once now and again on every language change. The handler stays
-            // subscribed to the Localizator singleton after this form closes.
+            // Headers are set once now and again on every language change until this form
+            // closes.
             Localizator.Instance.OnLanguageChanged += SetLocalizationTableColumns;
         }
 
@@ -130,14 +130,16 @@ namespace ForexSpeedUp.Forms
 
         private void NewOrderShortcutForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-
+            Localizator.Instance.OnLanguageChanged -= SetLocalizationTableColumns;
         }
 
         private void btnAddGroupOfOrders_Click(object sender, EventArgs e)
         {
-            var groupForm = new GroupOrdersForm();
-            groupForm.GroupSettingAreFilled += GroupForm_GroupSettingAreFilled;
-            groupForm.ShowDialog();
+            using (var groupForm = new GroupOrdersForm())
+            {
+                groupForm.GroupSettingAreFilled += GroupForm_GroupSettingAreFilled;
+                groupForm.ShowDialog();
+            }
         }
 
         private void GroupForm_GroupSettingAreFilled(GroupOfOrders groupOfOrders)
@@ -210,9 +212,11 @@ namespace ForexSpeedUp.Forms
 
         private void BtnAddOrders_Click(object sender, EventArgs e)
         {
-            _newOrderForGroup = new WhiteOrderFromGroupForm();
-            _newOrderForGroup.OrderWasSaved += _newOrder_OrderWasSaved;
-            _newOrderForGroup.ShowDialog();
+            using (_newOrderForGroup = new WhiteOrderFromGroupForm())
+            {
+                _newOrderForGroup.OrderWasSaved += _newOrder_OrderWasSaved;
+                _newOrderForGroup.ShowDialog();
+            }
         }
 
         private void _newOrder_OrderWasSaved(ValutePairData orderSettings)

@@ -79,8 +79,7 @@ namespace ForexSpeedUp.Forms
             lbAddShortcut.Enabled = false;
             Text = Localizator.Instance.GetPhrase(NewShortcutFormPhrases.UpdateOrderShortcut, "Update order shortcut");
             SetLocalizationTableColumns();
-            // This subscription to the Localizator singleton is never removed, so the singleton
-            // keeps a reference to the form after it closes.
+            // Removed again when the form closes (see NewOrderShortcutForm_FormClosed).
             Localizator.Instance.OnLanguageChanged += SetLocalizationTableColumns;
         }
 
@@ -200,14 +199,16 @@ namespace ForexSpeedUp.Forms
 
         private void NewOrderShortcutForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            
+            Localizator.Instance.OnLanguageChanged -= SetLocalizationTableColumns;
         }
 
         private void btnAddGroupOfOrders_Click(object sender, EventArgs e)
         {
-            GroupOrdersForm newGroupOfOrdersForm = new GroupOrdersForm();
-            newGroupOfOrdersForm.GroupSettingAreFilled += GroupForm_GroupSettingAreFilled;
-            newGroupOfOrdersForm.ShowDialog();
+            using (GroupOrdersForm newGroupOfOrdersForm = new GroupOrdersForm())
+            {
+                newGroupOfOrdersForm.GroupSettingAreFilled += GroupForm_GroupSettingAreFilled;
+                newGroupOfOrdersForm.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -273,9 +274,11 @@ namespace ForexSpeedUp.Forms
         /// </summary>
         private void BtnAddOrders_Click(object sender, EventArgs e)
         {
-            _newOrderForGroup = new WhiteOrderFromGroupForm();
-            _newOrderForGroup.OrderWasSaved += _newOrder_OrderWasSaved;
-            _newOrderForGroup.ShowDialog();
+            using (_newOrderForGroup = new WhiteOrderFromGroupForm())
+            {
+                _newOrderForGroup.OrderWasSaved += _newOrder_OrderWasSaved;
+                _newOrderForGroup.ShowDialog();
+            }
         }
 
         private void _newOrder_OrderWasSaved(ValutePairData orderSettings)

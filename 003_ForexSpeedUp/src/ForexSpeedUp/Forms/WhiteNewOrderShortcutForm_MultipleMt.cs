@@ -128,14 +128,16 @@ namespace ForexSpeedUp.Forms
 
 		private void NewOrderShortcutForm_FormClosed(object sender, FormClosedEventArgs e)
 		{
-
+			Localizator.Instance.OnLanguageChanged -= SetLocalizationTableColumns;
 		}
 
 		private void btnAddGroupOfOrders_Click(object sender, EventArgs e)
 		{
-			var form = new GroupOrdersForm();
-			form.GroupSettingAreFilled += GroupForm_GroupSettingAreFilled;
-			form.ShowDialog();
+			using (var form = new GroupOrdersForm())
+			{
+				form.GroupSettingAreFilled += GroupForm_GroupSettingAreFilled;
+				form.ShowDialog();
+			}
 		}
 		private void GroupForm_GroupSettingAreFilled(GroupOfOrders groupOfOrders)
 		{
@@ -189,9 +191,11 @@ namespace ForexSpeedUp.Forms
 
 		private void BtnAddOrders_Click(object sender, EventArgs e)
 		{
-			_newOrderForGroup = new WhiteOrderFromGroupForm();
-			_newOrderForGroup.OrderWasSaved += _newOrder_OrderWasSaved;
-			_newOrderForGroup.ShowDialog();
+			using (_newOrderForGroup = new WhiteOrderFromGroupForm())
+			{
+				_newOrderForGroup.OrderWasSaved += _newOrder_OrderWasSaved;
+				_newOrderForGroup.ShowDialog();
+			}
 		}
 		private void _newOrder_OrderWasSaved(ValutePairData orderSettings)
 		{
