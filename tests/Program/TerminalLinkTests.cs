@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using ForexSpeedUp;
@@ -52,6 +53,24 @@ namespace Tests.Program
 
                 terminal.WriteOrdersReport();
                 Assert.True(ProgramStart.PumpUntil(() => OrdersManager.Instance.LastOrdersCount() == 0));
+            }
+        }
+
+        [Fact]
+        public void Reading_a_partly_written_orders_report_fails_and_keeps_the_last_list()
+        {
+            using (new SavedConfig())
+            using (var terminal = new TerminalFolder())
+            {
+                Config.Instance.MTFolderPath = terminal.Folder;
+                var report = new ForexSpeedUp.FileSystemWatcher();
+                terminal.WriteOrdersReport(Buy, BuyLimit);
+                var orders = report.ParseOrders();
+
+                File.WriteAllText(Path.Combine(terminal.Folder, "experts", "files", "OrdersReport.dat"), "3\r\n" + Sell + "\r\n102;1;GBP");
+                Assert.Throws<IndexOutOfRangeException>(() => report.ParseOrders());
+                Assert.Equal(new long[] { 101, 103 }, orders.Select(order => order.Ticket));
+                Assert.Equal(2, Config.Instance.OrdersCount);
             }
         }
 

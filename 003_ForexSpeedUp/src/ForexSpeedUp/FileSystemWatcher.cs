@@ -16,7 +16,6 @@ namespace ForexSpeedUp
 		/// </summary>
 		public List<Order> ParseOrders()
 		{
-	        try {
 			    using (var sr = new System.IO.StreamReader(System.IO.Path.Combine(Config.Instance.MTExpertsFilesPath, "OrdersReport.dat")))
 			    {
 					int count;
@@ -28,22 +27,19 @@ namespace ForexSpeedUp
 						throw new ForexSpeedUpException("Cant parse orders count");
 					}
 					
-				    // Cleared only after the count parses, so a bad header keeps the previous
-				    // list. A failure mid-read leaves a partial list, because every error is
-				    // swallowed.
-				    _currentOrders.Clear();
+				    // The last list is replaced only once every order has parsed: a missing, bad or
+				    // partly written report throws to the caller and the last list stays.
+				    var orders = new List<Order>();
 
 					for (int i = 0; i < count; ++i)
 					{
-						_currentOrders.Add(new Order(sr.ReadLine()));
+						orders.Add(new Order(sr.ReadLine()));
 					}
+				    _currentOrders.Clear();
+				    _currentOrders.AddRange(orders);
 			    }
-			}
-			catch (Exception)
-			{
-			}
 
-			// Always runs, even after a failure, so OrdersCount matches whatever list is returned.
+			// Set only after a whole read, so OrdersCount matches the list returned.
 			Config.Instance.OrdersCount = _currentOrders.Count;
 
 			return _currentOrders;
