@@ -271,7 +271,8 @@ namespace ForexSpeedUp {
         }
 
         void optionsDat_Changed(object sender, FileSystemEventArgs e) {
-            UpdateActiveProject();
+            lock (_watchersLock)
+                UpdateActiveProject();
         }
 
         string ActiveProject {
@@ -294,12 +295,15 @@ namespace ForexSpeedUp {
             WinApiLib.SetWindowTopMost(currentWindow);
         }
 
+        /// <summary>
+        /// Empty while options.dat names no project; it is then looked for again on every access.
+        /// </summary>
         public List<string> ProjectSymbols {
             get {
                 if (_projectSymbols == null) {
                     UpdateProjectSymbols();
                 }
-                return _projectSymbols;
+                return _projectSymbols ?? new List<string>();
             }
         }
 
@@ -323,6 +327,7 @@ namespace ForexSpeedUp {
                 optionsDatFileWatcher.EnableRaisingEvents = false;
                 optionsDatFileWatcher.Changed -= optionsDat_Changed;
                 optionsDatFileWatcher.Created -= optionsDat_Changed;
+                optionsDatFileWatcher.Dispose();
             }
             var ftFolder = System.IO.Path.GetFullPath(Config.Instance.MTFolderPath);
             string optionsDatFilePath = Path.Combine(ftFolder, "options.dat");
@@ -336,6 +341,9 @@ namespace ForexSpeedUp {
 
         System.IO.FileSystemWatcher optionsDatFileWatcher = null;
         System.IO.FileSystemWatcher projectSettingsFileWatcher = null;
+        // Watcher events come on pool threads, often twice for one save; this keeps their
+        // replacements of the watchers and of the symbol list one at a time.
+        readonly object _watchersLock = new object();
         
 
         void UpdateProjectSymbolsFileWatcher() {
@@ -343,6 +351,7 @@ namespace ForexSpeedUp {
                 projectSettingsFileWatcher.EnableRaisingEvents = false;
                 projectSettingsFileWatcher.Changed -= projectSettings_Changed;
                 projectSettingsFileWatcher.Created -= projectSettings_Changed;
+                projectSettingsFileWatcher.Dispose();
             }
             string projectsFolder = Path.Combine(Config.Instance.MTFolderPath, "Projects");
             // Rebuilt whenever the active project changes, so this follows only the current
@@ -356,7 +365,8 @@ namespace ForexSpeedUp {
         }
 
         void projectSettings_Changed(object sender, FileSystemEventArgs e) {
-            UpdateProjectSymbols();
+            lock (_watchersLock)
+                UpdateProjectSymbols();
         }
         public event ForexTesterSoftware.Lib.Utils.EmptyDelegate ProjectSymbolsChanged;
 
@@ -366,6 +376,7 @@ namespace ForexSpeedUp {
         }
 
         void UpdateProjectSymbols() {
+            if (String.IsNullOrEmpty(ActiveProject)) return;
             var initVal = _projectSymbols;
             var newVal = GetProjectSymbols();
             // This is a reference comparison, and GetProjectSymbols always returns a new list. So

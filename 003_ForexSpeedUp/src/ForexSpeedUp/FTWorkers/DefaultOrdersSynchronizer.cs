@@ -30,15 +30,21 @@ namespace ForexSpeedUp.FTWorkers
         private System.IO.FileSystemWatcher doSettingsDatFileWatcher = null;
         private DateTime _lastSavingTime;
         private System.Windows.Forms.Timer _saverTimer = null;
+        private readonly object _ordersLock = new object();
         #endregion
         #region Constructors
         /// <summary>
         /// Loads first and then starts watching, so the file's initial contents are taken in
-        /// without raising any added or removed events.
+        /// without raising any added or removed events. Without the file the lists start empty.
         /// </summary>
         public DefaultOrdersSynchronizer()
         {
             LoadDefaultOrders();
+            if (DefaultSellOrders == null)
+            {
+                DefaultSellOrders = new List<FTOrder>();
+                DefaultBuyOrders = new List<FTOrder>();
+            }
             UpdateDefaultOrdersFileWatcher();
         }
         #endregion
@@ -133,8 +139,7 @@ namespace ForexSpeedUp.FTWorkers
             }
         }
         /// <summary>
-        /// If the file is missing, nothing changes, no events fire and the lists stay null. A later
-        /// save would then be given null lists.
+        /// If the file is missing, nothing changes and no events fire.
         /// </summary>
         private void LoadDefaultOrders()
         {
@@ -233,13 +238,22 @@ namespace ForexSpeedUp.FTWorkers
         {
             _lastSavingTime = DateTime.Now;
             DisableFileWatcher();
-            string sellTemplates = FtOrdersTemplatesToText(DefaultSellOrders, "DefaultSell");
-            string buyTemplates = FtOrdersTemplatesToText(DefaultBuyOrders, "DefaultBuy");
-            string result = sellTemplates + buyTemplates;
-            System.IO.File.WriteAllText(SettingsFilePath, result);
-            ForexTesterWorker.Instance.SendReloadDefaultOrderSettings();
-            _lastSavingTime = DateTime.Now;
-            EnableFileWatcher();
+            try
+            {
+                lock (_ordersLock)
+                {
+                    string sellTemplates = FtOrdersTemplatesToText(DefaultSellOrders, "DefaultSell");
+                    string buyTemplates = FtOrdersTemplatesToText(DefaultBuyOrders, "DefaultBuy");
+                    string result = sellTemplates + buyTemplates;
+                    System.IO.File.WriteAllText(SettingsFilePath, result);
+                }
+                ForexTesterWorker.Instance.SendReloadDefaultOrderSettings();
+                _lastSavingTime = DateTime.Now;
+            }
+            finally
+            {
+                EnableFileWatcher();
+            }
         }
         
         /// <summary>
@@ -279,11 +293,13 @@ namespace ForexSpeedUp.FTWorkers
         }
         /// <summary>
         /// This runs on a thread-pool thread, not the UI thread. LoadDefaultOrders may therefore
-        /// change the lists and raise events off the UI thread.
+        /// raise events off the UI thread; the lock keeps its changes to the lists apart from
+        /// other reloads and from a save.
         /// </summary>
         private void doSettingsDat_Changed(object sender, System.IO.FileSystemEventArgs e)
         {
-            LoadDefaultOrders();
+            lock (_ordersLock)
+                LoadDefaultOrders();
         }
         #endregion
     }

@@ -27,6 +27,7 @@ namespace ForexSpeedUp.FTWorkers
         #region Private fields
         private string _settingsFilePath = "";
         System.IO.FileSystemWatcher ordersLstFileWatcher = null;
+        private readonly object _groupsLock = new object();
         #endregion
         #region Constructors
         /// <summary>
@@ -75,11 +76,13 @@ namespace ForexSpeedUp.FTWorkers
         }
         /// <summary>
         /// This runs on a thread-pool thread when orders.lst is written, including by our own save,
-        /// which does not disable the watcher.
+        /// which does not disable the watcher. The lock keeps its changes to OrderGroups apart from
+        /// other reloads and from a save.
         /// </summary>
         private void ordersLst_Changed(object sender, System.IO.FileSystemEventArgs e)
         {
-            LoadOrderGroups();
+            lock (_groupsLock)
+                LoadOrderGroups();
         }
         private void LoadOrderGroups()
         {
@@ -169,11 +172,14 @@ namespace ForexSpeedUp.FTWorkers
         public void SaveGroupOfOrdersSettings()
         {
             string result = "";
-            foreach(GroupOfOrders ordersGroup in OrderGroups)
+            lock (_groupsLock)
             {
-                result += ordersGroup.ToString();
+                foreach(GroupOfOrders ordersGroup in OrderGroups)
+                {
+                    result += ordersGroup.ToString();
+                }
+                System.IO.File.WriteAllText(SettingsFilePath, result);
             }
-            System.IO.File.WriteAllText(SettingsFilePath, result);
             ForexTesterWorker.Instance.SendReloadGroupOfOrdersSettings();
         }
         private void InvokeGroupOfOrdersAdded(List<GroupOfOrders> addedOrderGroups)
