@@ -89,7 +89,7 @@ namespace ForexSpeedUp
             public int StopLoss;
             public int TakeProfit;
             public int offset;
-            public string comments;
+            public string comments = "";
             public FTOrderSettings()
             {
                 PosType = 0;
@@ -101,8 +101,7 @@ namespace ForexSpeedUp
             }
             /// <summary>
             /// Unknown keys and unparsable values are ignored. A failed TryParse sets the field to
-            /// 0, not to the default value. Because of Split('='), any comment text after a second
-            /// '=' is lost.
+            /// 0, not to the default value. A value runs to the end of its line, '=' included.
             /// </summary>
             public FTOrderSettings(string settingsInText)
             {
@@ -113,7 +112,7 @@ namespace ForexSpeedUp
                     {
                         continue;
                     }
-                    string[] fieldAndValue = fieldLine.Split('=');
+                    string[] fieldAndValue = fieldLine.Split(new[] { '=' }, 2);
                     if (fieldAndValue.Length > 1)
                     {
                         switch (fieldAndValue[0].Trim())
@@ -157,9 +156,8 @@ namespace ForexSpeedUp
                 return FTWorkers.FtUtils.SerializeTagWithValues("settings", OrderSettings);
             }
             /// <summary>
-            /// The lot is matched within 0.01, so 0.010 and 0.019 count as equal. GetHashCode uses
-            /// the exact float, so such near-equal values can hash differently, and Except may then
-            /// miss the match.
+            /// The lot is matched within 0.01, so 0.010 and 0.019 count as equal. GetHashCode leaves
+            /// the lot out, so such near-equal values hash alike and Except finds the match.
             /// </summary>
             public override bool Equals(object obj)
             {
@@ -180,7 +178,7 @@ namespace ForexSpeedUp
             public override int GetHashCode()
             {
                 return (1 + PosType.GetHashCode()) * (1 + offset.GetHashCode()) * 
-                    (1 + comments.GetHashCode()) * (1 + lot.GetHashCode()) *
+                    (1 + comments.GetHashCode()) *
                     (1 + StopLoss.GetHashCode()) * (1 + TakeProfit.GetHashCode());
             }
 

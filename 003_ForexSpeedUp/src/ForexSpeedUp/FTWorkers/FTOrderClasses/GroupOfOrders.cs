@@ -77,8 +77,9 @@ namespace ForexSpeedUp.FTWorkers.FTOrderClasses
         public override int GetHashCode()
         {
             int ordersHash = 0;
-            // Summing keeps the hash independent of where each order sits in the list.
-            foreach (FTOrder order in Orders)
+            // Summing over the distinct orders keeps the hash independent of where each order sits
+            // in the list and of duplicates, as Equals is.
+            foreach (FTOrder order in Orders.Distinct(new FTOrderComparer()))
                 ordersHash += order.GetHashCode();
 
             // Adding 1 keeps a zero Info hash or a zero order sum from zeroing the whole product.
