@@ -34,6 +34,7 @@ namespace Updater
         }
 
         private WebClient _webclient = null;
+        private bool _cancelled = false;
 
         private int _preparingProgressPercent = 0;
         private int _downloadingProgressPercent = 0;
@@ -66,6 +67,18 @@ namespace Updater
             _updateFolder = updateFolder;
             _logger = logger;
             _product = product;
+        }
+
+        /// <summary>
+        /// Called when the progress window closes: the window gets no more progress or operation
+        /// events, and the update stops before its download or install step if it has not begun it;
+        /// the artifacts are still cleaned and the application run.
+        /// </summary>
+        public void Cancel()
+        {
+            _cancelled = true;
+            CurrentOperationChanged = null;
+            ProgressValueChanged = null;
         }
 
         private void UpdateGeneralProgress()
@@ -148,6 +161,8 @@ namespace Updater
             OnCurrentOperationChanged("Installing updates. Unpacking updates ...");
             _installationProgressPercent = 1;
             UpdateGeneralProgress();
+            if (_cancelled)
+                throw new OperationCanceledException();
             UnPackUpgrade();
 
             OnCurrentOperationChanged("Installing updates ...");
@@ -168,7 +183,8 @@ namespace Updater
             foreach (string f in files)
             {
                 var file_path = Path.GetFullPath(f);
-                var dest_file_path = Path.Combine(FSUFolder, Path.GetFileName(f));
+                var dest_file_path = Path.Combine(FSUFolder, f.Substring(updatedBinDirPath.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(dest_file_path));
                 if (File.Exists(dest_file_path))
                 {
                     File.Delete(dest_file_path);
@@ -283,6 +299,8 @@ namespace Updater
         private void DownloadLatest()
         {
             OnCurrentOperationChanged("Downloading updates");
+            if (_cancelled)
+                throw new OperationCanceledException();
             // The address is the UpdateUrl app setting of Updater.exe.config, else the update server's own.
             Uri url = new Uri($"{ConfigurationManager.AppSettings["UpdateUrl"] ?? "https://velrilia.example/get"}?update={_product}");
 
@@ -291,6 +309,8 @@ namespace Updater
 
             string unpackedUpgradeFilePath = Path.Combine(_updateFolder, "VelriLia_Upgrade.exe");
             _webclient.DownloadFile(url, unpackedUpgradeFilePath);
+            _downloadingProgressPercent = 100;
+            UpdateGeneralProgress();
         }
 
         private static void CleanDirectory(DirectoryInfo directory)

@@ -15,7 +15,9 @@ namespace Tests.Updates
     /// <summary>
     /// The update steps of VelriLia's start (Program.CheckUpdates): the pending file moves of
     /// AdditionalUpdateCommands.txt, the version check against the CheckVersionUrl setting (a
-    /// server of the test's own on the loopback) and the 2-hour guard of UpdateLogs.txt.
+    /// server of the test's own on the loopback) and the 2-hour guard of UpdateLogs.txt; and the
+    /// install step of Updater.exe, loaded from its own build folder (beside the runner it would
+    /// make the start exit).
     /// </summary>
     [Collection("EngineConfig")]
     public class StartUpdateTests : IDisposable
@@ -90,6 +92,33 @@ namespace Tests.Updates
             {
                 foreach (string name in new[] { "upd-a.tmp", "upd-b.tmp", "upd-c.tmp", "upd-d.tmp", "AdditionalUpdateCommands.txt" })
                     File.Delete(Path.Combine(folder, name));
+            }
+        }
+
+        [Fact]
+        public void The_upgrade_moves_each_file_of_the_package_to_its_own_subfolder()
+        {
+            Assembly updaterExe = Assembly.LoadFrom(Path.Combine(Application.StartupPath, "..", "..", "..", "..", "002_Updater", "bin", "Debug", "net48", "Updater.exe"));
+            string folder = Application.StartupPath;
+            string update = Path.Combine(Path.GetTempPath(), "upd-test");
+            Directory.CreateDirectory(Path.Combine(update, "Upgrade", "upd-sub"));
+            File.WriteAllText(Path.Combine(update, "Upgrade", "upd-a.tmp"), "top");
+            File.WriteAllText(Path.Combine(update, "Upgrade", "upd-sub", "upd-a.tmp"), "sub");
+            try
+            {
+                object logger = Activator.CreateInstance(updaterExe.GetType("Updater.Logger"), Path.Combine(update, "log.txt"));
+                object updater = Activator.CreateInstance(updaterExe.GetType("Updater.Updater"), "mt", update, logger);
+                updater.GetType().GetMethod("Upgrade", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(updater, null);
+
+                Assert.Equal("top", File.ReadAllText(Path.Combine(folder, "upd-a.tmp")));
+                Assert.Equal("sub", File.ReadAllText(Path.Combine(folder, "upd-sub", "upd-a.tmp")));
+            }
+            finally
+            {
+                Directory.Delete(update, true);
+                File.Delete(Path.Combine(folder, "upd-a.tmp"));
+                if (Directory.Exists(Path.Combine(folder, "upd-sub")))
+                    Directory.Delete(Path.Combine(folder, "upd-sub"), true);
             }
         }
 

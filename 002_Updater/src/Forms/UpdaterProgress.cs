@@ -8,6 +8,7 @@ namespace Updater.Forms
     {
         Logger _logger = null;
         string _product = "ft";
+        Updater _updater = null;
 
         public UpdaterProgress(string[] args)
         {
@@ -46,17 +47,22 @@ namespace Updater.Forms
             if (MessageBox.Show("Do you want to close and cancel updating?", "Are you sure?", MessageBoxButtons.YesNo,
                 MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
+                _updater.Cancel();
                 Close();
             }
         }
 
         private void UpdaterProgress_Shown(object sender, EventArgs e)
         {
-            var updater = new Updater(_product, "Update", _logger);
-            updater.ProgressValueChanged += Updater_ProgressValueChanged;
-            updater.CurrentOperationChanged += Updater_CurrentOperationChanged;
-            updater.UpdateCompleted += () => Application.Exit();
-            updater.Update();
+            _updater = new Updater(_product, "Update", _logger);
+            _updater.ProgressValueChanged += Updater_ProgressValueChanged;
+            _updater.CurrentOperationChanged += Updater_CurrentOperationChanged;
+            _updater.UpdateCompleted += () => Application.Exit();
+            _updater.Update();
+            // Closed while updating: the close's quit message went to the DoEvents of an update
+            // event, so under Mono the message loop would wait on for good.
+            if (IsDisposed)
+                Environment.Exit(0);
         }
 
         private void Updater_CurrentOperationChanged(string currentOperation)
