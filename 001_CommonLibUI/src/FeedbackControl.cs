@@ -236,6 +236,7 @@ namespace CommonLib.UI
         {
             btnSend.Enabled = true;
             btnSkip.Enabled = true;
+            btnSend.ResetText();
         }
 
         private void SetWaitMode()
@@ -339,6 +340,7 @@ namespace CommonLib.UI
 
         private void FeedbackControl_Disposed(object sender, EventArgs e)
         {
+            timer.Dispose();
             StopThread();
         }
 
