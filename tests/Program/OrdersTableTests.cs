@@ -1,13 +1,19 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using ForexSpeedUp;
 using ForexSpeedUp.UserControls;
+using OrdersEngine;
 using Xunit;
 
 namespace Tests.Program
 {
     /// <summary>
-    /// The orders table: a row's close button and the modify dialog of its SL, TP and entry cells.
+    /// The orders table: a row's close button and the modify dialog of its SL, TP and entry cells;
+    /// the older table filled from the reported orders.
     /// </summary>
     [Collection("EngineConfig")]
     public class OrdersTableTests
@@ -23,6 +29,16 @@ namespace Tests.Program
             var table = ProgramStart.Find<DataGridView>(window, "OrdersDGV");
             Assert.True(ProgramStart.PumpUntil(() => table.Visible && table.RowCount >= orders.Length));
             return table;
+        }
+
+        /// <summary>
+        /// The older orders table, which MainForm shows.
+        /// </summary>
+        private static DataGridView ShowOlderTable(Form window)
+        {
+            window.Controls.Add(new OpenOrders { Width = 380 });
+            window.Show();
+            return ProgramStart.Find<DataGridView>(window, "OrdersDGV");
         }
 
         /// <summary>
@@ -54,6 +70,48 @@ namespace Tests.Program
                 terminal.WriteOrdersReport(Buy);
                 Assert.True(ProgramStart.PumpUntil(() => table.RowCount == 1));
                 Assert.Equal(201L, table["OrderNumber", 0].Value);
+            }
+        }
+
+        [Fact]
+        public void The_older_table_shows_each_reported_order_with_the_divider_between_market_and_pending()
+        {
+            using (var terminal = new TerminalFolder())
+            using (var window = new Form { Width = 400 })
+            {
+                var table = ShowOlderTable(window);
+                terminal.WriteOrdersReport(Buy, BuyLimit);
+
+                Assert.True(ProgramStart.PumpUntil(() => table.Visible && table.RowCount == 3));
+                Assert.Equal(new object[] { 201L, "", 202L }, Enumerable.Range(0, 3).Select(row => table["OrderNumber", row].Value));
+            }
+        }
+
+        [Fact]
+        public void Orders_reported_off_the_UI_thread_fill_the_table_on_it()
+        {
+            bool checks = Control.CheckForIllegalCrossThreadCalls;
+            using (var terminal = new TerminalFolder())
+            using (var window = new Form { Width = 400 })
+            {
+                var table = ShowOlderTable(window);
+                var orders = new TerminalOrders { new Order(Buy), new Order(BuyLimit) };
+                Exception error = null;
+                // As Windows does under a debugger: a control touched off its thread throws.
+                Control.CheckForIllegalCrossThreadCalls = true;
+                try
+                {
+                    var report = new Thread(() => error = Record.Exception(() => typeof(OrdersManager).GetMethod("OnOrdersListChanged", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(OrdersManager.Instance, new object[] { new List<TerminalOrders> { orders } })));
+                    report.Start();
+                    report.Join();
+                    Assert.Null(error);
+                    Assert.True(ProgramStart.PumpUntil(() => table.Visible && table.RowCount == 3));
+                }
+                finally
+                {
+                    Control.CheckForIllegalCrossThreadCalls = checks;
+                }
             }
         }
 

@@ -261,7 +261,7 @@ namespace ForexSpeedUp.UserControls
                     else
                         OrdersDGV.Rows[rowIndex].DefaultCellStyle.BackColor = Color.FromArgb(250, 200, 200);
 
-                    // A profit of exactly zero keeps the row's background colour.
+                    // A profit of exactly zero shows the row's background colour.
                     if (marketOrder.CurrentProfit > 0)
                     {
                         OrdersDGV[8, rowIndex].Style.BackColor = Color.FromArgb(150, 230, 150);
@@ -269,6 +269,10 @@ namespace ForexSpeedUp.UserControls
                     else if (marketOrder.CurrentProfit < 0)
                     {
                         OrdersDGV[8, rowIndex].Style.BackColor = Color.FromArgb(230, 150, 150);
+                    }
+                    else
+                    {
+                        OrdersDGV[8, rowIndex].Style.BackColor = Color.Empty;
                     }
                 }
                 catch (Exception ex)
@@ -405,6 +409,12 @@ namespace ForexSpeedUp.UserControls
 
         private void OrdersListChanged(List<TerminalOrders> terminalsOrders)
         {
+            // A list raised off the UI thread is passed to it before the table and lists are touched.
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<List<TerminalOrders>>(OrdersListChanged), terminalsOrders);
+                return;
+            }
             // Only the first terminal's orders are shown. A null or empty list leaves the table as
             // it was.
             if (terminalsOrders == null || terminalsOrders.Count < 1) return;
@@ -527,15 +537,6 @@ namespace ForexSpeedUp.UserControls
             DataGridViewColumn col = OrdersDGV.Columns["CloseB"];
             if (col != null)
                 if (e.RowIndex < 0 || e.ColumnIndex != col.Index) return;
-        }
-
-        /// <summary>
-        /// Both the content double-click and the mouse double-click route here, so a double-click
-        /// can reach ModifyOrderFromCell through both events.
-        /// </summary>
-        private void OrdersDgvCellContentDoubleClick(object sender, DataGridViewCellEventArgs e)
-        {
-            ModifyOrderFromCell(e.RowIndex, e.ColumnIndex);
         }
 
         /// <summary>
@@ -670,6 +671,7 @@ namespace ForexSpeedUp.UserControls
             // 
             // OrdersDGV
             // 
+            this.OrdersDGV.AllowUserToAddRows = false;
             this.OrdersDGV.AllowUserToResizeRows = false;
             this.OrdersDGV.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
             this.OrdersDGV.BorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -708,7 +710,6 @@ namespace ForexSpeedUp.UserControls
             this.OrdersDGV.TabIndex = 2;
             this.OrdersDGV.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.OrdersDgvCellClick);
             this.OrdersDGV.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.OrdersDgvCellContentClick);
-            this.OrdersDGV.CellContentDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.OrdersDgvCellContentDoubleClick);
             this.OrdersDGV.CellMouseDoubleClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.OrdersDGV_CellMouseDoubleClick);
             this.OrdersDGV.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(this.OrdersDgvRowsAdded);
             this.OrdersDGV.RowsRemoved += new System.Windows.Forms.DataGridViewRowsRemovedEventHandler(this.OrdersDgvRowsRemoved);
