@@ -11,8 +11,8 @@ using Xunit;
 namespace Tests.Program
 {
     /// <summary>
-    /// Shortcut panels loaded from Pairs.xml as WhiteAllPairs loads them, sending their orders as
-    /// task files, and the orders table showing what the terminal reports.
+    /// Shortcut panels loaded from Pairs.xml as WhiteAllPairs (or the older AllPairs) loads them,
+    /// sending their orders as task files, and the orders table showing what the terminal reports.
     /// </summary>
     [Collection("EngineConfig")]
     public class ShortcutTests
@@ -31,13 +31,18 @@ namespace Tests.Program
         /// </summary>
         private static Form ShowShortcuts(params ValutePairData[] pairs)
         {
+            return ShowShortcuts(new WhiteAllPairs { Name = "shortcuts" }, pairs);
+        }
+
+        private static Form ShowShortcuts(Control shortcuts, params ValutePairData[] pairs)
+        {
             string pairsFile = Path.Combine(Application.StartupPath, "Pairs.xml");
             using (var file = File.Create(pairsFile))
             {
                 new XmlSerializer(typeof(List<ValutePairData>)).Serialize(file, pairs.ToList());
             }
             var window = new Form { Width = 400, Height = 900 };
-            window.Controls.Add(new WhiteAllPairs { Name = "shortcuts" });
+            window.Controls.Add(shortcuts);
             window.Controls.Add(new WhiteOpenOrders { Top = 600, Width = 380 });
             window.Show();
             ProgramStart.PumpUntil(() => false, 300);
@@ -126,6 +131,46 @@ namespace Tests.Program
 
                 Assert.Equal(new[] { "Can't calculate lot size" }, messages);
                 Assert.Empty(terminal.TakeTasks());
+            }
+        }
+
+        [Fact]
+        public void A_deleted_shortcut_no_longer_follows_prices()
+        {
+            using (var terminal = new TerminalFolder())
+            using (var window = ShowShortcuts(new AllPairs { Name = "shortcuts" }, Market("EURUSD", 0.10m, 20), Market("EURUSD", 0.20m, 20)))
+            {
+                var panels = ProgramStart.Find<AllPairs>(window, "shortcuts").Controls.OfType<ValutePair>().ToList();
+                var prices = panels.Select(panel => Find<Label>(panel, "lbEntryPrice")).ToList();
+                terminal.WriteMarketInfo("10000.00\r\n" + EurUsd);
+                Assert.True(ProgramStart.PumpUntil(() => prices.All(price => price.Text == "1.10000")));
+
+                Find<Button>(panels[0], "DelPairs").PerformClick();
+                terminal.WriteMarketInfo("10000.00\r\nEURUSD;1.10100;1.10110;0.00001;1");
+
+                Assert.True(ProgramStart.PumpUntil(() => prices[1].Text == "1.10100"));
+                Assert.Equal("1.10000", prices[0].Text);
+            }
+        }
+
+        [Fact]
+        public void A_blank_shortcut_set_to_a_pending_order_names_its_buttons_from_the_entry_price()
+        {
+            using (var terminal = new TerminalFolder())
+            using (var window = ShowShortcuts(new AllPairs { Name = "shortcuts" }))
+            {
+                var panel = ProgramStart.Find<AllPairs>(window, "shortcuts").Controls.OfType<ValutePair>().Single();
+                typeof(ValutePair).GetMethod("SetValutePairData", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(panel, new object[] { new ValutePairData { ValutePairName = "EURUSD", Lot = 0.1m, IsPending = true } });
+                terminal.WriteMarketInfo("10000.00\r\n" + EurUsd);
+                Assert.True(ProgramStart.PumpUntil(() => MarketInfoFetcher.Instance.GetSymbolPrices("EURUSD").Bid > 0));
+
+                Assert.Equal(new[] { "BLim", "SStop" }, new[] { Find<Button>(panel, "btnBuy").Text, Find<Button>(panel, "btnSell").Text });
+
+                // An entry above the bid is bought with a stop order and sold with a limit order.
+                Find<TextboxPrice>(panel, "tbpEntryPrice").CurrentPrice = 1.11;
+
+                Assert.Equal(new[] { "BStop", "SLim" }, new[] { Find<Button>(panel, "btnBuy").Text, Find<Button>(panel, "btnSell").Text });
             }
         }
 

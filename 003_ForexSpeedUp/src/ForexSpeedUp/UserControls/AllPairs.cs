@@ -106,6 +106,7 @@ namespace ForexSpeedUp.UserControls
             UiInvoker.Instance.SetControlHeight(this.Parent, this, parentHeight - myHeight);
 
             ShiftPairsAfterDelete(pairToDelete);
+            pairToDelete.Dispose();
         }
         private void ShiftPairsAfterDelete(ValutePaitShortcut deletedPair)
         {

@@ -112,6 +112,7 @@ namespace ForexSpeedUp.UserControls
             symbolPrices = MarketInfoFetcher.Instance.GetSymbolPrices(symbol);
             symbolPrices.PriceWasChanged += symbPrice_PriceWasChanged;
             MarketInfoFetcher.Instance.AccountEquityChanged += Instance_AccountEquityChanged;
+            tbpEntryPrice.PriceChanged += tbpEntryPrice_PriceChanged;
             ShowBidPrice = true;
             ShowedRiskLabels = false;
             ShowCorrectControls();
@@ -202,12 +203,9 @@ namespace ForexSpeedUp.UserControls
             {
                 _waitForRiskTooltip = true;
             }
-            // Only pending rows track entry-price edits. This handler is attached once here and is
-            // not added if the row switches to pending later.
-            if (!IsMarket)
-            {
-                tbpEntryPrice.PriceChanged += tbpEntryPrice_PriceChanged;
-            }
+            // Entry-price edits are tracked for every row, as one may switch to pending later; the
+            // handler ignores them while the row is a market one.
+            tbpEntryPrice.PriceChanged += tbpEntryPrice_PriceChanged;
 
             btnBuy.ForeColor = _defaultMarketButtonForeColor;
             btnSell.ForeColor = _defaultMarketButtonForeColor;
@@ -552,7 +550,10 @@ namespace ForexSpeedUp.UserControls
                 string symbol = tbEditValutePairs.Text.Trim();
                 lbValutePairName.Text = symbol;
                 // In Forex Tester, a row matching the current symbol follows the tester's active
-                // symbol, and the row then subscribes to symbol changes.
+                // symbol, and the row then subscribes to symbol changes. A rename first drops the
+                // subscription of the previous name.
+                if (Global.Instance.IsForexTesterVersion)
+                    ForexTesterWorker.Instance.ActiveSymbolWasChanged -= ForexTester_ActiveSymbolWasChanged;
                 if (Global.Instance.IsForexTesterVersion
                     && ForexTesterWorker.Instance.IsSymbolCurrentOrActive(symbol))
                 {
@@ -1161,8 +1162,8 @@ namespace ForexSpeedUp.UserControls
                 {
                     if (!this.IsMarket)
                     {
-                        enableBuy = !(this.tbpStopLoss.CurrentPrice >= this.tbpEntryPrice.CurrentPrice);
-                        enableSell = !(this.tbpStopLoss.CurrentPrice <= this.tbpEntryPrice.CurrentPrice);
+                        enableBuy = enableBuy && !(this.tbpStopLoss.CurrentPrice >= this.tbpEntryPrice.CurrentPrice);
+                        enableSell = enableSell && !(this.tbpStopLoss.CurrentPrice <= this.tbpEntryPrice.CurrentPrice);
                     }
                     else
                     {
@@ -1293,6 +1294,14 @@ namespace ForexSpeedUp.UserControls
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            // The price, equity and active-symbol feeds outlive the row, so their handlers go with it.
+            if (disposing)
+            {
+                symbolPrices.PriceWasChanged -= symbPrice_PriceWasChanged;
+                MarketInfoFetcher.Instance.AccountEquityChanged -= Instance_AccountEquityChanged;
+                if (Global.Instance.IsForexTesterVersion)
+                    ForexTesterWorker.Instance.ActiveSymbolWasChanged -= ForexTester_ActiveSymbolWasChanged;
             }
             base.Dispose(disposing);
         }

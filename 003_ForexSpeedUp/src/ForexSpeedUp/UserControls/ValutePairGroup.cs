@@ -323,9 +323,11 @@ namespace ForexSpeedUp.UserControls
                 Name = lbValutePairGroupName.Text,
                 OrderValutePairDatas = vpValutePairDatas
             };
-            var form = new Forms.GroupOrdersForm(groupOfOrders);
-            form.GroupSettingAreFilled += GroupForm_GroupWasChanged;
-            form.ShowDialog();
+            using (var form = new Forms.GroupOrdersForm(groupOfOrders))
+            {
+                form.GroupSettingAreFilled += GroupForm_GroupWasChanged;
+                form.ShowDialog();
+            }
         }
        
         /// <summary>
