@@ -67,7 +67,7 @@ namespace OrdersEngine
                 config.Save(ConfigurationSaveMode.Full);
                
                 // Force a reload of a changed section.
-                ConfigurationManager.RefreshSection("AppSettings");
+                ConfigurationManager.RefreshSection("appSettings");
             }
         }
         
@@ -91,7 +91,7 @@ namespace OrdersEngine
             // сохраняем в xml конфигу
             config.Save(ConfigurationSaveMode.Full);
             // применяем изменения имеено на эту сессию.
-            ConfigurationManager.RefreshSection("AppSettings");
+            ConfigurationManager.RefreshSection("appSettings");
         }
         
         
@@ -102,7 +102,8 @@ namespace OrdersEngine
         {
             get
             {
-                return Path.Combine(MtFolderPath, MtExpertsFolder);
+                string mtFolderPath = MtFolderPath;
+                return mtFolderPath == null ? null : Path.Combine(mtFolderPath, MtExpertsFolder);
             }
         }
         /// <summary>
@@ -112,7 +113,8 @@ namespace OrdersEngine
         {
             get
             {
-                return Path.Combine(MtFolderPath, MtExpertsFilesFolder);
+                string mtFolderPath = MtFolderPath;
+                return mtFolderPath == null ? null : Path.Combine(mtFolderPath, MtExpertsFilesFolder);
             }
         }
         /// <summary>
@@ -122,7 +124,8 @@ namespace OrdersEngine
         {
             get
             {
-                return Path.Combine(MtFolderPath, MtExpertsLibsFolder);
+                string mtFolderPath = MtFolderPath;
+                return mtFolderPath == null ? null : Path.Combine(mtFolderPath, MtExpertsLibsFolder);
             }
         }
         /// <summary>
@@ -131,8 +134,8 @@ namespace OrdersEngine
         /// </summary>
         public string MtFolderPath
         {
-            // Returns null, not an empty string, when no folder is configured, so Path.Combine in
-            // the experts path getters gets a null first argument.
+            // Returns null, not an empty string, when no folder is configured, and the experts path
+            // getters then return null too.
             get
             {
                 List<string> pathes = MtFolderPathes;
