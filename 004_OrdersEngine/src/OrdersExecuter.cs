@@ -177,7 +177,7 @@ namespace OrdersEngine
         private static string GetTaskFileName(long providerTicket, string mtFolderPath, TradingPlatform platform)
         {
             // calculate milliseconds for unique task name
-            int mlSeconds = Math.Abs((DateTime.Now - new DateTime(1970, 1, 1, 0, 0, 0, 0)).Milliseconds);
+            long mlSeconds = (long)Math.Abs((DateTime.Now - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalMilliseconds);
             string fileName = string.Format("task_{0}_{1}_{2}_{3}.dat", mlSeconds, 0, providerTicket, rand.Next(0, 10000));
 
             // calculate task path
