@@ -114,6 +114,8 @@ namespace Tests.Program
                 var lot = Find<Label>(window, "lbRiskLotValue");
                 // 1.5 % of 8000 is 120; 40 points at 2 a point for one lot cost 80.
                 Assert.True(ProgramStart.PumpUntil(() => lot.Text == "1.5"));
+                // A click within 500 ms of the risk labels showing asks to confirm the lot first.
+                ProgramStart.PumpUntil(() => false, 600);
                 Find<Button>(window, "btnBuy").PerformClick();
                 Assert.Equal("1.500", terminal.TakeTasks().Single()[6]);
 
