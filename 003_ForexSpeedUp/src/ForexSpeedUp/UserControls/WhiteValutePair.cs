@@ -404,9 +404,9 @@ namespace ForexSpeedUp.UserControls
         public double RiskPercentage { get; set; }
 
         /// <summary>
-        /// Both setters recolour the labels as if Ask is selected, whatever value is assigned, so
-        /// they are only ever set to true. They read symbolPrices.Symbol, so symbolPrices must be
-        /// assigned before the first call.
+        /// Each setter recolours the labels as if its own price is selected, whatever value is
+        /// assigned, so they are only ever set to true. They read symbolPrices.Symbol, so
+        /// symbolPrices must be assigned before the first call.
         /// </summary>
         public bool ShowAskPrice
         {
@@ -774,7 +774,10 @@ namespace ForexSpeedUp.UserControls
 
             if (IsMarket)
             {
-                ShowBidPrice = valutePairData.ShowBid;
+                if (valutePairData.ShowBid)
+                    ShowBidPrice = true;
+                else
+                    ShowAskPrice = true;
             }
 
             if (UseRiskControls)
@@ -877,8 +880,8 @@ namespace ForexSpeedUp.UserControls
         }
 
         /// <summary>
-        /// RiskPercentage is refreshed from the text box only after the lot is computed, so the
-        /// shown lot uses the previous percentage. An unparsable box falls back to 0.01 %.
+        /// RiskPercentage is refreshed from the text box before the lot is computed, so the shown
+        /// lot uses the percentage in the box. An unparsable box falls back to 0.01 %.
         /// </summary>
         private void UpdateInfoInRiskLabels()
         {
@@ -886,8 +889,8 @@ namespace ForexSpeedUp.UserControls
                 return;
 
             var tooltipText = "";
-            double expectedLot = Math.Round(GetRiskLot(), 2);
             RiskPercentage = Math.Round(GetRiskValueOrMinimalValue(), 2);
+            double expectedLot = Math.Round(GetRiskLot(), 2);
 
             // "NA" in lbRiskLotValue is also read by CheckButtonsBuySellEnabling and
             // ValutePairs_Load as the failure signal, so the text must stay exactly "NA".
@@ -1041,16 +1044,16 @@ namespace ForexSpeedUp.UserControls
                         return -1;
                     }
 
-                    // The Ask test comes first, so any stop below Ask is measured from Ask. Only a
-                    // stop at or above Ask reaches the Bid test. A stop lying between Bid and Ask
-                    // (inclusive of Ask) falls through to the error.
-                    if (tbpStopLoss.CurrentPrice < symbolPrices.Ask)
+                    // A stop below Bid (a buy's) is measured from Ask, a stop above Ask (a sell's)
+                    // from Bid. A stop lying between Bid and Ask (inclusive) falls through to the
+                    // error.
+                    if (tbpStopLoss.CurrentPrice < symbolPrices.Bid)
                     {
                         // Example: Ask 1.10050, stop 1.09850, Point 0.00001 gives 0.00200 /
                         // 0.00001 = 200.
                         stoplossInPips = Math.Round(symbolPrices.Ask - tbpStopLoss.CurrentPrice, 5) / symbolPrices.Point;
                     }
-                    else if (tbpStopLoss.CurrentPrice > symbolPrices.Bid)
+                    else if (tbpStopLoss.CurrentPrice > symbolPrices.Ask)
                     {
                         stoplossInPips = Math.Round(tbpStopLoss.CurrentPrice - symbolPrices.Bid, 5) / symbolPrices.Point;
                     }
