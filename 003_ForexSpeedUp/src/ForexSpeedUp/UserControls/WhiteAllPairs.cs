@@ -223,17 +223,21 @@ namespace ForexSpeedUp.UserControls
 		{
 			if (Global.Instance.IsMultipleMtVersion)
 			{
-				WhiteNewOrderShortcutForm_MultipleMt newPair = new WhiteNewOrderShortcutForm_MultipleMt();
-				newPair.ReadyToAdd += OrderShortcutReadyToAdd;
-				newPair.TopMost = Config.Instance.AlwaysOnTop;
-				newPair.ShowDialog();
+				using (WhiteNewOrderShortcutForm_MultipleMt newPair = new WhiteNewOrderShortcutForm_MultipleMt())
+				{
+					newPair.ReadyToAdd += OrderShortcutReadyToAdd;
+					newPair.TopMost = Config.Instance.AlwaysOnTop;
+					newPair.ShowDialog();
+				}
 			}
 			else
 			{
-				WhiteNewOrderShortcutForm newPair = new WhiteNewOrderShortcutForm();
-				newPair.ReadyToAdd += OrderShortcutReadyToAdd;
-				newPair.TopMost = Config.Instance.AlwaysOnTop;
-				newPair.ShowDialog();
+				using (WhiteNewOrderShortcutForm newPair = new WhiteNewOrderShortcutForm())
+				{
+					newPair.ReadyToAdd += OrderShortcutReadyToAdd;
+					newPair.TopMost = Config.Instance.AlwaysOnTop;
+					newPair.ShowDialog();
+				}
 			}
 
 			this.Refresh();

@@ -633,14 +633,14 @@ namespace ForexSpeedUp.UserControls
             // Both branches paint white, so selected items look the same as unselected ones.
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
-                e.Graphics.FillRectangle(new SolidBrush(Color.White), e.Bounds);
+                e.Graphics.FillRectangle(Brushes.White, e.Bounds);
             }
             else
             {
-                e.Graphics.FillRectangle(new SolidBrush(Color.White), e.Bounds);
+                e.Graphics.FillRectangle(Brushes.White, e.Bounds);
             }
             if (e.Index > -1)
-                e.Graphics.DrawString(cbCloseOrdersType.Items[e.Index].ToString(), e.Font, new SolidBrush(Color.Black), e.Bounds);
+                e.Graphics.DrawString(cbCloseOrdersType.Items[e.Index].ToString(), e.Font, Brushes.Black, e.Bounds);
         }
     }
 }

@@ -560,6 +560,7 @@ namespace ForexSpeedUp.UserControls
                     if (ForexTesterWorker.Instance.IsSymbolCurrentOrActive(symbolName))
                     {
                         ForexTesterWorker.Instance.StartFollowingActiveSymbol();
+                        ForexTesterWorker.Instance.ActiveSymbolWasChanged -= ForexTester_ActiveSymbolWasChanged;
                         ForexTesterWorker.Instance.ActiveSymbolWasChanged += ForexTester_ActiveSymbolWasChanged;
                         string activeSymb = ForexTesterWorker.Instance.GetActiveSymbol();
                         if (!String.IsNullOrEmpty(activeSymb))
@@ -1386,6 +1387,15 @@ namespace ForexSpeedUp.UserControls
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                Localizator.Instance.OnLanguageChanged -= OnLanguageChanged;
+                MarketInfoFetcher.Instance.AccountEquityChanged -= Instance_AccountEquityChanged;
+                if (symbolPrices != null)
+                    symbolPrices.PriceWasChanged -= symbPrice_PriceWasChanged;
+                if (Global.Instance.IsForexTesterVersion)
+                    ForexTesterWorker.Instance.ActiveSymbolWasChanged -= ForexTester_ActiveSymbolWasChanged;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -73,12 +73,15 @@ namespace ForexSpeedUp.UserControls
 
             SetCheckingSymbolInformation(valutePairData);
 
-            // Tooltips and button captions are set again whenever the UI language changes.
-            Localizator.Instance.OnLanguageChanged += () =>
+            // Tooltips and button captions are set again whenever the UI language changes, until
+            // the control is disposed.
+            Action languageChanged = () =>
             {
                 ShowCorrectControls();
                 SetDeleteShortcutTooltip();
             };
+            Localizator.Instance.OnLanguageChanged += languageChanged;
+            Disposed += (sender, e) => Localizator.Instance.OnLanguageChanged -= languageChanged;
             ShowCorrectControls();
 
             lbValutePairGroupName.Text = valutePairData.ValutePairName;
@@ -386,15 +389,19 @@ namespace ForexSpeedUp.UserControls
 
             if (Global.Instance.IsMultipleMtVersion)
             {
-                var frm = new WhiteNewOrderShortcutForm_MultipleMt(groupForm);
-                frm.GroupSettingAreFilled += GroupForm_GroupWasChanged;
-                frm.ShowDialog();
+                using (var frm = new WhiteNewOrderShortcutForm_MultipleMt(groupForm))
+                {
+                    frm.GroupSettingAreFilled += GroupForm_GroupWasChanged;
+                    frm.ShowDialog();
+                }
             }
             else
             {
-                var frm = new WhiteNewOrderShortcutForm(groupForm);
-                frm.GroupSettingAreFilled += GroupForm_GroupWasChanged;
-                frm.ShowDialog();
+                using (var frm = new WhiteNewOrderShortcutForm(groupForm))
+                {
+                    frm.GroupSettingAreFilled += GroupForm_GroupWasChanged;
+                    frm.ShowDialog();
+                }
             }
         }
 
