@@ -774,7 +774,10 @@ namespace ForexSpeedUp.UserControls
             ShowedRiskLabels = valutePairData.ShowRiskLabels;
             if (IsMarket)
             {
-                ShowBidPrice = valutePairData.ShowBid;
+                if (valutePairData.ShowBid)
+                    ShowBidPrice = true;
+                else
+                    ShowAskPrice = true;
             }
             if (UseRiskControls)
             {

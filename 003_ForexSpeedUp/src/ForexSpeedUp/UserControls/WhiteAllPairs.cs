@@ -145,6 +145,8 @@ namespace ForexSpeedUp.UserControls
 				else
 					DeleteFromFtOrderTemplates(pairToDelete);
 			}
+			// Disposed last, so the deleted shortcut leaves the price and language events.
+			pairToDelete.Dispose();
 		}
 		
 		private void DeleteFromFtGroupOfOrders(ValutePaitShortcut pairToDelete)
