@@ -36,5 +36,23 @@ namespace Tests.Program
                 }
             }
         }
+
+        [Fact]
+        public void Expert_settings_equal_their_copy_and_not_one_with_the_max_lot_sum_limit_or_platform_switched()
+        {
+            var installed = new ForexSpeedUp.Installation.MTEAConfig.ReceiverData(true) { MtPath = "C:\\MT4" };
+            var limited = installed.Clone();
+            limited.UseMaxLotSum = true;
+            var mt5 = installed.Clone();
+            mt5.MtVersion = TradingPlatform.Mt5;
+            Assert.Equal(new[] { true, false, false }, new[] { installed.Equals(installed.Clone()), installed.Equals(limited), installed.Equals(mt5) });
+
+            var saved = new ForexSpeedUp.SerializeData.ReceiverData(true) { MtPath = "C:\\MT4" };
+            saved.AllowedSymbols.Add("EURUSD");
+            var reloaded = saved.Clone();
+            Assert.True(saved.Equals(reloaded));
+            reloaded.UseMaxLotSum = true;
+            Assert.False(saved.Equals(reloaded));
+        }
     }
 }

@@ -177,12 +177,11 @@ namespace ForexSpeedUp.SerializeData
         }
 
         /// <summary>
-        /// Equals compares values but the hash is the default one, so equal instances can hash
-        /// differently in dictionaries and sets.
+        /// The hash of the Guid, which Equals requires to match.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Guid.GetHashCode();
         }
     }
 }

@@ -1,6 +1,7 @@
 using ForexTesterSoftware.Lib;
 using ForexTesterSoftware.Lib.Experts.FieldTypes;
 using System;
+using System.Linq;
 
 namespace ForexSpeedUp.SerializeData
 {
@@ -335,8 +336,8 @@ namespace ForexSpeedUp.SerializeData
         }
 
         /// <summary>
-        /// base.Equals checks the shared fields; the lists are compared with their own Equals, so
-        /// the result depends on how those list types define equality.
+        /// base.Equals checks the shared fields; the string lists are compared item by item, in
+        /// order.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -358,14 +359,15 @@ namespace ForexSpeedUp.SerializeData
                 && LotSize == other.LotSize
                 && CurrencyPairFilterEnabled == other.CurrencyPairFilterEnabled
                 && IsEnabledAllowedSymbols == other.IsEnabledAllowedSymbols
-                && AllowedComments.Equals(other.AllowedComments)
-                && AllowedSymbols.Equals(other.AllowedSymbols)
-                && AllowedMagicNumbers.Equals(other.AllowedMagicNumbers)
+                && AllowedComments.SequenceEqual(other.AllowedComments)
+                && AllowedSymbols.SequenceEqual(other.AllowedSymbols)
+                && AllowedMagicNumbers.SequenceEqual(other.AllowedMagicNumbers)
                 && ReverseMode == other.ReverseMode
                 && IsEnabledMinLotSize == other.IsEnabledMinLotSize
                 && MinLotSize == other.MinLotSize
                 && IsEnabledMaxLotSize == other.IsEnabledMaxLotSize
                 && MaxLotSize == other.MaxLotSize
+                && UseMaxLotSum == other.UseMaxLotSum
                 && IsEnabledMaxNumberOfOrders == other.IsEnabledMaxNumberOfOrders
                 && MaxNumberOfOrders == other.MaxNumberOfOrders
                 && IsEnabledMaxNumberOfOrdersPerSymbol == other.IsEnabledMaxNumberOfOrdersPerSymbol
@@ -410,8 +412,7 @@ namespace ForexSpeedUp.SerializeData
         }
 
         /// <summary>
-        /// As in the base class, the default hash is kept while Equals compares values, so equal
-        /// instances may hash differently.
+        /// The base hash of the Guid, which equal settings share.
         /// </summary>
         public override int GetHashCode()
         {

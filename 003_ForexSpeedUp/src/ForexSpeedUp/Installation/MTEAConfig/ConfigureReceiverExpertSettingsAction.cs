@@ -82,7 +82,7 @@ namespace ForexSpeedUp.Installation.MTEAConfig
 			// Uses receiverData.MtPath, not the installer's data folder; the two may differ.
 			AppendChildNodeToSettingsFile(document, "TerminalFSUID", Terminal.CalculateTerminalAppdataID(receiverData.MtPath));
 			AppendChildNodeToSettingsFile(document, "TasksFolder",
-				OrdersExecuter.GetTasksFolder(receiverData.MtPath, TradingPlatform.Mt4));
+				OrdersExecuter.GetTasksFolder(receiverData.MtPath, receiverData.MtVersion));
 		}
 	}
 }

@@ -140,6 +140,7 @@ namespace ForexSpeedUp.Installation.MTEAConfig
 			if (compareWith == null) return false;
 			// Throws when Chart is null on this instance.
 			return Guid == compareWith.Guid &&
+			MtVersion == compareWith.MtVersion &&
 			NameInScheme == compareWith.NameInScheme &&
 			MtPath == compareWith.MtPath &&
 			Chart.Equals(compareWith.Chart) &&
@@ -153,11 +154,11 @@ namespace ForexSpeedUp.Installation.MTEAConfig
 		}
 
 		/// <summary>
-		/// Reference-based hash, consistent with Equals only for the same instance.
+		/// The hash of the Guid, which Equals requires to match.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return Guid.GetHashCode();
 		}
 	}
 }

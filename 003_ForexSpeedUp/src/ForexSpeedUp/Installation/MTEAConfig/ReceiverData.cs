@@ -292,6 +292,7 @@ namespace ForexSpeedUp.Installation.MTEAConfig
 					MinLotSize == anotherData.MinLotSize &&
 					IsEnabledMaxLotSize == anotherData.IsEnabledMaxLotSize &&
 					MaxLotSize == anotherData.MaxLotSize &&
+					UseMaxLotSum == anotherData.UseMaxLotSum &&
 					IsEnabledMaxNumberOfOrders == anotherData.IsEnabledMaxNumberOfOrders &&
 					MaxNumberOfOrders == anotherData.MaxNumberOfOrders &&
 					IsEnabledMaxNumberOfOrdersPerSymbol == anotherData.IsEnabledMaxNumberOfOrdersPerSymbol &&
@@ -335,8 +336,7 @@ namespace ForexSpeedUp.Installation.MTEAConfig
 		}
 
 		/// <summary>
-		/// Falls back to reference hashing, so equal objects can hash differently; do not use these
-		/// as dictionary or set keys by value.
+		/// The base hash of the Guid, which equal settings share.
 		/// </summary>
 		public override int GetHashCode()
 		{
