@@ -21,6 +21,12 @@ namespace ForexSpeedUp.Installation
         /// </summary>
         private int _shedulerTaskNumber = 1000;
 
+        /// <summary>
+        /// Windows paths ignore letter case; Linux paths do not.
+        /// </summary>
+        private static readonly StringComparison PathComparison =
+            Path.DirectorySeparatorChar == '\\' ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal;
+
         public static Installer Instance
         {
             // Lazy singleton without locking; only correct while it is reached from one thread,
@@ -76,17 +82,17 @@ namespace ForexSpeedUp.Installation
                     // Process.Start does not wait for schtasks to exit, so the fixed sleeps are
                     // the only thing keeping create, run and delete in that order. If they are
                     // shortened, /run can reach a task that does not exist yet.
-                    Process.Start(cmd);
+                    Process.Start(cmd).Dispose();
                     System.Threading.Thread.Sleep(2000);
 
                     cmd.Arguments = runArgs;
-                    Process.Start(cmd);
+                    Process.Start(cmd).Dispose();
                     System.Threading.Thread.Sleep(1000);
 
                     // The task is deleted after it has run; deleting it does not stop the tester
                     // that was already started.
                     cmd.Arguments = deleteArgs;
-                    Process.Start(cmd);
+                    Process.Start(cmd).Dispose();
                     System.Threading.Thread.Sleep(1000);
                 }
                 catch (Exception ex)
@@ -539,9 +545,8 @@ namespace ForexSpeedUp.Installation
                 try
                 {
                     // MainModule throws for processes that cannot be accessed, such as system or
-                    // elevated ones; those are skipped. The path comparison is exact and
-                    // case-sensitive.
-                    if (process.MainModule.FileName == tradingPlatformExePath)
+                    // elevated ones; those are skipped.
+                    if (string.Equals(process.MainModule.FileName, tradingPlatformExePath, PathComparison))
                     {
                         return process;
                     }
@@ -581,7 +586,7 @@ namespace ForexSpeedUp.Installation
                 try
                 {
                     if (process.MainModule != null)
-                        if (process.MainModule.FileName == terminalExePath)
+                        if (string.Equals(process.MainModule.FileName, terminalExePath, PathComparison))
                             return true;
                 }
                 catch (Exception)
