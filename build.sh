@@ -50,7 +50,7 @@ case "${1:-test}" in
         ;;
     feedback)
         build
-        cd 001_CommonLibUI/example/$BIN && gui mono FeedbackExample.exe
+        cd CommonLibUI/example/$BIN && gui mono FeedbackExample.exe
         ;;
     updateserver)
         build
