@@ -15,7 +15,7 @@ build() {
     dotnet build VelriLia.slnx -nologo -v q -clp:ErrorsOnly
     mkdir -p run/app "$APPDATA"
     # The programs' own config files are kept once there: they hold what the programs saved.
-    for part in 003_ForexSpeedUp 002_Updater; do
+    for part in 003_ForexSpeedUp Updater; do
         cp -n $part/$BIN/*.exe.config run/app/
         cp -r $(ls -d $part/$BIN/* | grep -v '\.exe\.config$') run/app/
     done

@@ -124,7 +124,7 @@ namespace Tests.Updates
         [Fact]
         public void The_upgrade_moves_each_file_of_the_package_to_its_own_subfolder()
         {
-            Assembly updaterExe = Assembly.LoadFrom(Path.Combine(Application.StartupPath, "..", "..", "..", "..", "002_Updater", "bin", "Debug", "net48", "Updater.exe"));
+            Assembly updaterExe = Assembly.LoadFrom(Path.Combine(Application.StartupPath, "..", "..", "..", "..", "Updater", "bin", "Debug", "net48", "Updater.exe"));
             string folder = Application.StartupPath;
             string update = Path.Combine(Path.GetTempPath(), "upd-test");
             Directory.CreateDirectory(Path.Combine(update, "Upgrade", "upd-sub"));
