@@ -15,7 +15,7 @@ build() {
     dotnet build VelriLia.slnx -nologo -v q -clp:ErrorsOnly
     mkdir -p run/app "$APPDATA"
     # The programs' own config files are kept once there: they hold what the programs saved.
-    for part in 003_ForexSpeedUp Updater; do
+    for part in ForexSpeedUp Updater; do
         cp -n $part/$BIN/*.exe.config run/app/
         cp -r $(ls -d $part/$BIN/* | grep -v '\.exe\.config$') run/app/
     done
@@ -56,7 +56,7 @@ case "${1:-test}" in
         build
         # Says the given version (default 2.2.0.0) is the latest; its package carries the built VelriLia.exe.
         mkdir -p run/upgrade
-        cp 003_ForexSpeedUp/$BIN/VelriLia.exe run/upgrade/
+        cp ForexSpeedUp/$BIN/VelriLia.exe run/upgrade/
         exec mono stubs/UpdateServer/$BIN/UpdateServer.exe --latest "${2:-2.2.0.0}" --package stubs/UpgradePackage/$BIN/VelriLia_Upgrade.exe \
             --files run/upgrade --host 127.0.0.1 --port 8765
         ;;
