@@ -1,15 +1,3 @@
-using System;
-using System.Diagnostics;
-using System.Globalization;
-using System.Security.Principal;
-using System.Windows.Forms;
-using ForexSpeedUp;
-using ForexSpeedUp.Common;
-using ForexSpeedUp.Forms;
-using Microsoft.Win32;
-using System.Resources;
-using CommonLib.UI;
-
 [assembly: System.Reflection.AssemblyTitleAttribute("ForexSpeedUp")]
 [assembly: System.Reflection.AssemblyDescriptionAttribute("")]
 [assembly: System.Reflection.AssemblyConfigurationAttribute("")]
