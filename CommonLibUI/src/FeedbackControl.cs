@@ -161,7 +161,7 @@ namespace CommonLib.UI
         /// Sends at most once per control. InvokeMessageSent sets WasMailSent even when sending
         /// failed, so any later call returns here.
         /// </summary>
-        private void SendMessage(string message, string name = "", string email = "", bool isSkiped = false)
+        private void SendMessage(string message, string name = "", string email = "", bool isSkipped = false)
         {
             if (_wasMailSent)
                 return;
@@ -181,7 +181,7 @@ namespace CommonLib.UI
                     Application.DoEvents();
                 }
 
-                EmailSender senderMail = new EmailSender();
+                EmailSender emailSender = new EmailSender();
 
                 string newLine = Environment.NewLine;
                 string osInfo = Utils.GetOSName();
@@ -206,7 +206,7 @@ namespace CommonLib.UI
 
                 string subject = "";
 
-                if (isSkiped)
+                if (isSkipped)
                     subject = string.Format(@"[[Skiped] {0} Feedback] Info source", _headerProductName);
                 else
                     subject = string.Format(@"[{0} Feedback] Info source", _headerProductName);
@@ -219,9 +219,9 @@ namespace CommonLib.UI
 
                 // Sends one separate email per recipient. An exception from one recipient skips
                 // the remaining ones.
-                foreach (var tmail in _ourEmails)
+                foreach (var ourEmail in _ourEmails)
                 {
-                    senderMail.SendEmail(email_from, tmail, subject, messageBody, null, -1, false);
+                    emailSender.SendEmail(email_from, ourEmail, subject, messageBody, null, -1, false);
                 }
             }
             catch { }
