@@ -66,11 +66,9 @@ namespace CommonLib.UI
         public override string ToString()
         {
             string newLine = Environment.NewLine;
-            string messageBody = string.Format(
+            return string.Format(
                    @"FirstName:	{1}{0}LastName:	{2}{0}OrderNumber:	{3}{0}Email:	{4}{0}HardwareId:	{5}{0}Key:	{6}{0}",
                    newLine, FirstName, LastName, OrderNumber, Email, HardwareId, Key);
-
-            return messageBody;
         }
     }
 }
