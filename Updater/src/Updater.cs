@@ -258,15 +258,15 @@ namespace Updater
 
         private void UnPackUpgrade()
         {
-            string unpackedUpgradeFilePath = Path.Combine(_updateFolder, "VelriLia_Upgrade.exe");
+            string upgradePackagePath = Path.Combine(_updateFolder, "VelriLia_Upgrade.exe");
 
-            ProcessStartInfo unpackingInfo = new ProcessStartInfo(unpackedUpgradeFilePath);
+            ProcessStartInfo unpackingInfo = new ProcessStartInfo(upgradePackagePath);
             unpackingInfo.CreateNoWindow = true;
             unpackingInfo.Arguments = " /S";
             unpackingInfo.WindowStyle = ProcessWindowStyle.Hidden;
 
-            Process unpackingPr = Process.Start(unpackingInfo);
-            unpackingPr.WaitForExit();
+            Process unpackingProcess = Process.Start(unpackingInfo);
+            unpackingProcess.WaitForExit();
         }
 
         private void PrepareInformation()
@@ -307,8 +307,8 @@ namespace Updater
             DirectoryInfo dir = Directory.CreateDirectory(_updateFolder);
             CleanDirectory(dir);
 
-            string unpackedUpgradeFilePath = Path.Combine(_updateFolder, "VelriLia_Upgrade.exe");
-            _webclient.DownloadFile(url, unpackedUpgradeFilePath);
+            string upgradePackagePath = Path.Combine(_updateFolder, "VelriLia_Upgrade.exe");
+            _webclient.DownloadFile(url, upgradePackagePath);
             _downloadingProgressPercent = 100;
             UpdateGeneralProgress();
         }
