@@ -104,7 +104,7 @@ namespace OrdersEngine
 
         public DateTime OpenTime { get; set; }
         
-        public DateTime? ExpirationDate1 { get; set; }
+        public DateTime? ExpirationDate { get; set; }
 
         public string Comment { get; set; }
 

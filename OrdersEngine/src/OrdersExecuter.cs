@@ -282,7 +282,7 @@ namespace OrdersEngine
             order.AccountNumber,
             order.AccountEquity,
             order.AccountBalance,
-            Utils.GetMtDateTime(order.ExpirationDate1),
+            Utils.GetMtDateTime(order.ExpirationDate),
             GetCustomParameters(order));
             // Turns every comma into a dot so decimals written under a comma culture still parse.
             // A comma in the Comment or Symbol is changed as well.
