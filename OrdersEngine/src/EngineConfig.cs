@@ -138,37 +138,37 @@ namespace OrdersEngine
             // getters then return null too.
             get
             {
-                List<string> pathes = MtFolderPathes;
-                if (pathes.Count > 0)
-                    return pathes[0];
+                List<string> paths = MtFolderPaths;
+                if (paths.Count > 0)
+                    return paths[0];
                 return null;
             }
             // Only slot 0 is replaced and any other folders are kept. Writing back stores the
             // whole list again.
             set
             {
-                List<string> pathes = MtFolderPathes;
-                if (pathes.Count == 0)
+                List<string> paths = MtFolderPaths;
+                if (paths.Count == 0)
                 {
-                    pathes.Add(value);
+                    paths.Add(value);
                 }
                 else
                 {
-                    pathes[0] = value;
+                    paths[0] = value;
                 }
-                MtFolderPathes = pathes;
+                MtFolderPaths = paths;
             }
 
         }
         /// <summary>
         /// For multi mt3 and mt4 platforms
         /// </summary>
-        public List<string> MtFolderPathes
+        public List<string> MtFolderPaths
         {
             get
             {
                 
-                List<string> folderPathes = new List<string>();
+                List<string> folderPaths = new List<string>();
                 int count = 0;
                 // A missing or non-numeric count leaves count at 0, which drops into the old
                 // single-key migration below.
@@ -184,7 +184,7 @@ namespace OrdersEngine
                             // example count 3 with entry 1 empty gives [path0, path2].
                             if (!string.IsNullOrEmpty(mtpath))
                             {
-                                folderPathes.Add(mtpath);
+                                folderPaths.Add(mtpath);
                             }
 
                         }
@@ -206,15 +206,15 @@ namespace OrdersEngine
                     {
                         if (oldPath.Length > 0)
                         {
-                            folderPathes.Add(oldPath);
+                            folderPaths.Add(oldPath);
                             //  сохраним новый формат
-                            MtFolderPathes = folderPathes;
+                            MtFolderPaths = folderPaths;
                         }
                         // и удалим старую настройку
                         RemoveParameterFromConfig(MtFolderParameterName);
                     }
                 }
-                return folderPathes;
+                return folderPaths;
             }
             set
             {

@@ -50,7 +50,7 @@ namespace OrdersEngine
         /// </summary>
         public void ClearOldTasks(int lifetimeTask_InSeconds = 5)
         {
-            foreach (var mtFolderPath in EngineConfig.Instance.MtFolderPathes)
+            foreach (var mtFolderPath in EngineConfig.Instance.MtFolderPaths)
             {
                 if (!string.IsNullOrEmpty(mtFolderPath))
                 {
@@ -302,7 +302,7 @@ namespace OrdersEngine
            string message = GetOrderTask(order);
             // The same message text goes to every configured terminal, and each gets its own task
             // file.
-            foreach (var mtFolderPath in EngineConfig.Instance.MtFolderPathes)
+            foreach (var mtFolderPath in EngineConfig.Instance.MtFolderPaths)
             {
                 if (!string.IsNullOrEmpty(mtFolderPath))
                 {

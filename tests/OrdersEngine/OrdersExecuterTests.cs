@@ -41,8 +41,8 @@ namespace Tests.OrdersEngine
         public void An_order_becomes_one_task_line_in_each_configured_terminal()
         {
             var folders = new List<string> { Path.Combine(root, "mt1"), Path.Combine(root, "mt2") };
-            EngineConfig.Instance.MtFolderPathes = folders;
-            Assert.Equal(folders, EngineConfig.Instance.MtFolderPathes);
+            EngineConfig.Instance.MtFolderPaths = folders;
+            Assert.Equal(folders, EngineConfig.Instance.MtFolderPaths);
 
             var order = new Order(OpType.OpBuy, "EURUSD", 1.1002, 0.1, -200, 1.2);
             new OrdersExecuter().ExecuteOrder(order);
@@ -66,7 +66,7 @@ namespace Tests.OrdersEngine
         public void Task_files_older_than_the_lifetime_are_cleared_and_younger_ones_stay()
         {
             string mtFolder = Path.Combine(root, "mt");
-            EngineConfig.Instance.MtFolderPathes = new List<string> { mtFolder };
+            EngineConfig.Instance.MtFolderPaths = new List<string> { mtFolder };
             var tasks = Directory.CreateDirectory(TaskFolder(mtFolder)).FullName;
             File.WriteAllText(Path.Combine(tasks, "task_old.dat"), "");
             Thread.Sleep(2100);

@@ -47,7 +47,7 @@ namespace Tests.Program
         [Fact]
         public void Continue_makes_the_chosen_folder_the_terminal_folder()
         {
-            var engineFolders = EngineConfig.Instance.MtFolderPathes;
+            var engineFolders = EngineConfig.Instance.MtFolderPaths;
             using (new SavedConfig())
             {
                 try
@@ -65,7 +65,7 @@ namespace Tests.Program
                 finally
                 {
                     ProgramStart.Connect().RemoveAllTerminals();
-                    EngineConfig.Instance.MtFolderPathes = engineFolders;
+                    EngineConfig.Instance.MtFolderPaths = engineFolders;
                 }
             }
         }

@@ -48,7 +48,7 @@ namespace Tests.Program
         [Fact]
         public void Two_terminal_settings_give_the_orders_engine_only_the_chosen_folders()
         {
-            var engineFolders = EngineConfig.Instance.MtFolderPathes;
+            var engineFolders = EngineConfig.Instance.MtFolderPaths;
             using (new SavedConfig())
             {
                 try
@@ -57,12 +57,12 @@ namespace Tests.Program
                     WhiteSettingsForm2MT.ChangeTradePlatformPath("/first", "/second");
                     WhiteSettingsForm2MT.ChangeTradePlatformPath("/new", "");
 
-                    Assert.Equal(new[] { "/new" }, EngineConfig.Instance.MtFolderPathes);
+                    Assert.Equal(new[] { "/new" }, EngineConfig.Instance.MtFolderPaths);
                 }
                 finally
                 {
                     ProgramStart.Connect().RemoveAllTerminals();
-                    EngineConfig.Instance.MtFolderPathes = engineFolders;
+                    EngineConfig.Instance.MtFolderPaths = engineFolders;
                 }
             }
         }

@@ -27,7 +27,7 @@ namespace Tests.Program
             File.WriteAllText(Path.Combine(Folder, "terminal.exe"), "");
             Environment.SetEnvironmentVariable("APPDATA", Path.Combine(root, "appdata"));
             Config.Instance.MtFolders = new List<string> { Folder };
-            EngineConfig.Instance.MtFolderPathes = new List<string> { Folder };
+            EngineConfig.Instance.MtFolderPaths = new List<string> { Folder };
             EngineConfig.Instance.isForexSpeedUp = true;
             // Panels and tables of earlier tests stay subscribed to the managers (the program never
             // disposes them), so they are dropped with the orders and prices those tests left:

@@ -493,8 +493,8 @@ namespace ForexSpeedUp
 			if (!string.IsNullOrWhiteSpace(newPath2))
 			{
 				// The two-path list is set only when a second path is given; otherwise
-				// MtFolderPathes keeps its previous value.
-				OrdersEngine.EngineConfig.Instance.MtFolderPathes = new List<string> { newPath, newPath2 };
+				// MtFolderPaths keeps its previous value.
+				OrdersEngine.EngineConfig.Instance.MtFolderPaths = new List<string> { newPath, newPath2 };
 			}
 
 			// Finds the form by its Name in OpenForms. The terminal list is cleared and then

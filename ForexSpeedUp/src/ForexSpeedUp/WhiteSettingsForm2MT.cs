@@ -532,7 +532,7 @@ namespace ForexSpeedUp
 
             // The whole list is replaced, so no old folder stays in it; a blank second path leaves
             // the first folder alone in it.
-            EngineConfig.Instance.MtFolderPathes = string.IsNullOrWhiteSpace(newPath2)
+            EngineConfig.Instance.MtFolderPaths = string.IsNullOrWhiteSpace(newPath2)
                 ? new List<string>() { newPath }
                 : new List<string>() { newPath, newPath2 };
 

@@ -507,7 +507,7 @@ namespace ForexSpeedUp
             Config.Instance.Save();
 
             EngineConfig.Instance.MtFolderPath = mtFolder;
-            EngineConfig.Instance.MtFolderPathes = Config.Instance.MtFolders;
+            EngineConfig.Instance.MtFolderPaths = Config.Instance.MtFolders;
 
             // This cast expects a form named "InvisibleForm" to be open among the application's
             // forms.
