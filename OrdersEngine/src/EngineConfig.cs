@@ -57,11 +57,11 @@ namespace OrdersEngine
             // Opens the exe's own config file, so saving writes to the file next to the
             // executable, and the process needs write access there.
             Configuration config =  ConfigurationManager.OpenExeConfiguration(System.Windows.Forms.Application.ExecutablePath);
-            var appSetings = config.AppSettings.Settings;
+            var appSettings = config.AppSettings.Settings;
             
-            if (appSetings[parameterName] != null)
+            if (appSettings[parameterName] != null)
             {
-                appSetings.Remove(parameterName);
+                appSettings.Remove(parameterName);
                 // Saving happens only when the key existed, so removing a missing key is a no-op
                 // and does not touch the file.
                 config.Save(ConfigurationSaveMode.Full);
@@ -78,15 +78,15 @@ namespace OrdersEngine
         private void SetParameterValue(string parameterName, string value)
         {
             Configuration config =  ConfigurationManager.OpenExeConfiguration(System.Windows.Forms.Application.ExecutablePath);
-            var appSetings = config.AppSettings.Settings;
+            var appSettings = config.AppSettings.Settings;
             
-            if (appSetings[parameterName] == null)
+            if (appSettings[parameterName] == null)
             {
-                appSetings.Add(parameterName, value);
+                appSettings.Add(parameterName, value);
             }
             else
             {
-                appSetings[parameterName].Value = value;
+                appSettings[parameterName].Value = value;
             }
             // сохраняем в xml конфигу
             config.Save(ConfigurationSaveMode.Full);
