@@ -137,13 +137,13 @@ namespace OrdersEngine
                 app = "ForexSpeedUp";
             }
 
-            var appdata = Terminal.CalculateTerminalAppdataID(tradePlatformPath);
+            var terminalId = Terminal.CalculateTerminalAppdataID(tradePlatformPath);
 
-            var mtSlaveFolder = Environment.GetEnvironmentVariable("APPDATA");
+            var appDataFolder = Environment.GetEnvironmentVariable("APPDATA");
 
             // Builds %APPDATA%\ForexCopier\<terminal id>, or ForexSpeedUp when the copier flag is
             // set. The copier add-on reads this same folder.
-            var taskFolder = Path.Combine(Path.Combine(mtSlaveFolder, app), appdata);
+            var taskFolder = Path.Combine(Path.Combine(appDataFolder, app), terminalId);
 
             return taskFolder;
         }
@@ -156,17 +156,17 @@ namespace OrdersEngine
                 app = "ForexSpeedUp";
             }
 
-            string appdata = "";
+            string terminalId = "";
             // MetaTrader3 folders are keyed by the MD5 of the folder path. Other platforms use the
             // terminal's own app data id.
             if (platform == TradingPlatform.MetaTrader3)
-                appdata = Utils.GetMD5Checksum(mtFolderPath);
+                terminalId = Utils.GetMD5Checksum(mtFolderPath);
             else
-                appdata = Terminal.CalculateTerminalAppdataID(mtFolderPath);
+                terminalId = Terminal.CalculateTerminalAppdataID(mtFolderPath);
 
-            var mtSlaveFolder = Environment.GetEnvironmentVariable("APPDATA");
+            var appDataFolder = Environment.GetEnvironmentVariable("APPDATA");
 
-            var taskFolder = Path.Combine(Path.Combine(mtSlaveFolder, app), appdata);
+            var taskFolder = Path.Combine(Path.Combine(appDataFolder, app), terminalId);
 
             return taskFolder;
         }
