@@ -143,9 +143,7 @@ namespace OrdersEngine
 
             // Builds %APPDATA%\ForexCopier\<terminal id>, or ForexSpeedUp when the copier flag is
             // set. The copier add-on reads this same folder.
-            var taskFolder = Path.Combine(Path.Combine(appDataFolder, app), terminalId);
-
-            return taskFolder;
+            return Path.Combine(Path.Combine(appDataFolder, app), terminalId);
         }
 
         public static string GetTasksFolder(string mtFolderPath, TradingPlatform platform = TradingPlatform.MetaTrader4)
@@ -166,9 +164,7 @@ namespace OrdersEngine
 
             var appDataFolder = Environment.GetEnvironmentVariable("APPDATA");
 
-            var taskFolder = Path.Combine(Path.Combine(appDataFolder, app), terminalId);
-
-            return taskFolder;
+            return Path.Combine(Path.Combine(appDataFolder, app), terminalId);
         }
 
 
