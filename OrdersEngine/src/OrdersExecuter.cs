@@ -48,7 +48,7 @@ namespace OrdersEngine
         /// Runs once for each configured terminal. FilesWasCleared fires only when at least one
         /// file was deleted in that terminal's folder.
         /// </summary>
-        public void ClearOldTasks(int lifetimeTask_InSeconds = 5)
+        public void ClearOldTasks(int lifetimeTaskInSeconds = 5)
         {
             foreach (var mtFolderPath in EngineConfig.Instance.MtFolderPaths)
             {
@@ -56,7 +56,7 @@ namespace OrdersEngine
                 {
                     var tasksFolder = GetTasksFolder(mtFolderPath);
                     
-                    int numberofclearedfiles = ClearOldFilesInFolder(tasksFolder, lifetimeTask_InSeconds);
+                    int numberofclearedfiles = ClearOldFilesInFolder(tasksFolder, lifetimeTaskInSeconds);
                     if (numberofclearedfiles > 0)
                     {
                         InvokeFilesWasCleared(numberofclearedfiles, mtFolderPath);
