@@ -48,15 +48,15 @@ namespace OrdersEngine
         /// Runs once for each configured terminal. FilesWasCleared fires only when at least one
         /// file was deleted in that terminal's folder.
         /// </summary>
-        public void ClearOldTasks(int lifetimeTask_InSeconds = 5)
+        public void ClearOldTasks(int lifetimeTaskInSeconds = 5)
         {
-            foreach (var mtFolderPath in EngineConfig.Instance.MtFolderPathes)
+            foreach (var mtFolderPath in EngineConfig.Instance.MtFolderPaths)
             {
                 if (!string.IsNullOrEmpty(mtFolderPath))
                 {
                     var tasksFolder = GetTasksFolder(mtFolderPath);
                     
-                    int numberofclearedfiles = ClearOldFilesInFolder(tasksFolder, lifetimeTask_InSeconds);
+                    int numberofclearedfiles = ClearOldFilesInFolder(tasksFolder, lifetimeTaskInSeconds);
                     if (numberofclearedfiles > 0)
                     {
                         InvokeFilesWasCleared(numberofclearedfiles, mtFolderPath);
@@ -137,15 +137,13 @@ namespace OrdersEngine
                 app = "ForexSpeedUp";
             }
 
-            var appdata = Terminal.CalculateTerminalAppdataID(tradePlatformPath);
+            var terminalId = Terminal.CalculateTerminalAppdataID(tradePlatformPath);
 
-            var mtSlaveFolder = Environment.GetEnvironmentVariable("APPDATA");
+            var appDataFolder = Environment.GetEnvironmentVariable("APPDATA");
 
             // Builds %APPDATA%\ForexCopier\<terminal id>, or ForexSpeedUp when the copier flag is
             // set. The copier add-on reads this same folder.
-            var taskFolder = Path.Combine(Path.Combine(mtSlaveFolder, app), appdata);
-
-            return taskFolder;
+            return Path.Combine(Path.Combine(appDataFolder, app), terminalId);
         }
 
         public static string GetTasksFolder(string mtFolderPath, TradingPlatform platform = TradingPlatform.MetaTrader4)
@@ -156,19 +154,17 @@ namespace OrdersEngine
                 app = "ForexSpeedUp";
             }
 
-            string appdata = "";
+            string terminalId = "";
             // MetaTrader3 folders are keyed by the MD5 of the folder path. Other platforms use the
             // terminal's own app data id.
             if (platform == TradingPlatform.MetaTrader3)
-                appdata = Utils.GetMD5Checksum(mtFolderPath);
+                terminalId = Utils.GetMD5Checksum(mtFolderPath);
             else
-                appdata = Terminal.CalculateTerminalAppdataID(mtFolderPath);
+                terminalId = Terminal.CalculateTerminalAppdataID(mtFolderPath);
 
-            var mtSlaveFolder = Environment.GetEnvironmentVariable("APPDATA");
+            var appDataFolder = Environment.GetEnvironmentVariable("APPDATA");
 
-            var taskFolder = Path.Combine(Path.Combine(mtSlaveFolder, app), appdata);
-
-            return taskFolder;
+            return Path.Combine(Path.Combine(appDataFolder, app), terminalId);
         }
 
 
@@ -282,7 +278,7 @@ namespace OrdersEngine
             order.AccountNumber,
             order.AccountEquity,
             order.AccountBalance,
-            Utils.GetMtDateTime(order.ExpirationDate1),
+            Utils.GetMtDateTime(order.ExpirationDate),
             GetCustomParameters(order));
             // Turns every comma into a dot so decimals written under a comma culture still parse.
             // A comma in the Comment or Symbol is changed as well.
@@ -302,7 +298,7 @@ namespace OrdersEngine
            string message = GetOrderTask(order);
             // The same message text goes to every configured terminal, and each gets its own task
             // file.
-            foreach (var mtFolderPath in EngineConfig.Instance.MtFolderPathes)
+            foreach (var mtFolderPath in EngineConfig.Instance.MtFolderPaths)
             {
                 if (!string.IsNullOrEmpty(mtFolderPath))
                 {
