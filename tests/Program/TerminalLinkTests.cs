@@ -63,7 +63,7 @@ namespace Tests.Program
             using (var terminal = new TerminalFolder())
             {
                 Config.Instance.MTFolderPath = terminal.Folder;
-                var report = new ForexSpeedUp.FileSystemWatcher();
+                var report = new ForexSpeedUp.OrdersReportReader();
                 terminal.WriteOrdersReport(Buy, BuyLimit);
                 var orders = report.ParseOrders();
 

@@ -5,9 +5,9 @@ namespace ForexSpeedUp
 
     using OrdersEngine;
 
-	public class FileSystemWatcher
+	public class OrdersReportReader
 	{
-		public FileSystemWatcher()
+		public OrdersReportReader()
 		{
 		}
 
