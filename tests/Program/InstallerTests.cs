@@ -22,7 +22,7 @@ namespace Tests.Program
                 var installer = typeof(Config).Assembly.GetType("ForexSpeedUp.Installation.Installer");
                 try
                 {
-                    installer.GetMethod("InstallinMt4").Invoke(installer.GetProperty("Instance").GetValue(null), null);
+                    installer.GetMethod("InstallInMt4").Invoke(installer.GetProperty("Instance").GetValue(null), null);
 
                     Assert.True(ProgramStart.PumpUntil(() => Terminal.IsLaunched(terminal.Folder)));
                     var settings = XDocument.Load(Path.Combine(terminal.Folder, "MQL4", "Files", "configForexSpeedUp.xml")).Root;

@@ -290,7 +290,7 @@ namespace ForexSpeedUp {
             }
 
             // All three managers share the same connection object.
-            InitPipetManaer(mtConnect);
+            InitPipetManager(mtConnect);
             InitOrdersManager(mtConnect);
             InitMarketInfoFetcher(mtConnect);
 
@@ -303,7 +303,7 @@ namespace ForexSpeedUp {
             OrdersManager.Instance.MtConnect = mtConnect;
         }
 
-        static void InitPipetManaer(IMtConnect mtConnect) {
+        static void InitPipetManager(IMtConnect mtConnect) {
             PipetManager.Instance.MtConnect = mtConnect;
         }
         static void InitMarketInfoFetcher(IMtConnect mtConnect) {

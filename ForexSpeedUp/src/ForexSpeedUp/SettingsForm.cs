@@ -77,7 +77,7 @@ namespace ForexSpeedUp
                 if (Global.Instance.IsForexTesterVersion)
                     Installer.Instance.InstallInForexTester(true);
                 else
-                    Installer.Instance.InstallinMt4();
+                    Installer.Instance.InstallInMt4();
             }
         }
 

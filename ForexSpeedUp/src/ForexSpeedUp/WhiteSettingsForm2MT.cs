@@ -123,7 +123,7 @@ namespace ForexSpeedUp
             if (Global.Instance.IsForexTesterVersion)
                 Installer.Instance.InstallInForexTester(true);
             else
-                Installer.Instance.InstallinMt4();
+                Installer.Instance.InstallInMt4();
         }
 
         private void SettingsForm_Load(object sender, EventArgs e)

@@ -128,7 +128,7 @@ namespace ForexSpeedUp
                 if(Global.Instance.IsForexTesterVersion)
                     Installer.Instance.InstallInForexTester(true);
                 else
-                    Installer.Instance.InstallinMt4();
+                    Installer.Instance.InstallInMt4();
             }
         }
 

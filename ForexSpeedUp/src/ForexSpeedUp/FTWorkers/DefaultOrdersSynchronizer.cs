@@ -24,8 +24,8 @@ namespace ForexSpeedUp.FTWorkers
         #endregion
 
         #region Private fields
-        private const string settingsFile_ = "doSettings.dat";
-        private const int minimumTimeBeforeEachSaving_inMiliseconds = 500;
+        private const string settingsFileName = "doSettings.dat";
+        private const int minimumTimeBeforeEachSavingInMilliseconds = 500;
         private string _settingsFilePath="";
         private System.IO.FileSystemWatcher doSettingsDatFileWatcher = null;
         private DateTime _lastSavingTime;
@@ -59,7 +59,7 @@ namespace ForexSpeedUp.FTWorkers
                 if (string.IsNullOrEmpty(_settingsFilePath))
                 {
                     var mtPath = System.IO.Path.GetFullPath(Config.Instance.MTFolderPath);
-                    _settingsFilePath = System.IO.Path.Combine(mtPath, settingsFile_);
+                    _settingsFilePath = System.IO.Path.Combine(mtPath, settingsFileName);
                 }
                 return _settingsFilePath;
             }
@@ -196,7 +196,7 @@ namespace ForexSpeedUp.FTWorkers
             if (_saverTimer == null)
             {
                 _saverTimer = new System.Windows.Forms.Timer();
-                _saverTimer.Interval = minimumTimeBeforeEachSaving_inMiliseconds;
+                _saverTimer.Interval = minimumTimeBeforeEachSavingInMilliseconds;
                 _saverTimer.Tick += new EventHandler(_saverTimer_Tick);
             }
             _saverTimer.Enabled = true;
@@ -222,7 +222,7 @@ namespace ForexSpeedUp.FTWorkers
         /// </summary>
         public void SaveDefaultOrdersSettings()
         {
-            if ((DateTime.Now - _lastSavingTime).TotalMilliseconds < minimumTimeBeforeEachSaving_inMiliseconds)
+            if ((DateTime.Now - _lastSavingTime).TotalMilliseconds < minimumTimeBeforeEachSavingInMilliseconds)
             {
                 StartSavingTimer();
             }
@@ -264,7 +264,7 @@ namespace ForexSpeedUp.FTWorkers
         {
             DisableFileWatcher();
             var mtPath = System.IO.Path.GetFullPath(Config.Instance.MTFolderPath);
-            doSettingsDatFileWatcher = new System.IO.FileSystemWatcher(mtPath, settingsFile_);
+            doSettingsDatFileWatcher = new System.IO.FileSystemWatcher(mtPath, settingsFileName);
 
             doSettingsDatFileWatcher.NotifyFilter = System.IO.NotifyFilters.LastWrite;
             EnableFileWatcher();

@@ -268,7 +268,7 @@ namespace ForexSpeedUp.Forms
                 if (Global.Instance.IsForexTesterVersion)
                     Installer.Instance.InstallInForexTester(true);
                 else
-                    Installer.Instance.InstallinMt4();
+                    Installer.Instance.InstallInMt4();
             }
         }
 

@@ -231,7 +231,7 @@ namespace ForexSpeedUp.Forms {
             // The terminal component is installed only outside the tester version, and only when a
             // folder is set and its terminal is not running.
             if (!Global.Instance.IsForexTesterVersion && !String.IsNullOrEmpty(Config.Instance.MTFolderPath) && !Terminal.IsLaunched(Config.Instance.MTFolderPath)) {
-                Installer.Instance.InstallinMt4();
+                Installer.Instance.InstallInMt4();
             }
             // The shortcuts container is walked again after load so that its content also starts a
             // drag.

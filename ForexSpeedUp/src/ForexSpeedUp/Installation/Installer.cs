@@ -19,7 +19,7 @@ namespace ForexSpeedUp.Installation
         /// Suffix seed for scheduler task names; it goes up by one after every Vista-or-later
         /// launch so each task name in one run of the program differs from the last.
         /// </summary>
-        private int _shedulerTaskNumber = 1000;
+        private int _schedulerTaskNumber = 1000;
 
         /// <summary>
         /// Windows paths ignore letter case; Linux paths do not.
@@ -43,7 +43,7 @@ namespace ForexSpeedUp.Installation
         /// tester runs through the scheduler rather than as a child of this process. On older
         /// systems it starts the exe directly.
         /// </summary>
-        private void StartForextester(string forexTesterExePath)
+        private void StartForexTester(string forexTesterExePath)
         {
             //NOTE: Start forex tester under the user account that is not administrator account
             //      because the Forex Tester must not be run under administrator account
@@ -58,7 +58,7 @@ namespace ForexSpeedUp.Installation
                 var random = new Random();
                 // The name is the counter plus a random number below 9999999, for example
                 // "1000_4821337", so that concurrent or leftover tasks do not collide.
-                string nmbr = _shedulerTaskNumber.ToString() + "_" + random.Next(9999999).ToString();
+                string nmbr = _schedulerTaskNumber.ToString() + "_" + random.Next(9999999).ToString();
 
                 // The four quote pairs leave the exe path quoted inside the /tr value after
                 // command-line parsing, so paths containing spaces still run. /f overwrites a task
@@ -101,7 +101,7 @@ namespace ForexSpeedUp.Installation
                 }
                 // Incremented even when a schtasks call threw, so the next attempt never reuses
                 // the name.
-                _shedulerTaskNumber++;
+                _schedulerTaskNumber++;
             }
             else
             {
@@ -124,7 +124,7 @@ namespace ForexSpeedUp.Installation
                     // The embedded version only writes the three settings files, and does so only
                     // when TasksFolder.txt is missing or rewrite is set; it never copies the dll
                     // or restarts anything.
-                    if (rewrite || !TasksFolderPathFile_Exists())
+                    if (rewrite || !TasksFolderPathFileExists())
                     {
                         WaitDialogManager.ShowWaitDialog();
                         CopyApplicationStartupPathFile();
@@ -137,7 +137,7 @@ namespace ForexSpeedUp.Installation
                     WaitDialogManager.ShowWaitDialog();
 
                     string exePath = GetForexTesterExePath();
-                    if (ShouldInstallEAinForexTester())
+                    if (ShouldInstallEaInForexTester())
                     {
                         var process = GetTradingPlatformProcess(exePath);
 
@@ -159,7 +159,7 @@ namespace ForexSpeedUp.Installation
                         {
                             CopyStrategyFile();
                             EnableStrategy();
-                            StartForextester(exePath);
+                            StartForexTester(exePath);
                         }
                     }
                     else
@@ -170,7 +170,7 @@ namespace ForexSpeedUp.Installation
 
                         if (process == null)
                         {
-                            StartForextester(exePath);
+                            StartForexTester(exePath);
                         }
                     }
                 }
@@ -206,7 +206,7 @@ namespace ForexSpeedUp.Installation
             return exePath;
         }
 
-        private bool TasksFolderPathFile_Exists()
+        private bool TasksFolderPathFileExists()
         {
             // Any failure, such as a missing or inaccessible folder, counts as "not present",
             // which makes the embedded install write the files.
@@ -275,7 +275,7 @@ namespace ForexSpeedUp.Installation
         /// Returns true when the dll is missing, differs by MD5 from the bundled copy, or the
         /// strategy is not enabled. Checks run from cheapest to most costly.
         /// </summary>
-        private bool ShouldInstallEAinForexTester()
+        private bool ShouldInstallEaInForexTester()
         {
             string ftStratFolder = Path.Combine(Config.Instance.MTFolderPath, "Strategies");
             string dstPath = Path.Combine(ftStratFolder, "ForexSpeedUp.dll");
@@ -447,7 +447,7 @@ namespace ForexSpeedUp.Installation
             }
         }
 
-        public void InstallinMt4()
+        public void InstallInMt4()
         {
             // Each non-blank configured folder is installed on its own; the user is asked
             // separately for every one that needs a restart.
@@ -483,7 +483,7 @@ namespace ForexSpeedUp.Installation
             {
                 if (UserAllowsToRestartTerminals())
                 {
-                    CLoseMt4Terminal(terminal.ExpertData.MtPath);
+                    CloseMt4Terminal(terminal.ExpertData.MtPath);
                 }
                 else
                 {
@@ -516,7 +516,7 @@ namespace ForexSpeedUp.Installation
             new MagicMB(message, "", MessageType.Hand).ShowDialog(Application.OpenForms["SettingsForm"]);
         }
 
-        private void CLoseMt4Terminal(string mtFolder)
+        private void CloseMt4Terminal(string mtFolder)
         {
             Terminal.GetTerminalProcessOwner(mtFolder);
 
@@ -525,14 +525,14 @@ namespace ForexSpeedUp.Installation
             System.Threading.Thread.Sleep(2000);
         }
 
-        private void CLoseAllMt4Terminals()
+        private void CloseAllMt4Terminals()
         {
             foreach (var mtFolder in Config.Instance.MtFolders)
             {
                 if (string.IsNullOrWhiteSpace(mtFolder))
                     continue;
 
-                CLoseMt4Terminal(mtFolder);
+                CloseMt4Terminal(mtFolder);
             }
 
             System.Threading.Thread.Sleep(2000);

@@ -181,14 +181,14 @@ namespace ForexSpeedUp.Installation
             return chartActions;
         }
 
-        List<Chart> GetExtraChartsWithNewExperts(List<Chart> chartsWithNewExperts, Chart chartWhichSHouldStay)
+        List<Chart> GetExtraChartsWithNewExperts(List<Chart> chartsWithNewExperts, Chart chartWhichShouldStay)
         {
 
             List<Chart> extraCharts = new List<Chart>();
 
             foreach (var chart in chartsWithNewExperts)
             {
-                if (!ReferenceEquals(chart, chartWhichSHouldStay))
+                if (!ReferenceEquals(chart, chartWhichShouldStay))
                 {
                     extraCharts.Add(chart);
                 }

@@ -680,7 +680,7 @@ namespace ForexSpeedUp.UserControls
 			if (Global.Instance.IsForexTesterVersion)
 				Installer.Instance.InstallInForexTester(false);
 			else
-	            Installer.Instance.InstallinMt4();
+	            Installer.Instance.InstallInMt4();
 
             if (IsPending)
             {
@@ -702,7 +702,7 @@ namespace ForexSpeedUp.UserControls
 			if (Global.Instance.IsForexTesterVersion)
 				Installer.Instance.InstallInForexTester(false);
 			else
-	            Installer.Instance.InstallinMt4();
+	            Installer.Instance.InstallInMt4();
 
             if (IsPending)
             {

@@ -217,7 +217,7 @@ namespace ForexSpeedUp.UserControls
         private void Buy_Click(object sender, EventArgs e)
         {
             if (Global.Instance.IsForexTesterVersion) ForexSpeedUp.Installation.Installer.Instance.InstallInForexTester(false);
-            else ForexSpeedUp.Installation.Installer.Instance.InstallinMt4();
+            else ForexSpeedUp.Installation.Installer.Instance.InstallInMt4();
             // Unregistered copies refuse the whole group when the orders already open plus the
             // group size would go above 2. For example, 1 open order and a 2-order group gives 3,
             // so nothing is placed and no partial group is sent.

@@ -249,14 +249,14 @@ namespace ForexSpeedUp
                 if (obj == null)
                     return false;
 
-                FTOrderTrailingStop otherTraillingStop = obj as FTOrderTrailingStop;
-                if (otherTraillingStop == null)
+                FTOrderTrailingStop otherTrailingStop = obj as FTOrderTrailingStop;
+                if (otherTrailingStop == null)
                     return false;
                 else
-                    return (otherTraillingStop.enabled == this.enabled && otherTraillingStop.type == this.type &&
-                        otherTraillingStop.AtProfit == this.AtProfit &&
-                        (otherTraillingStop.StopPoints == this.StopPoints) &&
-                        (otherTraillingStop.StepPoints == this.StepPoints)
+                    return (otherTrailingStop.enabled == this.enabled && otherTrailingStop.type == this.type &&
+                        otherTrailingStop.AtProfit == this.AtProfit &&
+                        (otherTrailingStop.StopPoints == this.StopPoints) &&
+                        (otherTrailingStop.StepPoints == this.StepPoints)
                         );
             }
             public override int GetHashCode()
