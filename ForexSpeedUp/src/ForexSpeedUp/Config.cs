@@ -35,7 +35,7 @@ namespace ForexSpeedUp
 		{
 			get
 			{
-				lock(lockFlag)
+				lock(instanceLock)
 				{
 					// Loaded lazily on first access. A missing, locked or malformed file falls
 					// back to defaults rather than throwing, so a corrupt config is silently
@@ -67,7 +67,7 @@ namespace ForexSpeedUp
 		}
 		/// <summary>
 		/// Only clears the cached instance; the next Instance access rereads the file. This
-		/// assignment is not taken under lockFlag.
+		/// assignment is not taken under instanceLock.
 		/// </summary>
 		public static void Reload()
 		{
@@ -262,7 +262,7 @@ namespace ForexSpeedUp
 				return;
 			this._aliases.Add(fullName, alias);
 		}
-		static readonly object lockFlag = new object();
+		static readonly object instanceLock = new object();
 		private List<string> mtFolders;
 		private static Config _instance;
 		public bool AlwaysOnTop

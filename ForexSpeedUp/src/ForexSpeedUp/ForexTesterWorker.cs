@@ -243,9 +243,9 @@ namespace ForexSpeedUp {
         }
         private void ChangeWindowState(string newWindowState) {
             try {
-                var fws = ConvertToWindowState(newWindowState);
-                var win = Application.OpenForms["WhiteMainForm"];
-                if (win != null) win.WindowState = fws;
+                var windowState = ConvertToWindowState(newWindowState);
+                var mainForm = Application.OpenForms["WhiteMainForm"];
+                if (mainForm != null) mainForm.WindowState = windowState;
             } catch (Exception ex) {
                 ForexTesterSoftware.Lib.Logger.Instance.Log("Could not update window state");
                 ForexTesterSoftware.Lib.Logger.Instance.LogException(ex, "");
@@ -259,7 +259,7 @@ namespace ForexSpeedUp {
 
         #region sync project current symbol
         public bool IsSymbolCurrentOrActive(string symbol) {
-            var val = new List<string>() {
+            var keywords = new List<string>() {
                         "current",
                         "active",
 		                Localizator.Instance.GetPhrase(MainFormPhrases.CurrentSymbol, "current").ToLower(),
@@ -267,7 +267,7 @@ namespace ForexSpeedUp {
                     };
             // Matches the English keywords and their localized forms, case-insensitively, after
             // trimming.
-            return val.Contains(symbol.ToLower().Trim());
+            return keywords.Contains(symbol.ToLower().Trim());
         }
 
         void optionsDat_Changed(object sender, FileSystemEventArgs e) {
@@ -289,8 +289,8 @@ namespace ForexSpeedUp {
         internal void SetFtAsParent(IntPtr currentWindow)
         {
 
-            Process form = GetForexTesterProcess();
-            IntPtr ftHwnd = GetMainWindowHandle(form);
+            Process ftProcess = GetForexTesterProcess();
+            IntPtr ftHwnd = GetMainWindowHandle(ftProcess);
             WinApiLib.SetWindowAsParent(currentWindow, ftHwnd);
             WinApiLib.SetWindowTopMost(currentWindow);
         }

@@ -58,16 +58,16 @@ namespace ForexSpeedUp.Installation
                 var random = new Random();
                 // The name is the counter plus a random number below 9999999, for example
                 // "1000_4821337", so that concurrent or leftover tasks do not collide.
-                string nmbr = _schedulerTaskNumber.ToString() + "_" + random.Next(9999999).ToString();
+                string taskNameSuffix = _schedulerTaskNumber.ToString() + "_" + random.Next(9999999).ToString();
 
                 // The four quote pairs leave the exe path quoted inside the /tr value after
                 // command-line parsing, so paths containing spaces still run. /f overwrites a task
                 // that has the same name.
                 string createArgs =
-                        "/create /f /tn ForexSpeedUp_Task_" + nmbr +
+                        "/create /f /tn ForexSpeedUp_Task_" + taskNameSuffix +
                         " /sc MONTHLY /tr \"\"\"\"" + forexTesterExePath + "\"\"\"\"";
-                string runArgs = "/run /tn ForexSpeedUp_Task_" + nmbr;
-                string deleteArgs = "/delete /tn ForexSpeedUp_Task_" + nmbr + " /f";
+                string runArgs = "/run /tn ForexSpeedUp_Task_" + taskNameSuffix;
+                string deleteArgs = "/delete /tn ForexSpeedUp_Task_" + taskNameSuffix + " /f";
 
                 ProcessStartInfo cmd = new ProcessStartInfo();
                 cmd.RedirectStandardOutput = true;
@@ -464,26 +464,26 @@ namespace ForexSpeedUp.Installation
         /// Returns the installer itself if any action needs a restart while its terminal is
         /// running, otherwise null. One such action is enough.
         /// </summary>
-        private TerminalInstaller TerminalForRestart(TerminalInstaller terminal)
+        private TerminalInstaller TerminalForRestart(TerminalInstaller terminalInstaller)
         {
-            foreach (var action in terminal.InstallActions)
+            foreach (var action in terminalInstaller.InstallActions)
             {
-                if (action.ShouldRestartTerminal && Terminal.IsLaunched(terminal.ExpertData.MtPath))
+                if (action.ShouldRestartTerminal && Terminal.IsLaunched(terminalInstaller.ExpertData.MtPath))
                 {
-                    return terminal;
+                    return terminalInstaller;
                 }
             }
 
             return null;
         }
 
-        private bool CloseTerminalsIfUserAllows(TerminalInstaller terminal)
+        private bool CloseTerminalsIfUserAllows(TerminalInstaller terminalInstaller)
         {
-            if (terminal != null)
+            if (terminalInstaller != null)
             {
                 if (UserAllowsToRestartTerminals())
                 {
-                    CloseMt4Terminal(terminal.ExpertData.MtPath);
+                    CloseMt4Terminal(terminalInstaller.ExpertData.MtPath);
                 }
                 else
                 {

@@ -164,15 +164,15 @@ namespace ForexSpeedUp
                 if (obj == null)
                     return false;
 
-                FTOrderSettings otherOrder = obj as FTOrderSettings;
-                if (otherOrder == null)
+                FTOrderSettings otherSettings = obj as FTOrderSettings;
+                if (otherSettings == null)
                     return false;
                 else
-                    return (otherOrder.PosType == this.PosType && otherOrder.offset == this.offset &&
-                        otherOrder.comments == this.comments &&
-                        (Math.Abs(otherOrder.lot - this.lot) < 0.01) &&
-                        (Math.Abs(otherOrder.StopLoss - this.StopLoss) < 0.01) &&
-                        (Math.Abs(otherOrder.TakeProfit - this.TakeProfit) < 0.01)
+                    return (otherSettings.PosType == this.PosType && otherSettings.offset == this.offset &&
+                        otherSettings.comments == this.comments &&
+                        (Math.Abs(otherSettings.lot - this.lot) < 0.01) &&
+                        (Math.Abs(otherSettings.StopLoss - this.StopLoss) < 0.01) &&
+                        (Math.Abs(otherSettings.TakeProfit - this.TakeProfit) < 0.01)
                         );
             }
             public override int GetHashCode()

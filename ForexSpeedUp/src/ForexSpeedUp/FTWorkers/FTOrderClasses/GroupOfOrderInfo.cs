@@ -46,11 +46,11 @@ namespace ForexSpeedUp.FTWorkers.FTOrderClasses
             if (obj == null)
                 return false;
 
-            GroupOfOrderInfo otherOrder = obj as GroupOfOrderInfo;
-            if (otherOrder == null)
+            GroupOfOrderInfo otherInfo = obj as GroupOfOrderInfo;
+            if (otherInfo == null)
                 return false;
             else
-                return (otherOrder.ListName == this.ListName);
+                return (otherInfo.ListName == this.ListName);
         }
         /// <summary>
         /// This is consistent with Equals, which compares ListName only. It throws if ListName is

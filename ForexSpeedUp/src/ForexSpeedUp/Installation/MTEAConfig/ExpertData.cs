@@ -125,10 +125,10 @@ namespace ForexSpeedUp.Installation.MTEAConfig
 			if (obj == null)
 				return 1;
 
-			var anotherGuid = obj as ExpertData;
-			if (anotherGuid != null)
+			var anotherData = obj as ExpertData;
+			if (anotherData != null)
 			{
-				return Guid.CompareTo(anotherGuid.Guid);
+				return Guid.CompareTo(anotherData.Guid);
 			}
 			throw new Exception("Object is not ExpertData or child of ExpertData");
 		}
