@@ -192,7 +192,7 @@ namespace ForexSpeedUp {
         /// </summary>
         private static bool NeedUpdates() {
             try {
-                object currentVersion = GetCurrentVersion();
+                string currentVersion = GetCurrentVersion();
 
                 var needCheckVersionLink = $"{ConfigurationManager.AppSettings["CheckVersionUrl"] ?? "https://updates.example/checkversion"}?v={currentVersion}";
                 var httpRequest = (HttpWebRequest)WebRequest.Create(needCheckVersionLink);
@@ -210,12 +210,11 @@ namespace ForexSpeedUp {
             }
         }
 
-        private static object GetCurrentVersion() {
-            object assemblyVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            object versionType = Global.Instance.IsForexTesterVersion ? "ft" : "mt";
-            object currentVersion = string.Format("{0}-{1}", assemblyVersion, versionType);
+        private static string GetCurrentVersion() {
+            string assemblyVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+            string versionType = Global.Instance.IsForexTesterVersion ? "ft" : "mt";
 
-            return currentVersion;
+            return string.Format("{0}-{1}", assemblyVersion, versionType);
         }
 
         /// <summary>

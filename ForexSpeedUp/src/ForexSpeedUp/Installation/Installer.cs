@@ -307,8 +307,7 @@ namespace ForexSpeedUp.Installation
             }
             else
             {
-                string ftStratFolder2 = Path.Combine(Config.Instance.MTFolderPath, "Strategies");
-                string filePath = Path.Combine(ftStratFolder2, "Strategies.flg");
+                string filePath = Path.Combine(ftStratFolder, "Strategies.flg");
                 if (File.Exists(filePath))
                 {
                     string content = File.ReadAllText(filePath);
