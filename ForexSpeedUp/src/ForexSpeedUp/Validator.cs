@@ -39,7 +39,7 @@ namespace ForexSpeedUp {
                 return true;
             }
 
-            UserMessages.Instance.ShowMessage("Could not find destination folder. Please specify MetaTrader 4 folder in Settings form.");
+            UserMessages.Instance.ShowMessage(Constants.MessageCouldNotFindMetatraderFolder);
             return false;
         }
 

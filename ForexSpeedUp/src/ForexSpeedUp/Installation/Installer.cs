@@ -213,8 +213,8 @@ namespace ForexSpeedUp.Installation
             try
             {
                 string mtFolder = Config.Instance.MTFolderPath;
-                string stratFolder = Path.Combine(mtFolder, "Strategies", "ForexSpeedUp_files");
-                string filePath = Path.Combine(stratFolder, "TasksFolder.txt");
+                string stratFolder = Path.Combine(mtFolder, "Strategies", Constants.PROGRAM_FOLDER);
+                string filePath = Path.Combine(stratFolder, Constants.TASKS_FOLDER_PATH_FILENAME);
 
                 return File.Exists(filePath);
             }
@@ -229,9 +229,9 @@ namespace ForexSpeedUp.Installation
             string mtFolder = Config.Instance.MTFolderPath;
             // The tasks folder is always resolved as MT4, whatever terminals are configured.
             string tasksFolder = OrdersExecuter.GetTasksFolder(mtFolder, TradingPlatform.MT4);
-            string stratFolder = Path.Combine(mtFolder, "Strategies", "ForexSpeedUp_files");
+            string stratFolder = Path.Combine(mtFolder, "Strategies", Constants.PROGRAM_FOLDER);
             Utils.EnsureDirectoryExists(stratFolder);
-            string filePath = Path.Combine(stratFolder, "TasksFolder.txt");
+            string filePath = Path.Combine(stratFolder, Constants.TASKS_FOLDER_PATH_FILENAME);
 
             // StreamWriter overwrites any existing file; one line holds the folder path.
             using (var file = new StreamWriter(filePath))
@@ -244,9 +244,9 @@ namespace ForexSpeedUp.Installation
         {
             string mtFolder = Config.Instance.MTFolderPath;
             string terminalID = Terminal.CalculateTerminalAppdataID(mtFolder);
-            string stratFolder = Path.Combine(mtFolder, "Strategies", "ForexSpeedUp_files");
+            string stratFolder = Path.Combine(mtFolder, "Strategies", Constants.PROGRAM_FOLDER);
             Utils.EnsureDirectoryExists(stratFolder);
-            string filePath = Path.Combine(stratFolder, "PlatformID.txt");
+            string filePath = Path.Combine(stratFolder, Constants.PLATFORM_ID_FILENAME);
 
             using (var file = new StreamWriter(filePath))
             {
@@ -259,7 +259,7 @@ namespace ForexSpeedUp.Installation
             string srcPath = Application.ExecutablePath;
             string mtPath = Config.Instance.MTFolderPath;
             string ftStratFolder = Path.Combine(mtPath, "Strategies");
-            string filePath = Path.Combine(ftStratFolder, "ForexSpeedUpPath" + ".txt");
+            string filePath = Path.Combine(ftStratFolder, Constants.APPLICATION_PATH_FILENAME);
 
             // The file layout is line 1 for the check interval in seconds and line 2 for the full
             // path of this executable. Readers depend on this order. The Strategies folder is not
@@ -278,11 +278,11 @@ namespace ForexSpeedUp.Installation
         private bool ShouldInstallEaInForexTester()
         {
             string ftStratFolder = Path.Combine(Config.Instance.MTFolderPath, "Strategies");
-            string dstPath = Path.Combine(ftStratFolder, "ForexSpeedUp.dll");
+            string dstPath = Path.Combine(ftStratFolder, Constants.EXPERT_FILENAME_SPEED_UP_FOR_FT);
             if (!File.Exists(dstPath))
                 return true;
 
-            string srcPath = Path.Combine(Path.Combine(Application.StartupPath, "FtFiles"), "ForexSpeedUp.dll");
+            string srcPath = Path.Combine(Path.Combine(Application.StartupPath, "FtFiles"), Constants.EXPERT_FILENAME_SPEED_UP_FOR_FT);
             if (Utils.ComputeMD5Checksum(dstPath) != Utils.ComputeMD5Checksum(srcPath))
                 return true;
 
@@ -300,7 +300,7 @@ namespace ForexSpeedUp.Installation
                         string content = File.ReadAllText(enablingFile);
                         // A project without enabled.dat is skipped, not treated as needing an
                         // install; a missing Strategies.flg below does count as needing one.
-                        if (!content.Contains("ForexSpeedUp"))
+                        if (!content.Contains(Constants.EXPERT_NAME_SPEED_UP_FOR_FT3))
                             return true;
                     }
                 }
@@ -311,7 +311,7 @@ namespace ForexSpeedUp.Installation
                 if (File.Exists(filePath))
                 {
                     string content = File.ReadAllText(filePath);
-                    if (!content.Contains("ForexSpeedUpEa"))
+                    if (!content.Contains(Constants.EXPERT_NAME_SPEED_UP_FOR_FT))
                         return true;
                 }
                 else
@@ -352,7 +352,7 @@ namespace ForexSpeedUp.Installation
             // A newline is appended so the Contains check matches a whole entry line. The entry is
             // prepended, and the file is only written when the line is absent, which keeps
             // repeated runs from adding duplicates.
-            string expertName = Config.Instance.IsForexTester3 ? "ForexSpeedUp" + Environment.NewLine : "ForexSpeedUpEa" + Environment.NewLine;
+            string expertName = Config.Instance.IsForexTester3 ? Constants.EXPERT_NAME_SPEED_UP_FOR_FT3 + Environment.NewLine : Constants.EXPERT_NAME_SPEED_UP_FOR_FT + Environment.NewLine;
             string existsContent = string.Empty;
             if (File.Exists(strategiesEnablingFile))
             {
@@ -365,9 +365,9 @@ namespace ForexSpeedUp.Installation
 
         private void CopyStrategyFile()
         {
-            string srcPath = System.IO.Path.Combine(Path.Combine(Application.StartupPath, "FtFiles"), "ForexSpeedUp.dll");
+            string srcPath = System.IO.Path.Combine(Path.Combine(Application.StartupPath, "FtFiles"), Constants.EXPERT_FILENAME_SPEED_UP_FOR_FT);
             string ftStratFolder = Path.Combine(Config.Instance.MTFolderPath, "Strategies");
-            string dstPath = Path.Combine(ftStratFolder, "ForexSpeedUp.dll");
+            string dstPath = Path.Combine(ftStratFolder, Constants.EXPERT_FILENAME_SPEED_UP_FOR_FT);
 
             // Overwrites the existing dll; the tester must be closed first, or the copy fails on
             // the locked file.
@@ -561,7 +561,7 @@ namespace ForexSpeedUp.Installation
         private void LaunchTerminalWithExpert(SignalProcessor expert, string mtFolder)
         {
             if (TerminalIsRunning(mtFolder))
-                MessageBox.Show("We need to restart your Metatrader terminal, please save your work in it and press OK.");
+                MessageBox.Show(Constants.MessageRestartMt);
 
             var terminal = new Terminal(mtFolder, true);
             terminal.Start();
@@ -570,7 +570,7 @@ namespace ForexSpeedUp.Installation
         private SignalProcessor GetForexSpeedUpExpert()
         {
             // A very large expiration so the expert does not expire in practice.
-            var expert = new SignalProcessor("ForexSpeedUp") { ExpirationMinutes = 900000000 };
+            var expert = new SignalProcessor(Constants.EXPERT_NAME_SPEED_UP) { ExpirationMinutes = 900000000 };
             expert.Flags = "343";
 
             return expert;

@@ -160,7 +160,7 @@ namespace ForexSpeedUp.Installation
             var chartActions = new List<ITerminalInstallAction>();
 
             Chart mainChart = null;
-            string expertName = "ForexSpeedUp";
+            string expertName = Constants.EXPERT_NAME_SPEED_UP;
             var chartsWithNewExperts = Terminal.GetChartsByExpertName(terminalDataFolderPath, expertName);
 
             // The first existing chart carrying the expert is reused; a new chart is added only

@@ -125,7 +125,7 @@ namespace ForexSpeedUp.Installation.MTEAConfig
 
 			// Unlike the folder getters above, this never creates the Files folder, so creation
 			// fails if the folder is absent.
-			string filesFolder = Path.Combine(mqlFolderPath, "Files");
+			string filesFolder = Path.Combine(mqlFolderPath, Constants.FILES_FOLDER_NAME);
 
 			string updateSettingsFilePath = Path.Combine(filesFolder, fileName);
 
@@ -170,7 +170,7 @@ namespace ForexSpeedUp.Installation.MTEAConfig
 			using (var xmlWriter = new XmlTextWriter(filePath, Encoding.UTF8))
 			{
 				xmlWriter.WriteStartDocument();
-				xmlWriter.WriteStartElement("settings");
+				xmlWriter.WriteStartElement(Constants.SETTINGS_START_ELEMENT_NAME_IN_XML);
 				xmlWriter.WriteEndElement();
 				xmlWriter.Close();
 			}

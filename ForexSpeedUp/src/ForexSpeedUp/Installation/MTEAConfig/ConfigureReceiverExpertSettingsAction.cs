@@ -26,7 +26,7 @@ namespace ForexSpeedUp.Installation.MTEAConfig
 		{
 			get
 			{
-				return String.Format("EA settings installation. Terminal data folder={0}\t Settings file={1}", _terminalDataFolder, "configForexSpeedUp.xml");
+				return String.Format("EA settings installation. Terminal data folder={0}\t Settings file={1}", _terminalDataFolder, Constants.RECEIVER_CONFIG_FILE_NAME);
 			}
 		}
 
@@ -53,8 +53,8 @@ namespace ForexSpeedUp.Installation.MTEAConfig
 
 			// Update settings to the terminal that was used for the installation
 			if (expertData.MtVersion == TradingPlatform.Mt5)
-				pathForSettings = GetPathToFileInMql5Folder(mtPath, "configForexSpeedUp.xml");
-			else pathForSettings = GetPathToFileInMql4Folder(mtPath, "configForexSpeedUp.xml");
+				pathForSettings = GetPathToFileInMql5Folder(mtPath, Constants.RECEIVER_CONFIG_FILE_NAME);
+			else pathForSettings = GetPathToFileInMql4Folder(mtPath, Constants.RECEIVER_CONFIG_FILE_NAME);
 
 			// The file must exist with its root element before WriteDataForReceiver loads it.
 			CreateSettingsFile(pathForSettings);
@@ -64,7 +64,7 @@ namespace ForexSpeedUp.Installation.MTEAConfig
 
 			// The marker is written last so the add-on reloads only after the settings file is
 			// complete.
-			CreateUpdateSettingsFile(mtPath, "UpdateForesSpeedUpSettings.txt", expertData.MtVersion);
+			CreateUpdateSettingsFile(mtPath, Constants.UPDATE_SLAVE_SETTINGS_FILE_NAME, expertData.MtVersion);
 		}
 
 		private void WriteDataForReceiver(ReceiverData receiverData, string filePath)
