@@ -19,7 +19,7 @@ namespace ForexSpeedUp.Installation
         /// Suffix seed for scheduler task names; it goes up by one after every Vista-or-later
         /// launch so each task name in one run of the program differs from the last.
         /// </summary>
-        private int _shedulerTaskNumber = 1000;
+        private int _schedulerTaskNumber = 1000;
 
         /// <summary>
         /// Windows paths ignore letter case; Linux paths do not.
@@ -43,7 +43,7 @@ namespace ForexSpeedUp.Installation
         /// tester runs through the scheduler rather than as a child of this process. On older
         /// systems it starts the exe directly.
         /// </summary>
-        private void StartForextester(string forexTesterExePath)
+        private void StartForexTester(string forexTesterExePath)
         {
             //NOTE: Start forex tester under the user account that is not administrator account
             //      because the Forex Tester must not be run under administrator account
@@ -58,16 +58,16 @@ namespace ForexSpeedUp.Installation
                 var random = new Random();
                 // The name is the counter plus a random number below 9999999, for example
                 // "1000_4821337", so that concurrent or leftover tasks do not collide.
-                string nmbr = _shedulerTaskNumber.ToString() + "_" + random.Next(9999999).ToString();
+                string taskNameSuffix = _schedulerTaskNumber.ToString() + "_" + random.Next(9999999).ToString();
 
                 // The four quote pairs leave the exe path quoted inside the /tr value after
                 // command-line parsing, so paths containing spaces still run. /f overwrites a task
                 // that has the same name.
                 string createArgs =
-                        "/create /f /tn ForexSpeedUp_Task_" + nmbr +
+                        "/create /f /tn ForexSpeedUp_Task_" + taskNameSuffix +
                         " /sc MONTHLY /tr \"\"\"\"" + forexTesterExePath + "\"\"\"\"";
-                string runArgs = "/run /tn ForexSpeedUp_Task_" + nmbr;
-                string deleteArgs = "/delete /tn ForexSpeedUp_Task_" + nmbr + " /f";
+                string runArgs = "/run /tn ForexSpeedUp_Task_" + taskNameSuffix;
+                string deleteArgs = "/delete /tn ForexSpeedUp_Task_" + taskNameSuffix + " /f";
 
                 ProcessStartInfo cmd = new ProcessStartInfo();
                 cmd.RedirectStandardOutput = true;
@@ -101,7 +101,7 @@ namespace ForexSpeedUp.Installation
                 }
                 // Incremented even when a schtasks call threw, so the next attempt never reuses
                 // the name.
-                _shedulerTaskNumber++;
+                _schedulerTaskNumber++;
             }
             else
             {
@@ -124,7 +124,7 @@ namespace ForexSpeedUp.Installation
                     // The embedded version only writes the three settings files, and does so only
                     // when TasksFolder.txt is missing or rewrite is set; it never copies the dll
                     // or restarts anything.
-                    if (rewrite || !TasksFolderPathFile_Exists())
+                    if (rewrite || !TasksFolderPathFileExists())
                     {
                         WaitDialogManager.ShowWaitDialog();
                         CopyApplicationStartupPathFile();
@@ -137,7 +137,7 @@ namespace ForexSpeedUp.Installation
                     WaitDialogManager.ShowWaitDialog();
 
                     string exePath = GetForexTesterExePath();
-                    if (ShouldInstallEAinForexTester())
+                    if (ShouldInstallEaInForexTester())
                     {
                         var process = GetTradingPlatformProcess(exePath);
 
@@ -159,7 +159,7 @@ namespace ForexSpeedUp.Installation
                         {
                             CopyStrategyFile();
                             EnableStrategy();
-                            StartForextester(exePath);
+                            StartForexTester(exePath);
                         }
                     }
                     else
@@ -170,7 +170,7 @@ namespace ForexSpeedUp.Installation
 
                         if (process == null)
                         {
-                            StartForextester(exePath);
+                            StartForexTester(exePath);
                         }
                     }
                 }
@@ -206,15 +206,15 @@ namespace ForexSpeedUp.Installation
             return exePath;
         }
 
-        private bool TasksFolderPathFile_Exists()
+        private bool TasksFolderPathFileExists()
         {
             // Any failure, such as a missing or inaccessible folder, counts as "not present",
             // which makes the embedded install write the files.
             try
             {
                 string mtFolder = Config.Instance.MTFolderPath;
-                string stratFolder = Path.Combine(mtFolder, "Strategies", "ForexSpeedUp_files");
-                string filePath = Path.Combine(stratFolder, "TasksFolder.txt");
+                string stratFolder = Path.Combine(mtFolder, "Strategies", Constants.PROGRAM_FOLDER);
+                string filePath = Path.Combine(stratFolder, Constants.TASKS_FOLDER_PATH_FILENAME);
 
                 return File.Exists(filePath);
             }
@@ -229,9 +229,9 @@ namespace ForexSpeedUp.Installation
             string mtFolder = Config.Instance.MTFolderPath;
             // The tasks folder is always resolved as MT4, whatever terminals are configured.
             string tasksFolder = OrdersExecuter.GetTasksFolder(mtFolder, TradingPlatform.MT4);
-            string stratFolder = Path.Combine(mtFolder, "Strategies", "ForexSpeedUp_files");
+            string stratFolder = Path.Combine(mtFolder, "Strategies", Constants.PROGRAM_FOLDER);
             Utils.EnsureDirectoryExists(stratFolder);
-            string filePath = Path.Combine(stratFolder, "TasksFolder.txt");
+            string filePath = Path.Combine(stratFolder, Constants.TASKS_FOLDER_PATH_FILENAME);
 
             // StreamWriter overwrites any existing file; one line holds the folder path.
             using (var file = new StreamWriter(filePath))
@@ -244,9 +244,9 @@ namespace ForexSpeedUp.Installation
         {
             string mtFolder = Config.Instance.MTFolderPath;
             string terminalID = Terminal.CalculateTerminalAppdataID(mtFolder);
-            string stratFolder = Path.Combine(mtFolder, "Strategies", "ForexSpeedUp_files");
+            string stratFolder = Path.Combine(mtFolder, "Strategies", Constants.PROGRAM_FOLDER);
             Utils.EnsureDirectoryExists(stratFolder);
-            string filePath = Path.Combine(stratFolder, "PlatformID.txt");
+            string filePath = Path.Combine(stratFolder, Constants.PLATFORM_ID_FILENAME);
 
             using (var file = new StreamWriter(filePath))
             {
@@ -259,7 +259,7 @@ namespace ForexSpeedUp.Installation
             string srcPath = Application.ExecutablePath;
             string mtPath = Config.Instance.MTFolderPath;
             string ftStratFolder = Path.Combine(mtPath, "Strategies");
-            string filePath = Path.Combine(ftStratFolder, "ForexSpeedUpPath" + ".txt");
+            string filePath = Path.Combine(ftStratFolder, Constants.APPLICATION_PATH_FILENAME);
 
             // The file layout is line 1 for the check interval in seconds and line 2 for the full
             // path of this executable. Readers depend on this order. The Strategies folder is not
@@ -275,14 +275,14 @@ namespace ForexSpeedUp.Installation
         /// Returns true when the dll is missing, differs by MD5 from the bundled copy, or the
         /// strategy is not enabled. Checks run from cheapest to most costly.
         /// </summary>
-        private bool ShouldInstallEAinForexTester()
+        private bool ShouldInstallEaInForexTester()
         {
             string ftStratFolder = Path.Combine(Config.Instance.MTFolderPath, "Strategies");
-            string dstPath = Path.Combine(ftStratFolder, "ForexSpeedUp.dll");
+            string dstPath = Path.Combine(ftStratFolder, Constants.EXPERT_FILENAME_SPEED_UP_FOR_FT);
             if (!File.Exists(dstPath))
                 return true;
 
-            string srcPath = Path.Combine(Path.Combine(Application.StartupPath, "FtFiles"), "ForexSpeedUp.dll");
+            string srcPath = Path.Combine(Path.Combine(Application.StartupPath, "FtFiles"), Constants.EXPERT_FILENAME_SPEED_UP_FOR_FT);
             if (Utils.ComputeMD5Checksum(dstPath) != Utils.ComputeMD5Checksum(srcPath))
                 return true;
 
@@ -300,19 +300,18 @@ namespace ForexSpeedUp.Installation
                         string content = File.ReadAllText(enablingFile);
                         // A project without enabled.dat is skipped, not treated as needing an
                         // install; a missing Strategies.flg below does count as needing one.
-                        if (!content.Contains("ForexSpeedUp"))
+                        if (!content.Contains(Constants.EXPERT_NAME_SPEED_UP_FOR_FT3))
                             return true;
                     }
                 }
             }
             else
             {
-                string ftStratFolder2 = Path.Combine(Config.Instance.MTFolderPath, "Strategies");
-                string filePath = Path.Combine(ftStratFolder2, "Strategies.flg");
+                string filePath = Path.Combine(ftStratFolder, "Strategies.flg");
                 if (File.Exists(filePath))
                 {
                     string content = File.ReadAllText(filePath);
-                    if (!content.Contains("ForexSpeedUpEa"))
+                    if (!content.Contains(Constants.EXPERT_NAME_SPEED_UP_FOR_FT))
                         return true;
                 }
                 else
@@ -353,7 +352,7 @@ namespace ForexSpeedUp.Installation
             // A newline is appended so the Contains check matches a whole entry line. The entry is
             // prepended, and the file is only written when the line is absent, which keeps
             // repeated runs from adding duplicates.
-            string expertName = Config.Instance.IsForexTester3 ? "ForexSpeedUp" + Environment.NewLine : "ForexSpeedUpEa" + Environment.NewLine;
+            string expertName = Config.Instance.IsForexTester3 ? Constants.EXPERT_NAME_SPEED_UP_FOR_FT3 + Environment.NewLine : Constants.EXPERT_NAME_SPEED_UP_FOR_FT + Environment.NewLine;
             string existsContent = string.Empty;
             if (File.Exists(strategiesEnablingFile))
             {
@@ -366,9 +365,9 @@ namespace ForexSpeedUp.Installation
 
         private void CopyStrategyFile()
         {
-            string srcPath = System.IO.Path.Combine(Path.Combine(Application.StartupPath, "FtFiles"), "ForexSpeedUp.dll");
+            string srcPath = System.IO.Path.Combine(Path.Combine(Application.StartupPath, "FtFiles"), Constants.EXPERT_FILENAME_SPEED_UP_FOR_FT);
             string ftStratFolder = Path.Combine(Config.Instance.MTFolderPath, "Strategies");
-            string dstPath = Path.Combine(ftStratFolder, "ForexSpeedUp.dll");
+            string dstPath = Path.Combine(ftStratFolder, Constants.EXPERT_FILENAME_SPEED_UP_FOR_FT);
 
             // Overwrites the existing dll; the tester must be closed first, or the copy fails on
             // the locked file.
@@ -447,7 +446,7 @@ namespace ForexSpeedUp.Installation
             }
         }
 
-        public void InstallinMt4()
+        public void InstallInMt4()
         {
             // Each non-blank configured folder is installed on its own; the user is asked
             // separately for every one that needs a restart.
@@ -464,26 +463,26 @@ namespace ForexSpeedUp.Installation
         /// Returns the installer itself if any action needs a restart while its terminal is
         /// running, otherwise null. One such action is enough.
         /// </summary>
-        private TerminalInstaller TerminalForRestart(TerminalInstaller terminal)
+        private TerminalInstaller TerminalForRestart(TerminalInstaller terminalInstaller)
         {
-            foreach (var action in terminal.InstallActions)
+            foreach (var action in terminalInstaller.InstallActions)
             {
-                if (action.ShouldRestartTerminal && Terminal.IsLaunched(terminal.ExpertData.MtPath))
+                if (action.ShouldRestartTerminal && Terminal.IsLaunched(terminalInstaller.ExpertData.MtPath))
                 {
-                    return terminal;
+                    return terminalInstaller;
                 }
             }
 
             return null;
         }
 
-        private bool CloseTerminalsIfUserAllows(TerminalInstaller terminal)
+        private bool CloseTerminalsIfUserAllows(TerminalInstaller terminalInstaller)
         {
-            if (terminal != null)
+            if (terminalInstaller != null)
             {
                 if (UserAllowsToRestartTerminals())
                 {
-                    CLoseMt4Terminal(terminal.ExpertData.MtPath);
+                    CloseMt4Terminal(terminalInstaller.ExpertData.MtPath);
                 }
                 else
                 {
@@ -516,7 +515,7 @@ namespace ForexSpeedUp.Installation
             new MagicMB(message, "", MessageType.Hand).ShowDialog(Application.OpenForms["SettingsForm"]);
         }
 
-        private void CLoseMt4Terminal(string mtFolder)
+        private void CloseMt4Terminal(string mtFolder)
         {
             Terminal.GetTerminalProcessOwner(mtFolder);
 
@@ -525,14 +524,14 @@ namespace ForexSpeedUp.Installation
             System.Threading.Thread.Sleep(2000);
         }
 
-        private void CLoseAllMt4Terminals()
+        private void CloseAllMt4Terminals()
         {
             foreach (var mtFolder in Config.Instance.MtFolders)
             {
                 if (string.IsNullOrWhiteSpace(mtFolder))
                     continue;
 
-                CLoseMt4Terminal(mtFolder);
+                CloseMt4Terminal(mtFolder);
             }
 
             System.Threading.Thread.Sleep(2000);
@@ -562,7 +561,7 @@ namespace ForexSpeedUp.Installation
         private void LaunchTerminalWithExpert(SignalProcessor expert, string mtFolder)
         {
             if (TerminalIsRunning(mtFolder))
-                MessageBox.Show("We need to restart your Metatrader terminal, please save your work in it and press OK.");
+                MessageBox.Show(Constants.MessageRestartMt);
 
             var terminal = new Terminal(mtFolder, true);
             terminal.Start();
@@ -571,7 +570,7 @@ namespace ForexSpeedUp.Installation
         private SignalProcessor GetForexSpeedUpExpert()
         {
             // A very large expiration so the expert does not expire in practice.
-            var expert = new SignalProcessor("ForexSpeedUp") { ExpirationMinutes = 900000000 };
+            var expert = new SignalProcessor(Constants.EXPERT_NAME_SPEED_UP) { ExpirationMinutes = 900000000 };
             expert.Flags = "343";
 
             return expert;
