@@ -26,7 +26,7 @@ namespace Tests.Program
                 var orders = ProgramStart.Find<WhiteOpenOrders>(form, "whiteOpenOrders1");
                 Assert.True(form.Visible && shortcuts.Visible && orders.Visible);
                 Assert.True(ProgramStart.Find<Button>(form, "btnNewShortcut").Visible);
-                Assert.Single(shortcuts.Controls.OfType<ValutePaitShortcut>());
+                Assert.Single(shortcuts.Controls.OfType<ValutePairShortcut>());
             }
         }
 

@@ -55,7 +55,7 @@ namespace Tests.Program
                     window.Show();
                     ProgramStart.PumpUntil(() => false, 300);
 
-                    var names = shortcuts.Controls.OfType<ValutePaitShortcut>().OrderBy(panel => panel.Top)
+                    var names = shortcuts.Controls.OfType<ValutePairShortcut>().OrderBy(panel => panel.Top)
                         .Select(panel => panel.Controls.OfType<Label>().First(label => label.Name.StartsWith("lbMainValutePair")).Text);
                     Assert.Equal(new[] { "EURUSD", "GBPUSD", "Scalp" }, names);
                     shortcuts.SavePairs();

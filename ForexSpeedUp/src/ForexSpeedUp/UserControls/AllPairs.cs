@@ -15,8 +15,8 @@ namespace ForexSpeedUp.UserControls
 {
 	public partial class AllPairs : UserControl
 	{
-		private List<ValutePaitShortcut> _valPairs;
-        private ValutePaitShortcut _lastAddedValutePair;
+		private List<ValutePairShortcut> _valPairs;
+        private ValutePairShortcut _lastAddedValutePair;
         private const int HeaderHeight = 18;
 
         #region // Constructor + load
@@ -24,7 +24,7 @@ namespace ForexSpeedUp.UserControls
 		public AllPairs()
 		{
 			InitializeComponent();
-			_valPairs = new List<ValutePaitShortcut>();
+			_valPairs = new List<ValutePairShortcut>();
 		}
 
 		#endregion Constructor + load
@@ -64,7 +64,7 @@ namespace ForexSpeedUp.UserControls
 				}
 			}
 		}
-        private List<ValutePairData> GetPairsData(List<ValutePaitShortcut> valPairs)
+        private List<ValutePairData> GetPairsData(List<ValutePairShortcut> valPairs)
         {
             List<ValutePairData> pairs = new List<ValutePairData>();
             foreach (var pair in valPairs)
@@ -89,10 +89,10 @@ namespace ForexSpeedUp.UserControls
         // pair delete event
         private void VpDelPairPress(object sender, EventArgs e)
 		{
-            ValutePaitShortcut vp = (ValutePaitShortcut)sender;
+            ValutePairShortcut vp = (ValutePairShortcut)sender;
             DeleteValutePair(vp);
 		}
-        private void DeleteValutePair(ValutePaitShortcut pairToDelete)
+        private void DeleteValutePair(ValutePairShortcut pairToDelete)
         {
             _valPairs.Remove(pairToDelete);
 
@@ -108,7 +108,7 @@ namespace ForexSpeedUp.UserControls
             ShiftPairsAfterDelete(pairToDelete);
             pairToDelete.Dispose();
         }
-        private void ShiftPairsAfterDelete(ValutePaitShortcut deletedPair)
+        private void ShiftPairsAfterDelete(ValutePairShortcut deletedPair)
         {
             foreach (var pair in _valPairs)
             {
@@ -147,7 +147,7 @@ namespace ForexSpeedUp.UserControls
 
         private void OrderShortcutReadyToAdd(NewOrderShortcutForm.OrderShortCutSettings orderShortcutSettings)
         {
-            ValutePaitShortcut valutePaitShortcut;
+            ValutePairShortcut valutePairShortcut;
             if (orderShortcutSettings.IsGroupOrder)
             {
                 ValutePairData valutePairData = new ValutePairData()
@@ -156,7 +156,7 @@ namespace ForexSpeedUp.UserControls
                     ValutePairName = orderShortcutSettings.GroupName,
                     GroupParts = orderShortcutSettings.GroupOrder,
                 };
-                valutePaitShortcut = new ValutePairGroup(valutePairData);
+                valutePairShortcut = new ValutePairGroup(valutePairData);
             }
             else
             {
@@ -173,12 +173,12 @@ namespace ForexSpeedUp.UserControls
                     UseRisk = orderShortcutSettings.UseRisk,
                     UseRealLot = orderShortcutSettings.UseRealLotValue
                 };
-                valutePaitShortcut = new ValutePair(valutePairData);
+                valutePairShortcut = new ValutePair(valutePairData);
             }
-            AddNewPairControl(valutePaitShortcut);
+            AddNewPairControl(valutePairShortcut);
 
             // Remembered so the click handler can show the risk tooltip after the dialog closes.
-            _lastAddedValutePair = valutePaitShortcut;
+            _lastAddedValutePair = valutePairShortcut;
         }
 
 		#endregion Event handlers
@@ -188,7 +188,7 @@ namespace ForexSpeedUp.UserControls
 		{
             AddNewPairControl(new ValutePair());
 		}
-        private void AddNewPairControl(ValutePaitShortcut valutePair)
+        private void AddNewPairControl(ValutePairShortcut valutePair)
         {
             this.Controls.Add(valutePair);
             // Height is computed before the row joins the list, so Count + 1 counts the row being
@@ -200,7 +200,7 @@ namespace ForexSpeedUp.UserControls
         }
 		private void AddNewPairControl(ValutePairData valutePairData)
 		{
-			ValutePaitShortcut valutePair = null;
+			ValutePairShortcut valutePair = null;
 			if (valutePairData.isGroupOrders)
 			{
 				valutePair = new ValutePairGroup(valutePairData);
@@ -222,7 +222,7 @@ namespace ForexSpeedUp.UserControls
             SetUpPairControl(valutePair);
 		}
         // setups pair control
-        private void SetUpPairControl(ValutePaitShortcut vp)
+        private void SetUpPairControl(ValutePairShortcut vp)
         {
             // Default slot is directly below the existing rows; this assumes every row has the
             // same height.
@@ -252,7 +252,7 @@ namespace ForexSpeedUp.UserControls
         {
             int lastYPosOfMarketSnippet = 0;
 
-            foreach (ValutePaitShortcut valPair in _valPairs)
+            foreach (ValutePairShortcut valPair in _valPairs)
             {
                 if (valPair is ValutePair)
                 {
@@ -267,7 +267,7 @@ namespace ForexSpeedUp.UserControls
         }
 
         // shifts all pairs below the last market snippet down by the adding pair's height
-        private void ShiftPairsAfterAdd(ValutePaitShortcut addingdPair)
+        private void ShiftPairsAfterAdd(ValutePairShortcut addingdPair)
         {
             // Rows whose top is at or below the bottom edge of the lowest market row move down to
             // make room for the incoming market row.
@@ -295,7 +295,7 @@ namespace ForexSpeedUp.UserControls
         {
             // Rows are collected first and deleted afterwards because deleting changes the list
             // being enumerated.
-            List<ValutePaitShortcut> valToDelete = new List<ValutePaitShortcut>();
+            List<ValutePairShortcut> valToDelete = new List<ValutePairShortcut>();
             foreach (var valPair in _valPairs)
             {
                 string symbol = valPair.GetValutePairData().ValutePairName;

@@ -10,7 +10,7 @@ using OrdersEngine;
 
 namespace ForexSpeedUp.UserControls
 {
-    public class ValutePair : ValutePaitShortcut
+    public class ValutePair : ValutePairShortcut
     {
         private enum RiskCalculationResult
         {

@@ -12,7 +12,7 @@ using ForexTesterSoftware.Lib.Forms;
 
 namespace ForexSpeedUp.UserControls
 {
-    public class ValutePairGroup : ValutePaitShortcut
+    public class ValutePairGroup : ValutePairShortcut
     {
         private bool _useRiskControls;
         private bool _useRealLotValue;

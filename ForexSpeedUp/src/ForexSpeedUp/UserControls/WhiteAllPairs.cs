@@ -21,8 +21,8 @@ namespace ForexSpeedUp.UserControls
 		#region Fields
 
 		private const int HeaderHeight = 1;
-		private List<ValutePaitShortcut> _valPairs = new List<ValutePaitShortcut>();
-		private ValutePaitShortcut _lastAddedValutePair = null;
+		private List<ValutePairShortcut> _valPairs = new List<ValutePairShortcut>();
+		private ValutePairShortcut _lastAddedValutePair = null;
 
 		#endregion
 
@@ -96,11 +96,11 @@ namespace ForexSpeedUp.UserControls
 		/// <summary>
 		/// Get shortcuts data to save
 		/// </summary>
-		private List<ValutePairData> GetPairsData(List<ValutePaitShortcut> valPairs)
+		private List<ValutePairData> GetPairsData(List<ValutePairShortcut> valPairs)
 		{
 			List<ValutePairData> pairsData = new List<ValutePairData>();
 
-			foreach (ValutePaitShortcut pair in valPairs)
+			foreach (ValutePairShortcut pair in valPairs)
 			{
 				ValutePairData pairData = pair.GetValutePairData();
 				pairsData.Add(pairData);
@@ -135,7 +135,7 @@ namespace ForexSpeedUp.UserControls
 		/// <param name="e">event args</param>
 		private void VpDelPairPress(object sender, EventArgs e)
 		{
-			ValutePaitShortcut pairToDelete = (ValutePaitShortcut) sender;
+			ValutePairShortcut pairToDelete = (ValutePairShortcut) sender;
 			DeleteValutePair(pairToDelete);
 			
 			if (Global.Instance.IsForexTesterVersion)
@@ -149,7 +149,7 @@ namespace ForexSpeedUp.UserControls
 			pairToDelete.Dispose();
 		}
 		
-		private void DeleteFromFtGroupOfOrders(ValutePaitShortcut pairToDelete)
+		private void DeleteFromFtGroupOfOrders(ValutePairShortcut pairToDelete)
 		{
 			ValutePairData vpData = pairToDelete.GetValutePairData();
 
@@ -164,7 +164,7 @@ namespace ForexSpeedUp.UserControls
 
 		}
 
-		private void DeleteFromFtOrderTemplates(ValutePaitShortcut pairToDelete)
+		private void DeleteFromFtOrderTemplates(ValutePairShortcut pairToDelete)
 		{
 			ValutePairData vpData = pairToDelete.GetValutePairData();
 
@@ -187,7 +187,7 @@ namespace ForexSpeedUp.UserControls
 		/// Delete the ValutePair shortcut
 		/// </summary>
 		/// <param name="pairToDelete"></param>
-		private void DeleteValutePair(ValutePaitShortcut pairToDelete)
+		private void DeleteValutePair(ValutePairShortcut pairToDelete)
 		{
 			_valPairs.Remove(pairToDelete);
 			UiInvoker.Instance.RemoveItemFromControls(Parent, this, pairToDelete);
@@ -200,9 +200,9 @@ namespace ForexSpeedUp.UserControls
 			ShiftPairsAfterDelete(pairToDelete);
 		}
 
-		private void ShiftPairsAfterDelete(ValutePaitShortcut deletedPair)
+		private void ShiftPairsAfterDelete(ValutePairShortcut deletedPair)
 		{
-			foreach (ValutePaitShortcut pair in _valPairs)
+			foreach (ValutePairShortcut pair in _valPairs)
 			{
 				int pairTop = UiInvoker.Instance.GetControlTop(this, pair);
 				// The deleted control's Top is still read here after it left the Controls
@@ -260,7 +260,7 @@ namespace ForexSpeedUp.UserControls
 
 		private void OrderShortcutReadyToAdd(OrderShortCutSettings orderShortcutSettings)
 		{
-			ValutePaitShortcut valutePaitShortCut;
+			ValutePairShortcut valutePairShortcut;
 			
 			if (orderShortcutSettings.IsGroupOrder)
 			{
@@ -272,7 +272,7 @@ namespace ForexSpeedUp.UserControls
 					MtFolders = orderShortcutSettings.MtFolders
 				};
 				
-				valutePaitShortCut = new WhiteValutePairGroup(newVPData);
+				valutePairShortcut = new WhiteValutePairGroup(newVPData);
 			}
 			else
 			{
@@ -296,12 +296,12 @@ namespace ForexSpeedUp.UserControls
 						newVPData.ValutePairName = "Active";
 				}
 				
-				valutePaitShortCut = new WhiteValutePair(newVPData);
+				valutePairShortcut = new WhiteValutePair(newVPData);
 			}
 			
-			AddNewPairControl(valutePaitShortCut);
+			AddNewPairControl(valutePairShortcut);
 
-			_lastAddedValutePair = valutePaitShortCut;
+			_lastAddedValutePair = valutePairShortcut;
 
 			if (Global.Instance.IsForexTesterVersion)
 			{
@@ -331,7 +331,7 @@ namespace ForexSpeedUp.UserControls
 		{
 			int height = 0;
 
-			foreach (ValutePaitShortcut shortcut in _valPairs)
+			foreach (ValutePairShortcut shortcut in _valPairs)
 			{
 				height += shortcut.GetHeight();
 			}
@@ -339,7 +339,7 @@ namespace ForexSpeedUp.UserControls
 			return height;
 		}
 		
-		private void AddNewPairControl(ValutePaitShortcut valutePair)
+		private void AddNewPairControl(ValutePairShortcut valutePair)
 		{
 			// Add this control to the Group control.
 			Controls.Add(valutePair);
@@ -372,7 +372,7 @@ namespace ForexSpeedUp.UserControls
 			}
 			else
 			{
-				ValutePaitShortcut valutePair = null;
+				ValutePairShortcut valutePair = null;
 
 				if (valutePairData.isGroupOrders)
 				{
@@ -411,7 +411,7 @@ namespace ForexSpeedUp.UserControls
 			}
 		}
 
-		private void SetUpPairControl(ValutePaitShortcut vp)
+		private void SetUpPairControl(ValutePairShortcut vp)
 		{
 			// New shortcuts are placed directly underneath the last one.
 			int top = HeaderHeight + GetAllShortcutsHeight();
@@ -455,7 +455,7 @@ namespace ForexSpeedUp.UserControls
 		{
 			if (Global.Instance.IsForexTesterVersion)
 			{
-				ValutePairData vpData = ((ValutePaitShortcut)sender).GetValutePairData();
+				ValutePairData vpData = ((ValutePairShortcut)sender).GetValutePairData();
 				
 				// Update only real market orders with pips and real lot.
 				if (vpData.IsMarket && vpData.UseRealLot && vpData.UsePips)
@@ -508,9 +508,9 @@ namespace ForexSpeedUp.UserControls
 		{
 			int lastYPosition = 0;
 
-			foreach (ValutePaitShortcut valutePaitShortcut in _valPairs)
+			foreach (ValutePairShortcut valutePairShortcut in _valPairs)
 			{
-				var whiteValutePair = valutePaitShortcut as WhiteValutePair;
+				var whiteValutePair = valutePairShortcut as WhiteValutePair;
 				if (whiteValutePair != null)
 				{
 					WhiteValutePair whiteValute = whiteValutePair;
@@ -524,13 +524,13 @@ namespace ForexSpeedUp.UserControls
 			return lastYPosition;
 		}
 
-		private void ShiftPairsAfterAdd(ValutePaitShortcut addingdPair)
+		private void ShiftPairsAfterAdd(ValutePairShortcut addingdPair)
 		{
 			int lastYPositionOfMarketOrderSnippet = GetLastYPositionOfMarketOrderSnippet();
 
-			foreach (ValutePaitShortcut valutePaitShortcut in _valPairs)
+			foreach (ValutePairShortcut valutePairShortcut in _valPairs)
 			{
-				var location = valutePaitShortcut.Location;
+				var location = valutePairShortcut.Location;
 				// Only shortcuts starting at or below the current bottom of the market block move
 				// down, by the height of the shortcut being added. Market shortcuts above that
 				// line keep their place.
@@ -540,7 +540,7 @@ namespace ForexSpeedUp.UserControls
 					continue;
 				}
 
-				valutePaitShortcut.Top = valutePaitShortcut.Top + addingdPair.Height;
+				valutePairShortcut.Top = valutePairShortcut.Top + addingdPair.Height;
 
 			}
 		}
@@ -611,7 +611,7 @@ namespace ForexSpeedUp.UserControls
 		{
 			bool needToSave = false;
 			
-			foreach (ValutePaitShortcut vp in _valPairs)
+			foreach (ValutePairShortcut vp in _valPairs)
 			{
 				var shortcutData = vp.GetValutePairData();
 				
@@ -645,7 +645,7 @@ namespace ForexSpeedUp.UserControls
 				ForexTesterWorker.Instance.orderGroups.SaveGroupOfOrdersSettings();
 		}
 		
-		private bool IsShortcutExistsInGroupOfOrdersFtSettings(ValutePaitShortcut shortcut)
+		private bool IsShortcutExistsInGroupOfOrdersFtSettings(ValutePairShortcut shortcut)
 		{
 			foreach (GroupOfOrders template in ForexTesterWorker.Instance.orderGroups.OrderGroups)
 			{
@@ -742,7 +742,7 @@ namespace ForexSpeedUp.UserControls
 		{
 			bool needToSave = false;
 			
-			foreach (ValutePaitShortcut vp in _valPairs)
+			foreach (ValutePairShortcut vp in _valPairs)
 			{
 				ValutePairData vpData = vp.GetValutePairData();
 				
@@ -820,7 +820,7 @@ namespace ForexSpeedUp.UserControls
 		
 		private bool IsShortcutExistsWithFtOrder(FTOrder ftOrder)
 		{
-			foreach (ValutePaitShortcut valutePair in _valPairs)
+			foreach (ValutePairShortcut valutePair in _valPairs)
 			{
 				if (valutePair.IsSimilarWithOrderTemplate(ftOrder))
 					return true;
@@ -963,9 +963,9 @@ namespace ForexSpeedUp.UserControls
 			AddNewPairControl(this, valutePairData, tag);
 		}
 
-		private ValutePaitShortcut GetShortcutByFtTemplate(IFtOrderTemplate orderTemplate)
+		private ValutePairShortcut GetShortcutByFtTemplate(IFtOrderTemplate orderTemplate)
 		{
-			foreach (ValutePaitShortcut vp in _valPairs)
+			foreach (ValutePairShortcut vp in _valPairs)
 			{
 				if (vp.IsSimilarWithOrderTemplate(orderTemplate))
 					return vp;
@@ -974,7 +974,7 @@ namespace ForexSpeedUp.UserControls
 			return null;
 		}
 
-		private FTOrder GetFtOrderByShortcut(ValutePaitShortcut shortcut)
+		private FTOrder GetFtOrderByShortcut(ValutePairShortcut shortcut)
 		{
 			foreach (FTOrder orderTemplate in ForexTesterWorker.Instance.defaultFtOrders.DefaultBuyOrders)
 			{
@@ -1000,7 +1000,7 @@ namespace ForexSpeedUp.UserControls
 		/// </summary>
 		void ForexTester_ProjectSymbolsChanged()
 		{
-			var list = new List<ValutePaitShortcut>();
+			var list = new List<ValutePairShortcut>();
 			
 			foreach (var vp in _valPairs)
 			{

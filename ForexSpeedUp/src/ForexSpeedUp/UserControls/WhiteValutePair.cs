@@ -13,7 +13,7 @@ using OrdersEngine;
 
 namespace ForexSpeedUp.UserControls
 {
-    public class WhiteValutePair : ValutePaitShortcut
+    public class WhiteValutePair : ValutePairShortcut
     {
         private List<IPipetEditor> _pipetEditors = new List<IPipetEditor>();
         /// <summary>

@@ -15,7 +15,7 @@ using GroupOfOrders = ForexSpeedUp.Forms.GroupOfOrders;
 
 namespace ForexSpeedUp.UserControls
 {
-    public partial class WhiteValutePairGroup : ValutePaitShortcut
+    public partial class WhiteValutePairGroup : ValutePairShortcut
     {
         private readonly List<IPipetEditor> _pipetEditors = new List<IPipetEditor>();
 

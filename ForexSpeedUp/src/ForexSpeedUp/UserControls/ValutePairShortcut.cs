@@ -8,7 +8,7 @@ namespace ForexSpeedUp.UserControls
     /// The base of the shortcut panels: each saves and restores itself as a ValutePairData and
     /// tells its container when it is to be deleted or its settings changed.
     /// </summary>
-    public class ValutePaitShortcut : UserControl
+    public class ValutePairShortcut : UserControl
     {
         public delegate void ShortcutDataChangedDelegate(Control sender);
 
