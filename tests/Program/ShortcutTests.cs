@@ -234,7 +234,7 @@ namespace Tests.Program
                     terminal.WriteMarketInfo("10000.00\r\n" + EurUsd + "\r\n" + GbpUsd);
                     Assert.True(ProgramStart.PumpUntil(() => MarketInfoFetcher.Instance.GetSymbolPrices("GBPUSD").Bid > 0));
 
-                    Find<Button>(window, "btnOpenGorup").PerformClick();
+                    Find<Button>(window, "btnOpenGroup").PerformClick();
 
                     var tasks = terminal.TakeTasks().Select(task => string.Join(";", task.Skip(1).Take(6))).OrderBy(task => task, System.StringComparer.Ordinal);
                     Assert.Equal(new[]

@@ -223,10 +223,10 @@ namespace ForexSpeedUp
 
         private void SaveAliases()
         {
-            List<AliasSetting> aliasControles = GetAliasesControls();
-            if (aliasControles != null)
+            List<AliasSetting> aliasControls = GetAliasesControls();
+            if (aliasControls != null)
             {
-                foreach (AliasSetting alias in aliasControles)
+                foreach (AliasSetting alias in aliasControls)
                 {
                     if (!string.IsNullOrEmpty(alias.Symbol))
                     {
@@ -245,10 +245,10 @@ namespace ForexSpeedUp
 
         private void CleanOldAliases()
         {
-            List<AliasSetting> alises = GetAliasesControls();
-            if (alises != null)
+            List<AliasSetting> aliases = GetAliasesControls();
+            if (aliases != null)
             {
-                foreach (AliasSetting alias in alises)
+                foreach (AliasSetting alias in aliases)
                 {
                     // Only alias rows are removed, and the fixed controls stay. The scroll is
                     // reset to 0 so that new rows are positioned from the top of the panel.
@@ -316,14 +316,14 @@ namespace ForexSpeedUp
             // This is the scroll position as a fraction of the maximum, so a value of 50 with a
             // maximum of 200 gives 0.25.
             double ansLastScrollValueInPercents = (double)AliasContainer.VerticalScroll.Value / AliasContainer.VerticalScroll.Maximum;
-            List<AliasSetting> aliasControles = GetAliasesControls();
+            List<AliasSetting> aliasControls = GetAliasesControls();
             // Rows and the button move up by the row height plus the same 2 px gap used when rows
             // are added.
             btnAddAlias.Top -= deletedAlias.Height + 2;
             Control controlToScrollTo = null;
-            if (aliasControles != null)
+            if (aliasControls != null)
             {
-                foreach (AliasSetting t in aliasControles)
+                foreach (AliasSetting t in aliasControls)
                 {
                     if (t.Top > deletedAlias.Top)
                     {
@@ -349,8 +349,8 @@ namespace ForexSpeedUp
             int lowestPoint = FIRST_ALIAS_POS_Y;
             if (AliasContainer != null)
             {
-                List<AliasSetting> aliasControles = GetAliasesControls();
-                foreach (AliasSetting aliasControl in aliasControles)
+                List<AliasSetting> aliasControls = GetAliasesControls();
+                foreach (AliasSetting aliasControl in aliasControls)
                 {
                     // A row counts only if its top is below the current lowest point. The value
                     // kept is that row's bottom edge, not its top.

@@ -73,12 +73,12 @@ namespace ForexSpeedUp
         {
             SaveAliases();
             // Collects every non-blank folder path in on-screen order. The first entry becomes the
-            // primary folder in ChangeTradePlatformPathes.
+            // primary folder in ChangeTradePlatformPaths.
             var foldersToRemove = mtFolderControls.Controls.Cast<MtFoldersUc>()
                 .Where(mtFolder => !string.IsNullOrWhiteSpace(mtFolder.SelectedMtFolder)).Select(mtFolder => mtFolder.SelectedMtFolder).ToList();
             // Folders are saved before ApplySettingsForTradePlatform, because its folder
             // validation and install read the newly saved configuration.
-            ChangeTradePlatformPathes(foldersToRemove);
+            ChangeTradePlatformPaths(foldersToRemove);
             ApplySettingsForTradePlatform();
             // The language is applied last, so a change of language does not happen before the
             // other settings are saved.
@@ -496,7 +496,7 @@ namespace ForexSpeedUp
         {
         }
 
-        public static void ChangeTradePlatformPathes(List<string> mtFolders)
+        public static void ChangeTradePlatformPaths(List<string> mtFolders)
         {
             // The first folder is the primary terminal path. An empty list gives an empty path,
             // and then no terminal is registered.

@@ -60,7 +60,7 @@ namespace ForexSpeedUp.Forms
 
         public string Comment => tbComment.Text;
 
-        private void NewOrderFromGorupForm_Load(object sender, EventArgs e)
+        private void NewOrderFromGroupForm_Load(object sender, EventArgs e)
         {
             // Selects "Buy" by default so the offset controls start in the market-order state.
             if (cbOrderTypes.Items.Count > 0) cbOrderTypes.SelectedIndex = 0;
@@ -386,7 +386,7 @@ namespace ForexSpeedUp.Forms
             StartPosition = FormStartPosition.CenterParent;
             Text = "Order properties";
             TopMost = true;
-            Load += NewOrderFromGorupForm_Load;
+            Load += NewOrderFromGroupForm_Load;
             ((ISupportInitialize) nudOffset).EndInit();
             ((ISupportInitialize) nudStopLoss).EndInit();
             ((ISupportInitialize) nudTakeProfit).EndInit();

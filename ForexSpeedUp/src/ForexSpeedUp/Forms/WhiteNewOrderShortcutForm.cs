@@ -17,8 +17,8 @@ namespace ForexSpeedUp.Forms
         private Font _activeTabFont = new Font("Segoe UI", 9.75F, FontStyle.Bold);
         private Font _inActiveTabFont = new Font("Segoe UI", 9.75F, FontStyle.Regular);
 
-        public delegate void GroupOfOrdsersSettingsDelegate(GroupOfOrders groupOfOrders);
-        public event GroupOfOrdsersSettingsDelegate GroupSettingAreFilled;
+        public delegate void GroupOfOrdersSettingsDelegate(GroupOfOrders groupOfOrders);
+        public event GroupOfOrdersSettingsDelegate GroupSettingAreFilled;
 
         private WhiteOrderFromGroupForm _newOrderForGroup;
         private GroupOfOrders _groupOfOrders;

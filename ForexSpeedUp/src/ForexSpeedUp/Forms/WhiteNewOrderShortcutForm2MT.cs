@@ -60,7 +60,7 @@ namespace ForexSpeedUp.Forms
         private Font _inActiveTabFont = new Font("Segoe UI", 9.75F, FontStyle.Regular);
         private IContainer components = null;
 
-        public delegate void GroupOfOrdsersSettingsDelegate(GroupOfOrders groupOfOrders);
+        public delegate void GroupOfOrdersSettingsDelegate(GroupOfOrders groupOfOrders);
 
         public delegate void ReadyToAddDelegate(OrderShortCutSettings orderShortcutSettings);
 
@@ -137,7 +137,7 @@ namespace ForexSpeedUp.Forms
                 && _groupOfOrders.MtFolders.Contains(Config.Instance.MTFolderPath2);
         }
 
-        public event GroupOfOrdsersSettingsDelegate GroupSettingAreFilled;
+        public event GroupOfOrdersSettingsDelegate GroupSettingAreFilled;
 
         protected virtual void OnGroupSettingAreFilled(GroupOfOrders groupoforders)
         {

@@ -72,8 +72,8 @@ namespace ForexSpeedUp.Forms
 				executionMtFolders.Controls.Add(checkBox);
 			}
 		}
-		public delegate void GroupOfOrdsersSettingsDelegate(GroupOfOrders groupOfOrders);
-		public event GroupOfOrdsersSettingsDelegate GroupSettingAreFilled;
+		public delegate void GroupOfOrdersSettingsDelegate(GroupOfOrders groupOfOrders);
+		public event GroupOfOrdersSettingsDelegate GroupSettingAreFilled;
 		protected virtual void OnGroupSettingAreFilled(GroupOfOrders groupoforders)
 		{
 			GroupSettingAreFilled?.Invoke(groupoforders);

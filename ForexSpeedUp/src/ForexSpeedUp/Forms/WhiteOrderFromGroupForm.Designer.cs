@@ -371,7 +371,7 @@ namespace ForexSpeedUp.Forms
             this.Name = "WhiteOrderFromGroupForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.TopMost = true;
-            this.Load += new System.EventHandler(this.NewOrderFromGorupForm_Load);
+            this.Load += new System.EventHandler(this.NewOrderFromGroupForm_Load);
             ((System.ComponentModel.ISupportInitialize)(this.nudOffset)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudStopLoss)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudTakeProfit)).EndInit();

@@ -37,7 +37,7 @@ namespace ForexSpeedUp.Forms
             }
         }
 
-        private void NewOrderFromGorupForm_Load(object sender, EventArgs e)
+        private void NewOrderFromGroupForm_Load(object sender, EventArgs e)
         {
             if (cbOrderTypes.Items.Count > 0)
                 cbOrderTypes.SelectedIndex = 0;

@@ -118,9 +118,9 @@ namespace ForexSpeedUp.UserControls
                 int curHeight = UiInvoker.Instance.GetControlTop(this, deletedPair);
                 if (currY > curHeight)
                 {
-                    // We need to shift it by delted pair's height
-                    int deltedPairHeight = UiInvoker.Instance.GetControlHeight(this, deletedPair);
-                    UiInvoker.Instance.SetControlTop(this, pair, currY - deltedPairHeight);
+                    // We need to shift it by deleted pair's height
+                    int deletedPairHeight = UiInvoker.Instance.GetControlHeight(this, deletedPair);
+                    UiInvoker.Instance.SetControlTop(this, pair, currY - deletedPairHeight);
                 }
             }
         }
@@ -267,16 +267,16 @@ namespace ForexSpeedUp.UserControls
         }
 
         // shifts all pairs below the last market snippet down by the adding pair's height
-        private void ShiftPairsAfterAdd(ValutePairShortcut addingdPair)
+        private void ShiftPairsAfterAdd(ValutePairShortcut addingPair)
         {
             // Rows whose top is at or below the bottom edge of the lowest market row move down to
             // make room for the incoming market row.
-            int YPosTrashold = GetLastYPositionOfMarketOrderSnippet();
+            int YPosThreshold = GetLastYPositionOfMarketOrderSnippet();
 
             foreach (var pair in _valPairs)
             {
-                if (pair.Location.Y >= YPosTrashold)
-                    pair.Top += addingdPair.Height;
+                if (pair.Location.Y >= YPosThreshold)
+                    pair.Top += addingPair.Height;
             }
         }
         private void AllPairs_Load(object sender, EventArgs e)

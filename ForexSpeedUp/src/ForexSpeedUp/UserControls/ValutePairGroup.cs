@@ -25,7 +25,7 @@ namespace ForexSpeedUp.UserControls
         private bool _useExactPrice = false;
         private bool _showAsk = false;
         private bool _showBid = true;
-        private Button btnOpenGorup;
+        private Button btnOpenGroup;
         private Button btnEditGroup;
         private Label lbValutePairGroupName;
         private Button DelPairs;
@@ -67,7 +67,7 @@ namespace ForexSpeedUp.UserControls
             ShowCorrectControls();
             lbValutePairGroupName.Text = valutePairData.ValutePairName;
             vpValutePairDatas = valutePairData.GroupParts;
-            btnOpenGorup.ForeColor = _defaultMarketButtonForeColor;
+            btnOpenGroup.ForeColor = _defaultMarketButtonForeColor;
         }
 
         private void ShowCorrectControls()
@@ -89,7 +89,7 @@ namespace ForexSpeedUp.UserControls
 
         private void SetToolTipForOpenButton()
         {
-            AllTooltip.Instance.TT.SetToolTip(btnOpenGorup, "Click to open group of orders");
+            AllTooltip.Instance.TT.SetToolTip(btnOpenGroup, "Click to open group of orders");
         }
         private void SetButtonsTextAndColor()
         {
@@ -98,9 +98,9 @@ namespace ForexSpeedUp.UserControls
             Color colorBuy = _defaultBuyButtonColor;
             Color colorSell = _defaultSellButtonColor;
             Color foreColor = _defaultMarketButtonForeColor;
-            btnOpenGorup.Text = textBuy;
-            btnOpenGorup.BackColor = colorBuy;
-            btnOpenGorup.ForeColor = foreColor;
+            btnOpenGroup.Text = textBuy;
+            btnOpenGroup.BackColor = colorBuy;
+            btnOpenGroup.ForeColor = foreColor;
         }
         private void ValutePairs_Load(object sender, EventArgs e)
         {
@@ -117,7 +117,7 @@ namespace ForexSpeedUp.UserControls
         {
             lbValutePairGroupName.Visible = edit;
             CheckButtonsBuySellEnabling();
-            btnOpenGorup.Visible = edit;
+            btnOpenGroup.Visible = edit;
         }
 
         /// <summary>
@@ -265,7 +265,7 @@ namespace ForexSpeedUp.UserControls
         protected override internal void SetValutePairData(ValutePairData valutePairData)
         {
             ShowCorrectControls();
-            btnOpenGorup.ForeColor = _defaultMarketButtonForeColor;
+            btnOpenGroup.ForeColor = _defaultMarketButtonForeColor;
             lbValutePairGroupName.Text = valutePairData.ValutePairName;
             vpValutePairDatas = valutePairData.GroupParts;
         }
@@ -277,15 +277,15 @@ namespace ForexSpeedUp.UserControls
 
         private void EnableBuyButton()
         {
-            btnOpenGorup.Enabled = true;
-            btnOpenGorup.BackColor = _defaultBuyButtonColor;
-            btnOpenGorup.ForeColor = _defaultMarketButtonForeColor;
+            btnOpenGroup.Enabled = true;
+            btnOpenGroup.BackColor = _defaultBuyButtonColor;
+            btnOpenGroup.ForeColor = _defaultMarketButtonForeColor;
         }
 
         private void DisableBuyButton()
         {
-            btnOpenGorup.Enabled = false;
-            btnOpenGorup.BackColor = Color.LightGray;
+            btnOpenGroup.Enabled = false;
+            btnOpenGroup.BackColor = Color.LightGray;
         }
         /// <summary>
         /// Only sets up the lot tooltip's display options. It does not attach any text to a
@@ -352,7 +352,7 @@ namespace ForexSpeedUp.UserControls
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.btnOpenGorup = new System.Windows.Forms.Button();
+            this.btnOpenGroup = new System.Windows.Forms.Button();
             this.lbValutePairGroupName = new System.Windows.Forms.Label();
             this.DelPairs = new System.Windows.Forms.Button();
             this.label3 = new System.Windows.Forms.Label();
@@ -362,22 +362,22 @@ namespace ForexSpeedUp.UserControls
             this.btnEditGroup = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
-            // btnOpenGorup
+            // btnOpenGroup
             // 
-            this.btnOpenGorup.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnOpenGorup.BackColor = System.Drawing.SystemColors.MenuHighlight;
-            this.btnOpenGorup.FlatAppearance.BorderSize = 0;
-            this.btnOpenGorup.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnOpenGorup.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.btnOpenGorup.ForeColor = System.Drawing.Color.White;
-            this.btnOpenGorup.Location = new System.Drawing.Point(278, 3);
-            this.btnOpenGorup.Margin = new System.Windows.Forms.Padding(0);
-            this.btnOpenGorup.Name = "btnOpenGorup";
-            this.btnOpenGorup.Size = new System.Drawing.Size(58, 23);
-            this.btnOpenGorup.TabIndex = 0;
-            this.btnOpenGorup.Text = "OPEN";
-            this.btnOpenGorup.UseVisualStyleBackColor = false;
-            this.btnOpenGorup.Click += new System.EventHandler(this.Buy_Click);
+            this.btnOpenGroup.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnOpenGroup.BackColor = System.Drawing.SystemColors.MenuHighlight;
+            this.btnOpenGroup.FlatAppearance.BorderSize = 0;
+            this.btnOpenGroup.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnOpenGroup.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.btnOpenGroup.ForeColor = System.Drawing.Color.White;
+            this.btnOpenGroup.Location = new System.Drawing.Point(278, 3);
+            this.btnOpenGroup.Margin = new System.Windows.Forms.Padding(0);
+            this.btnOpenGroup.Name = "btnOpenGroup";
+            this.btnOpenGroup.Size = new System.Drawing.Size(58, 23);
+            this.btnOpenGroup.TabIndex = 0;
+            this.btnOpenGroup.Text = "OPEN";
+            this.btnOpenGroup.UseVisualStyleBackColor = false;
+            this.btnOpenGroup.Click += new System.EventHandler(this.Buy_Click);
             // 
             // lbValutePairGroupName
             // 
@@ -448,7 +448,7 @@ namespace ForexSpeedUp.UserControls
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.Controls.Add(this.btnEditGroup);
             this.Controls.Add(this.DelPairs);
-            this.Controls.Add(this.btnOpenGorup);
+            this.Controls.Add(this.btnOpenGroup);
             this.Controls.Add(this.lbValutePairGroupName);
             this.Controls.Add(this.label3);
             this.Name = "ValutePairGroup";

@@ -461,15 +461,15 @@ namespace ForexSpeedUp.UserControls
 				if (vpData.IsMarket && vpData.UseRealLot && vpData.UsePips)
 				{
 					string orderTemplateGuid = sender.Tag.ToString();
-					var ftOrderTemlates = GetFtOrderTemplatesByGuid(orderTemplateGuid);
+					var ftOrderTemplates = GetFtOrderTemplatesByGuid(orderTemplateGuid);
 					
 					// Every template sharing the shortcut's guid gets the new settings. With the
 					// shared object above, this covers the buy and sell entries at once.
-					if (ftOrderTemlates.Count > 0)
+					if (ftOrderTemplates.Count > 0)
 					{
 						FTOrder newOrderTemplate = MakeFtOrderTemplateFromShortcut(((WhiteValutePair)sender).GetValutePairData());
-						foreach (FTOrder ftOrderTemlate in ftOrderTemlates)
-							ftOrderTemlate.settings = newOrderTemplate.settings;
+						foreach (FTOrder ftOrderTemplate in ftOrderTemplates)
+							ftOrderTemplate.settings = newOrderTemplate.settings;
 						
 						ForexTesterWorker.Instance.defaultFtOrders.SaveDefaultOrdersSettings();
 					}
@@ -489,16 +489,16 @@ namespace ForexSpeedUp.UserControls
 		{
 			var templates = new List<FTOrder>();
 			
-			foreach (FTOrder orderTemlate in ForexTesterWorker.Instance.defaultFtOrders.DefaultBuyOrders)
+			foreach (FTOrder orderTemplate in ForexTesterWorker.Instance.defaultFtOrders.DefaultBuyOrders)
 			{
-				if (orderTemlate.guid == guid)
-					templates.Add(orderTemlate);
+				if (orderTemplate.guid == guid)
+					templates.Add(orderTemplate);
 			}
 			
-			foreach (FTOrder orderTemlate in ForexTesterWorker.Instance.defaultFtOrders.DefaultSellOrders)
+			foreach (FTOrder orderTemplate in ForexTesterWorker.Instance.defaultFtOrders.DefaultSellOrders)
 			{
-				if (orderTemlate.guid == guid)
-					templates.Add(orderTemlate);
+				if (orderTemplate.guid == guid)
+					templates.Add(orderTemplate);
 			}
 			
 			return templates;
@@ -524,7 +524,7 @@ namespace ForexSpeedUp.UserControls
 			return lastYPosition;
 		}
 
-		private void ShiftPairsAfterAdd(ValutePairShortcut addingdPair)
+		private void ShiftPairsAfterAdd(ValutePairShortcut addingPair)
 		{
 			int lastYPositionOfMarketOrderSnippet = GetLastYPositionOfMarketOrderSnippet();
 
@@ -540,7 +540,7 @@ namespace ForexSpeedUp.UserControls
 					continue;
 				}
 
-				valutePairShortcut.Top = valutePairShortcut.Top + addingdPair.Height;
+				valutePairShortcut.Top = valutePairShortcut.Top + addingPair.Height;
 
 			}
 		}

@@ -17,7 +17,7 @@ namespace ForexSpeedUp.UserControls
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(WhiteValutePairGroup));
-            this.btnOpenGorup = new System.Windows.Forms.Button();
+            this.btnOpenGroup = new System.Windows.Forms.Button();
             this.lbValutePairGroupName = new System.Windows.Forms.Label();
             this.lbBottomLine = new System.Windows.Forms.Label();
             this.SLTPContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
@@ -28,22 +28,22 @@ namespace ForexSpeedUp.UserControls
             ((System.ComponentModel.ISupportInitialize)(this.smallCloseButton1)).BeginInit();
             this.SuspendLayout();
             // 
-            // btnOpenGorup
+            // btnOpenGroup
             // 
-            this.btnOpenGorup.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnOpenGorup.BackColor = System.Drawing.SystemColors.MenuHighlight;
-            this.btnOpenGorup.FlatAppearance.BorderSize = 0;
-            this.btnOpenGorup.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnOpenGorup.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.btnOpenGorup.ForeColor = System.Drawing.Color.White;
-            this.btnOpenGorup.Location = new System.Drawing.Point(7, 28);
-            this.btnOpenGorup.Margin = new System.Windows.Forms.Padding(0);
-            this.btnOpenGorup.Name = "btnOpenGorup";
-            this.btnOpenGorup.Size = new System.Drawing.Size(150, 28);
-            this.btnOpenGorup.TabIndex = 0;
-            this.btnOpenGorup.Text = "OPEN";
-            this.btnOpenGorup.UseVisualStyleBackColor = false;
-            this.btnOpenGorup.Click += new System.EventHandler(this.Buy_Click);
+            this.btnOpenGroup.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnOpenGroup.BackColor = System.Drawing.SystemColors.MenuHighlight;
+            this.btnOpenGroup.FlatAppearance.BorderSize = 0;
+            this.btnOpenGroup.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnOpenGroup.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.btnOpenGroup.ForeColor = System.Drawing.Color.White;
+            this.btnOpenGroup.Location = new System.Drawing.Point(7, 28);
+            this.btnOpenGroup.Margin = new System.Windows.Forms.Padding(0);
+            this.btnOpenGroup.Name = "btnOpenGroup";
+            this.btnOpenGroup.Size = new System.Drawing.Size(150, 28);
+            this.btnOpenGroup.TabIndex = 0;
+            this.btnOpenGroup.Text = "OPEN";
+            this.btnOpenGroup.UseVisualStyleBackColor = false;
+            this.btnOpenGroup.Click += new System.EventHandler(this.Buy_Click);
             // 
             // lbValutePairGroupName
             // 
@@ -115,7 +115,7 @@ namespace ForexSpeedUp.UserControls
             this.BackColor = System.Drawing.Color.White;
             this.Controls.Add(this.smallCloseButton1);
             this.Controls.Add(this.btnEditGroup);
-            this.Controls.Add(this.btnOpenGorup);
+            this.Controls.Add(this.btnOpenGroup);
             this.Controls.Add(this.lbValutePairGroupName);
             this.Controls.Add(this.lbBottomLine);
             this.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
@@ -127,7 +127,7 @@ namespace ForexSpeedUp.UserControls
             this.ResumeLayout(false);
         }
 
-        private System.Windows.Forms.Button btnOpenGorup;
+        private System.Windows.Forms.Button btnOpenGroup;
         private System.Windows.Forms.Label lbValutePairGroupName;
         private System.Windows.Forms.Label lbBottomLine;
         private System.Windows.Forms.ContextMenuStrip SLTPContextMenu;

@@ -88,7 +88,7 @@ namespace ForexSpeedUp.UserControls
             vpValutePairDatas = valutePairData.GroupParts;
             mtFolders = valutePairData.MtFolders;
 
-            btnOpenGorup.ForeColor = _defaultMarketButtonForeColor;
+            btnOpenGroup.ForeColor = _defaultMarketButtonForeColor;
         }
 
         private void SetCheckingSymbolInformation(ValutePairData valutePairData)
@@ -140,7 +140,7 @@ namespace ForexSpeedUp.UserControls
         {
             var text = Localizator.Instance.GetPhrase(GroupShortcutPhrases.ClickToOpenGroupOfOrders, 
                 "Click to open group of orders");
-            AllTooltip.Instance.SetToolTip(btnOpenGorup, text);
+            AllTooltip.Instance.SetToolTip(btnOpenGroup, text);
         }
 
         /// <summary>
@@ -156,9 +156,9 @@ namespace ForexSpeedUp.UserControls
             Color sellButtonColor = _defaultSellButtonColor;
             Color foreColor = _defaultMarketButtonForeColor;
 
-            btnOpenGorup.Text = text;
-            btnOpenGorup.BackColor = buyButtonColor;
-            btnOpenGorup.ForeColor = foreColor;
+            btnOpenGroup.Text = text;
+            btnOpenGroup.BackColor = buyButtonColor;
+            btnOpenGroup.ForeColor = foreColor;
         }
 
         private void ValutePairs_Load(object sender, EventArgs e)
@@ -182,7 +182,7 @@ namespace ForexSpeedUp.UserControls
             CheckButtonsBuySellEnabling();
 
             //Nut Otvorit bude viditelne pri editacii
-            btnOpenGorup.Visible = edit;
+            btnOpenGroup.Visible = edit;
         }
 
         private OpType GetOpType(OrderType orderType)
@@ -332,7 +332,7 @@ namespace ForexSpeedUp.UserControls
         protected internal override void SetValutePairData(ValutePairData valutePairData)
         {
             ShowCorrectControls();
-            btnOpenGorup.ForeColor = _defaultMarketButtonForeColor;
+            btnOpenGroup.ForeColor = _defaultMarketButtonForeColor;
             lbValutePairGroupName.Text = valutePairData.ValutePairName;
 
             vpValutePairDatas = valutePairData.GroupParts;
@@ -348,14 +348,14 @@ namespace ForexSpeedUp.UserControls
         /// </summary>
         private void EnableBuyButton()
         {
-            btnOpenGorup.Enabled = true;
-            btnOpenGorup.BackColor = _defaultBuyButtonColor;
-            btnOpenGorup.ForeColor = _defaultMarketButtonForeColor;
+            btnOpenGroup.Enabled = true;
+            btnOpenGroup.BackColor = _defaultBuyButtonColor;
+            btnOpenGroup.ForeColor = _defaultMarketButtonForeColor;
         }
         private void DisableBuyButton()
         {
-            btnOpenGorup.Enabled = false;
-            btnOpenGorup.BackColor = Color.LightGray;
+            btnOpenGroup.Enabled = false;
+            btnOpenGroup.BackColor = Color.LightGray;
         }
 
         public void ShowRiskTooltip()
