@@ -18,7 +18,7 @@ namespace ForexSpeedUp
         private Form _mainForm;
         private const int FIRST_ALIAS_POS_Y = 20;
         private Timer timer;
-        private Button SettingsCancel;
+        private Button btnSaveSettings;
         private TabPage Aliases;
         private Panel pnlAliases;
         private GroupBox groupBox1;
@@ -53,11 +53,11 @@ namespace ForexSpeedUp
         }
 
         /// <summary>
-        /// Although named SettingsCancel, this is the Save button. Aliases are stored first, then
+        /// The Save button. Aliases are stored first, then
         /// the folder path is persisted, and only after that are the helper components reinstalled
         /// into the chosen platform folder.
         /// </summary>
-        private void SettingsCancel_Click(object sender, EventArgs e)
+        private void SaveSettings_Click(object sender, EventArgs e)
         {
             SaveAliases();
             ChangeTradePlatformPath(mtFoldersUc1.SelectedMtFolder);
@@ -300,13 +300,13 @@ namespace ForexSpeedUp
             }
             // The scroll fraction has to be read before the row is removed, because removal
             // changes the scroll maximum.
-            double scrollPositionDeltaInPercents = ShiftAliases(aliasControl);
+            double scrollFraction = ShiftAliases(aliasControl);
             if (AliasContainer != null)
             {
                 AliasContainer.Controls.Remove(aliasControl);
                 // The old fraction is applied to the new maximum. For example, 50 out of 200 gives
                 // 0.25, which becomes 45 when the maximum drops to 180.
-                AliasContainer.AutoScrollPosition = new Point(0, (int)(scrollPositionDeltaInPercents * AliasContainer.VerticalScroll.Maximum));
+                AliasContainer.AutoScrollPosition = new Point(0, (int)(scrollFraction * AliasContainer.VerticalScroll.Maximum));
             }
             aliasControl.Dispose();
         }
@@ -315,7 +315,7 @@ namespace ForexSpeedUp
         {
             // This is the scroll position as a fraction of the maximum, so a value of 50 with a
             // maximum of 200 gives 0.25.
-            double ansLastScrollValueInPercents = (double)AliasContainer.VerticalScroll.Value / AliasContainer.VerticalScroll.Maximum;
+            double scrollFraction = (double)AliasContainer.VerticalScroll.Value / AliasContainer.VerticalScroll.Maximum;
             List<AliasSetting> aliasControls = GetAliasesControls();
             // Rows and the button move up by the row height plus the same 2 px gap used when rows
             // are added.
@@ -339,7 +339,7 @@ namespace ForexSpeedUp
             }
 
             ScrollControlIntoView(controlToScrollTo);
-            return ansLastScrollValueInPercents;
+            return scrollFraction;
         }
 
         private int GetLastLowestPointOfAlias()
@@ -457,11 +457,11 @@ namespace ForexSpeedUp
             EngineConfig.Instance.MtFolderPath = newPath;
             // The InvisibleForm must already be open, because the cast and the calls on it depend
             // on it.
-            InvisibleForm emptyForm = (InvisibleForm)Application.OpenForms["InvisibleForm"];
+            InvisibleForm invisibleForm = (InvisibleForm)Application.OpenForms["InvisibleForm"];
             // All terminals are dropped, then one is added for the first configured folder, or for
             // an empty path when none is set.
-            emptyForm.RemoveAllTerminals();
-            emptyForm.AddTerminal(Terminal.CalculateTerminalAppdataID(Config.Instance.FirstMtFolderOrEmpty));
+            invisibleForm.RemoveAllTerminals();
+            invisibleForm.AddTerminal(Terminal.CalculateTerminalAppdataID(Config.Instance.FirstMtFolderOrEmpty));
 
             Global.Instance.MtFolderWasChanged(newPath);
         }
@@ -479,7 +479,7 @@ namespace ForexSpeedUp
             Terminal.Pump(Config.Instance.MTFolderPath);
         }
 
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void CbApplicationChecker_CheckedChanged(object sender, EventArgs e)
         {
             // When checked, the checker runs every 15 seconds. The value -1 means it is disabled,
             // matching the check done on load. A stored interval that already agrees with the box
@@ -500,7 +500,7 @@ namespace ForexSpeedUp
         private void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(SettingsForm));
-            SettingsCancel = new Button();
+            btnSaveSettings = new Button();
             Aliases = new TabPage();
             pnlAliases = new Panel();
             groupBox1 = new GroupBox();
@@ -529,16 +529,16 @@ namespace ForexSpeedUp
             Settings.SuspendLayout();
             SuspendLayout();
             // 
-            // SettingsCancel
+            // btnSaveSettings
             // 
-            SettingsCancel.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 0);
-            SettingsCancel.Location = new Point(21, 242);
-            SettingsCancel.Name = "SettingsCancel";
-            SettingsCancel.Size = new Size(255, 31);
-            SettingsCancel.TabIndex = 3;
-            SettingsCancel.Text = "Save";
-            SettingsCancel.UseVisualStyleBackColor = true;
-            SettingsCancel.Click += SettingsCancel_Click;
+            btnSaveSettings.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 0);
+            btnSaveSettings.Location = new Point(21, 242);
+            btnSaveSettings.Name = "btnSaveSettings";
+            btnSaveSettings.Size = new Size(255, 31);
+            btnSaveSettings.TabIndex = 3;
+            btnSaveSettings.Text = "Save";
+            btnSaveSettings.UseVisualStyleBackColor = true;
+            btnSaveSettings.Click += SaveSettings_Click;
             // 
             // Aliases
             // 
@@ -678,7 +678,7 @@ namespace ForexSpeedUp
             cbApplicationChecker.Text = "Run application from EA";
             cbApplicationChecker.UseVisualStyleBackColor = true;
             cbApplicationChecker.Visible = false;
-            cbApplicationChecker.CheckedChanged += checkBox1_CheckedChanged;
+            cbApplicationChecker.CheckedChanged += CbApplicationChecker_CheckedChanged;
             // 
             // btnStartEa
             // 
@@ -772,7 +772,7 @@ namespace ForexSpeedUp
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(296, 285);
             Controls.Add(Settings);
-            Controls.Add(SettingsCancel);
+            Controls.Add(btnSaveSettings);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             Icon = (Icon)resources.GetObject("$this.Icon");
             MaximizeBox = false;

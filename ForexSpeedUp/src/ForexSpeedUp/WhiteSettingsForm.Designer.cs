@@ -114,7 +114,7 @@ namespace ForexSpeedUp
 			this.cbApplicationChecker.TabIndex = 30;
 			this.cbApplicationChecker.UseVisualStyleBackColor = true;
 			this.cbApplicationChecker.Visible = false;
-			this.cbApplicationChecker.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+			this.cbApplicationChecker.CheckedChanged += new System.EventHandler(this.CbApplicationChecker_CheckedChanged);
 			// 
 			// btnStartEa
 			// 
@@ -332,7 +332,7 @@ namespace ForexSpeedUp
 			this.btnSaveSettings.Size = new System.Drawing.Size(172, 44);
 			this.btnSaveSettings.TabIndex = 25;
 			this.btnSaveSettings.UseVisualStyleBackColor = false;
-			this.btnSaveSettings.Click += new System.EventHandler(this.SettingsCancel_Click);
+			this.btnSaveSettings.Click += new System.EventHandler(this.SaveSettings_Click);
 			// 
 			// btnCancel
 			// 

@@ -63,7 +63,7 @@ namespace ForexSpeedUp
 		/// ApplySettingsForTradePlatform, because it validates the saved folder before installing.
 		/// The language is applied last, just before the form closes.
 		/// </summary>
-		private void SettingsCancel_Click(object sender, EventArgs e)
+		private void SaveSettings_Click(object sender, EventArgs e)
 		{
 			SaveAliases();
 			ChangeTradePlatformPath(mtFoldersUc1.SelectedMtFolder);
@@ -136,7 +136,7 @@ namespace ForexSpeedUp
 			// Setting this moves the track bar, which raises ValueChanged (TbOpacityScroll) and
 			// writes the value back to Config. For example, 0.85 becomes 85.
 			OpacityPercent = (int)Math.Round(Config.Instance.MainForOpacity * 100);
-			// 15 means enabled and -1 means disabled (see checkBox1_CheckedChanged), so any
+			// 15 means enabled and -1 means disabled (see CbApplicationChecker_CheckedChanged), so any
 			// non-negative value counts as enabled.
 			cbApplicationChecker.Checked = Config.Instance.ApplicationCheckTimeInSec >= 0;
 		}
@@ -312,12 +312,12 @@ namespace ForexSpeedUp
 
 			// Each new row goes 2 px below the lowest existing row. With no rows it goes to 20 + 2
 			// = 22. After a row at Top 22 with Height 25, the next one goes to 47 + 2 = 49.
-			int newPosX = GetLastLowestPointOfAlias() + 2;
-			aliasSetting.SetBounds(30, newPosX, aliasSetting.Width, aliasSetting.Height);
+			int newPosY = GetLastLowestPointOfAlias() + 2;
+			aliasSetting.SetBounds(30, newPosY, aliasSetting.Width, aliasSetting.Height);
 
 			// Keeps the add button 3 px below the newest row.
-			int moveAddBtnBy = newPosX + aliasSetting.Height + 3;
-			btnAddAlias.SetBounds(btnAddAlias.Location.X, moveAddBtnBy, btnAddAlias.Width, btnAddAlias.Height);
+			int positionYAddButton = newPosY + aliasSetting.Height + 3;
+			btnAddAlias.SetBounds(btnAddAlias.Location.X, positionYAddButton, btnAddAlias.Width, btnAddAlias.Height);
 		}
 
 		void aliasControl_DelAliasPress(object sender, EventArgs e)
@@ -327,14 +327,14 @@ namespace ForexSpeedUp
 				Config.Instance.Aliases.Remove(aliasControl.Symbol);
 			// The scroll fraction is read before the row is removed, then applied to the new
 			// maximum.
-			var positionProcent = ShiftAliases(aliasControl);
+			var scrollFraction = ShiftAliases(aliasControl);
 
 			if (AliasContainer != null)
 			{
 				AliasContainer.Controls.Remove(aliasControl);
 				// With Value 50 and Maximum 200 the fraction is 0.25, giving a position of 0.25 ×
 				// the maximum after removal.
-				AliasContainer.AutoScrollPosition = new Point(0, (int)(positionProcent * AliasContainer.VerticalScroll.Maximum));
+				AliasContainer.AutoScrollPosition = new Point(0, (int)(scrollFraction * AliasContainer.VerticalScroll.Maximum));
 			}
 			aliasControl.Dispose();
 
@@ -342,7 +342,7 @@ namespace ForexSpeedUp
 
 		private double ShiftAliases(AliasSetting deletedAlias)
 		{
-			double positionProcent = (double)AliasContainer.VerticalScroll.Value / (double)AliasContainer.VerticalScroll.Maximum;
+			double scrollFraction = (double)AliasContainer.VerticalScroll.Value / (double)AliasContainer.VerticalScroll.Maximum;
 			var aliasesControl = GetAliasesControls();
 			// Rows below the deleted one and the add button move up by Height + 2, the same
 			// spacing AddNewAliasControl uses.
@@ -361,7 +361,7 @@ namespace ForexSpeedUp
 				}
 			}
 			this.ScrollControlIntoView(firstControlNeedScroll);
-			return positionProcent;
+			return scrollFraction;
 		}
 
 		private int GetLastLowestPointOfAlias()
@@ -522,7 +522,7 @@ namespace ForexSpeedUp
 			Terminal.Pump(Config.Instance.MTFolderPath);
 		}
 
-		private void checkBox1_CheckedChanged(object sender, EventArgs e)
+		private void CbApplicationChecker_CheckedChanged(object sender, EventArgs e)
 		{
 			// 15 turns the check on and -1 turns it off; the load step reads any value >= 0 as on.
 			// A stored interval that already agrees with the box (as when Load sets it) is kept.

@@ -66,7 +66,7 @@ namespace ForexSpeedUp
                 MtSelectorPhrases.InvalidFolder);
         }
 
-        private void SettingsCancel_Click(object sender, EventArgs e)
+        private void SaveSettings_Click(object sender, EventArgs e)
         {
             SaveAliases();
 
@@ -338,10 +338,10 @@ namespace ForexSpeedUp
             // Each new row is placed 2 pixels below the lowest existing row, and the add button is
             // placed 3 pixels below that. For example, a last row at Top 20 with Height 25 puts
             // the next row at 47 and the button at 47 + 25 + 3 = 75.
-            int newAliasHeight = GetLastLowestPointOfAlias() + 2;
-            aliasControl.SetBounds(30, newAliasHeight, aliasControl.Width, aliasControl.Height);
+            int newAliasPosY = GetLastLowestPointOfAlias() + 2;
+            aliasControl.SetBounds(30, newAliasPosY, aliasControl.Width, aliasControl.Height);
 
-            int newAddBtnPosY = newAliasHeight + aliasControl.Height + 3;
+            int newAddBtnPosY = newAliasPosY + aliasControl.Height + 3;
             btnAddAlias.SetBounds(btnAddAlias.Location.X, newAddBtnPosY, btnAddAlias.Width, btnAddAlias.Height);
         }
 
@@ -538,9 +538,9 @@ namespace ForexSpeedUp
 
             // This cast requires an open form named "InvisibleForm". Only the first folder is
             // registered as a terminal.
-            var mainForm = (InvisibleForm)Application.OpenForms["InvisibleForm"];
-            mainForm.RemoveAllTerminals();
-            mainForm.AddTerminal(Terminal.CalculateTerminalAppdataID(Config.Instance.MTFolderPath));
+            var invisibleForm = (InvisibleForm)Application.OpenForms["InvisibleForm"];
+            invisibleForm.RemoveAllTerminals();
+            invisibleForm.AddTerminal(Terminal.CalculateTerminalAppdataID(Config.Instance.MTFolderPath));
 
             Global.Instance.MtFolderWasChanged(newPath);
         }
@@ -558,7 +558,7 @@ namespace ForexSpeedUp
         { Terminal.Pump(Config.Instance.MTFolderPath); }
 
 
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void CbApplicationChecker_CheckedChanged(object sender, EventArgs e)
         {
             // The checker uses 15 seconds when enabled and -1 when disabled, which matches the >=
             // 0 test in Load. A stored interval that already agrees with the box (as when Load sets

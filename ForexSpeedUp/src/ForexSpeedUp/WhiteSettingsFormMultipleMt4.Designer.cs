@@ -116,7 +116,7 @@ namespace ForexSpeedUp {
             this.cbApplicationChecker.TabIndex = 30;
             this.cbApplicationChecker.UseVisualStyleBackColor = true;
             this.cbApplicationChecker.Visible = false;
-            this.cbApplicationChecker.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.cbApplicationChecker.CheckedChanged += new System.EventHandler(this.CbApplicationChecker_CheckedChanged);
             // 
             // btnStartEa
             // 

@@ -74,11 +74,11 @@ namespace ForexSpeedUp
             SaveAliases();
             // Collects every non-blank folder path in on-screen order. The first entry becomes the
             // primary folder in ChangeTradePlatformPaths.
-            var foldersToRemove = mtFolderControls.Controls.Cast<MtFoldersUc>()
+            var selectedFolders = mtFolderControls.Controls.Cast<MtFoldersUc>()
                 .Where(mtFolder => !string.IsNullOrWhiteSpace(mtFolder.SelectedMtFolder)).Select(mtFolder => mtFolder.SelectedMtFolder).ToList();
             // Folders are saved before ApplySettingsForTradePlatform, because its folder
             // validation and install read the newly saved configuration.
-            ChangeTradePlatformPaths(foldersToRemove);
+            ChangeTradePlatformPaths(selectedFolders);
             ApplySettingsForTradePlatform();
             // The language is applied last, so a change of language does not happen before the
             // other settings are saved.
@@ -535,7 +535,7 @@ namespace ForexSpeedUp
             Terminal.Pump(Config.Instance.MTFolderPath);
         }
 
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void CbApplicationChecker_CheckedChanged(object sender, EventArgs e)
         {
             // The value 15 switches the checker on and -1 switches it off. SettingsForm_Load reads
             // it back by testing for a negative value. A stored interval that already agrees with
