@@ -4,10 +4,7 @@ using System.Windows.Forms;
 
 namespace ForexSpeedUp.Forms {
     public partial class NewOrderShortcutForm: Form {
-        /// <summary>
-        /// Despite the name, the handler receives the chosen settings.
-        /// </summary>
-        public delegate void EmptyDelegate( OrderShortCutSettings orderShortcutSettings );
+        public delegate void ReadyToAddDelegate( OrderShortCutSettings orderShortcutSettings );
         public NewOrderShortcutForm() {
             InitializeComponent();
         }
@@ -43,7 +40,7 @@ namespace ForexSpeedUp.Forms {
             public List<ValutePairData> GroupOrder { get; set; }
         }
 
-        public event EmptyDelegate ReadyToAdd;
+        public event ReadyToAddDelegate ReadyToAdd;
 
         /// <summary>
         /// Does nothing when no handler is attached, so the settings are simply dropped.

@@ -121,13 +121,13 @@ namespace ForexSpeedUp.Forms
         {
             // SelectedItem is null until an index is set; Load selects index 0 before the first
             // call, or ToString would throw.
-            string selecteditem = cbOrderTypes.SelectedItem.ToString().Trim().ToLower();
+            string selectedItem = cbOrderTypes.SelectedItem.ToString().Trim().ToLower();
 
             // Pending types are told apart by their display text, so renaming "limit" or "stop"
             // entries changes which types enable the offset.
-            bool isnature = selecteditem.Contains("limit") || selecteditem.Contains("stop");
+            bool isPending = selectedItem.Contains("limit") || selectedItem.Contains("stop");
 
-            if (isnature)
+            if (isPending)
             {
                 // Runs only when switching from a market type, so moving between pending types
                 // keeps the offset the user entered.

@@ -170,13 +170,13 @@ namespace ForexSpeedUp.Forms {
 
         private void WhiteMainForm_Paint(object sender, PaintEventArgs e) {
             Graphics myGraphics = e.Graphics;
-            int upX = 0;
+            int top = 0;
             var openOrdersIsShown = whiteOpenOrders1.Height > 0 && whiteOpenOrders1.Visible;
             int height = (Height - (openOrdersIsShown ? 1 : 1));
             using (var brush = new SolidBrush(BackColor))
-                myGraphics.FillRectangle(brush, 1, upX + 1, Width - 1, height);
+                myGraphics.FillRectangle(brush, 1, top + 1, Width - 1, height);
             using (var pen = new Pen(Color.Black))
-                myGraphics.DrawRectangle(pen, 0, upX, Width - 1, height);
+                myGraphics.DrawRectangle(pen, 0, top, Width - 1, height);
          }
 
         private void BtnSettings_Click(object sender, EventArgs e) {

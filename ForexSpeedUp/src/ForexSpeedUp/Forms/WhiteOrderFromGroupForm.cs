@@ -103,11 +103,11 @@ namespace ForexSpeedUp.Forms
         {
             // Called from Load only after an item is selected; with no item selected, SelectedItem
             // is null and this line throws.
-            string ctypeval = cbOrderTypes.SelectedItem.ToString().Trim().ToLower();
+            string selectedItem = cbOrderTypes.SelectedItem.ToString().Trim().ToLower();
 
-            var isStop = (ctypeval.Contains("limit") || ctypeval.Contains("stop"));
+            var isPending = (selectedItem.Contains("limit") || selectedItem.Contains("stop"));
 
-            if (isStop)
+            if (isPending)
             {
                 // Only acts on the switch from a market type to a pending type, so an offset
                 // already entered survives a change between pending types.

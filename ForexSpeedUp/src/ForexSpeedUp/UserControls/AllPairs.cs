@@ -113,10 +113,9 @@ namespace ForexSpeedUp.UserControls
             foreach (var pair in _valPairs)
             {
                 int currY = UiInvoker.Instance.GetControlTop(this, pair);
-                // Recomputed on every pass from the removed row, which is already out of the list;
-                // despite the name it holds that row's top.
-                int curHeight = UiInvoker.Instance.GetControlTop(this, deletedPair);
-                if (currY > curHeight)
+                // Recomputed on every pass from the removed row, which is already out of the list.
+                int deletedPairTop = UiInvoker.Instance.GetControlTop(this, deletedPair);
+                if (currY > deletedPairTop)
                 {
                     // We need to shift it by deleted pair's height
                     int deletedPairHeight = UiInvoker.Instance.GetControlHeight(this, deletedPair);

@@ -202,8 +202,8 @@ namespace ForexSpeedUp.UserControls
                 if (orderData.TakeProfitPips > 0) tp += pendingOffset;
 
                 var toSend = new Order(opType, orderData.ValutePairName, price, (double)orderData.Lot, sl, tp);
-                var sender = new OrdersExecuter();
-                sender.ExecuteOrder(toSend, TradingPlatform.MetaTrader4);
+                var executer = new OrdersExecuter();
+                executer.ExecuteOrder(toSend, TradingPlatform.MetaTrader4);
             }
             else
             {

@@ -225,20 +225,20 @@ namespace ForexSpeedUp.UserControls
 		{
 			if (Global.Instance.IsMultipleMtVersion)
 			{
-				using (WhiteNewOrderShortcutForm_MultipleMt newPair = new WhiteNewOrderShortcutForm_MultipleMt())
+				using (WhiteNewOrderShortcutForm_MultipleMt shortcutForm = new WhiteNewOrderShortcutForm_MultipleMt())
 				{
-					newPair.ReadyToAdd += OrderShortcutReadyToAdd;
-					newPair.TopMost = Config.Instance.AlwaysOnTop;
-					newPair.ShowDialog();
+					shortcutForm.ReadyToAdd += OrderShortcutReadyToAdd;
+					shortcutForm.TopMost = Config.Instance.AlwaysOnTop;
+					shortcutForm.ShowDialog();
 				}
 			}
 			else
 			{
-				using (WhiteNewOrderShortcutForm newPair = new WhiteNewOrderShortcutForm())
+				using (WhiteNewOrderShortcutForm shortcutForm = new WhiteNewOrderShortcutForm())
 				{
-					newPair.ReadyToAdd += OrderShortcutReadyToAdd;
-					newPair.TopMost = Config.Instance.AlwaysOnTop;
-					newPair.ShowDialog();
+					shortcutForm.ReadyToAdd += OrderShortcutReadyToAdd;
+					shortcutForm.TopMost = Config.Instance.AlwaysOnTop;
+					shortcutForm.ShowDialog();
 				}
 			}
 
@@ -534,8 +534,8 @@ namespace ForexSpeedUp.UserControls
 				// Only shortcuts starting at or below the current bottom of the market block move
 				// down, by the height of the shortcut being added. Market shortcuts above that
 				// line keep their place.
-				bool isUp = location.Y >= lastYPositionOfMarketOrderSnippet;
-				if (!isUp)
+				bool movesDown = location.Y >= lastYPositionOfMarketOrderSnippet;
+				if (!movesDown)
 				{
 					continue;
 				}
@@ -1000,7 +1000,7 @@ namespace ForexSpeedUp.UserControls
 		/// </summary>
 		void ForexTester_ProjectSymbolsChanged()
 		{
-			var list = new List<ValutePairShortcut>();
+			var pairsToDelete = new List<ValutePairShortcut>();
 			
 			foreach (var vp in _valPairs)
 			{
@@ -1015,12 +1015,12 @@ namespace ForexSpeedUp.UserControls
 					continue;
 				
 				if (!ForexTesterWorker.Instance.ProjectSymbols.Contains(symbol))
-					list.Add(vp);
+					pairsToDelete.Add(vp);
 			}
 			
 			// Deletions happen after the scan because DeleteValutePair removes from _valPairs,
 			// which cannot change while it is being enumerated.
-			foreach (var vp in list)
+			foreach (var vp in pairsToDelete)
 				DeleteValutePair(vp);
 			
 			// The panel always keeps at least one shortcut. A blank one is added when pruning

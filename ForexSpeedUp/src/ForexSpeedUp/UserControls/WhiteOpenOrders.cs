@@ -77,18 +77,18 @@ namespace ForexSpeedUp.UserControls
 
         private void OrdersDgvCellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            var cellClose = OrdersDGV.Columns["CloseB"];
-            if (cellClose != null)
-                if (!(e.RowIndex < 0 || e.ColumnIndex != cellClose.Index))
+            var closeColumn = OrdersDGV.Columns["CloseB"];
+            if (closeColumn != null)
+                if (!(e.RowIndex < 0 || e.ColumnIndex != closeColumn.Index))
                 {
                     // Rows 0 to Count-1 hold market orders, in the same order as _marketList, so
                     // the row index is the list index.
                     if (!(((_marketList.Count) - 1) < e.RowIndex))
                     {
                         var executer = new OrdersExecuter();
-                        Order op = _marketList[e.RowIndex];
-                        op.Operation = OpType.Delete;
-                        executer.ExecuteOrder(op, TradingPlatform.MT4);
+                        Order order = _marketList[e.RowIndex];
+                        order.Operation = OpType.Delete;
+                        executer.ExecuteOrder(order, TradingPlatform.MT4);
                         if (Global.Instance.IsForexTesterVersion) ForexTesterWorker.Instance.PokeStrategyDLL();
                     }
                     else
@@ -103,9 +103,9 @@ namespace ForexSpeedUp.UserControls
                             // divider is row 3, so clicked row 5 maps to pending index 5 - 3 - 1 =
                             // 1.
                             int pendingRowIndex = e.RowIndex - PeregorodkaRowIndex - (IsPeregorodkaShowed() ? 1 : 0);
-                            Order op = _pendingList[pendingRowIndex];
-                            op.Operation = OpType.Delete;
-                            executer.ExecuteOrder(op, TradingPlatform.MT4);
+                            Order order = _pendingList[pendingRowIndex];
+                            order.Operation = OpType.Delete;
+                            executer.ExecuteOrder(order, TradingPlatform.MT4);
                             if (Global.Instance.IsForexTesterVersion) ForexTesterWorker.Instance.PokeStrategyDLL();
                         }
                     }
@@ -407,8 +407,8 @@ namespace ForexSpeedUp.UserControls
 
         private void OnAccountEquityChanged()
         {
-            double total = Math.Round(MarketInfoFetcher.Instance.AccountEquity,2);
-            lblAccountEquityValue.Text = total.ToString();
+            double equity = Math.Round(MarketInfoFetcher.Instance.AccountEquity,2);
+            lblAccountEquityValue.Text = equity.ToString();
         }
 
         /// <summary>
@@ -524,9 +524,9 @@ namespace ForexSpeedUp.UserControls
 
         private void OrdersDgvCellClick(object sender, DataGridViewCellEventArgs e)
         {
-            var cell = OrdersDGV.Columns["CloseB"];
-            if (cell != null)
-                if (!(e.RowIndex < 0 || e.ColumnIndex != cell.Index))
+            var closeColumn = OrdersDGV.Columns["CloseB"];
+            if (closeColumn != null)
+                if (!(e.RowIndex < 0 || e.ColumnIndex != closeColumn.Index))
                 {
                 }
         }
@@ -541,13 +541,13 @@ namespace ForexSpeedUp.UserControls
         {
             // Если ячейка имеет один из трех типов, то при двойном клике открываем форму изменения ордера
             if (IsPeregorodkaShowed() && rowIndex == PeregorodkaRowIndex) return;
-            var cellSL = OrdersDGV.Columns["SL"];
-            var cellTP = OrdersDGV.Columns["TP"];
-            var cellEP = OrdersDGV.Columns["EntryPrice"];
-            if (cellSL != null && cellTP != null && cellEP != null)
-                if (!(rowIndex < 0 || (columnIndex != cellSL.Index && columnIndex != cellTP.Index && columnIndex != cellEP.Index)))
+            var slColumn = OrdersDGV.Columns["SL"];
+            var tpColumn = OrdersDGV.Columns["TP"];
+            var entryColumn = OrdersDGV.Columns["EntryPrice"];
+            if (slColumn != null && tpColumn != null && entryColumn != null)
+                if (!(rowIndex < 0 || (columnIndex != slColumn.Index && columnIndex != tpColumn.Index && columnIndex != entryColumn.Index)))
                 {
-                    if (columnIndex == cellSL.Index || columnIndex == cellTP.Index || columnIndex == cellEP.Index)
+                    if (columnIndex == slColumn.Index || columnIndex == tpColumn.Index || columnIndex == entryColumn.Index)
                     {
                         // _ordersList holds market orders followed by pending orders with no
                         // divider, so rows below the divider shift up by one. With 2 market

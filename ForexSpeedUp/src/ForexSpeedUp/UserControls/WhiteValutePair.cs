@@ -305,15 +305,15 @@ namespace ForexSpeedUp.UserControls
             // The limit or stop choice is read back from the button caption; any caption
             // containing "lim" counts as a limit order.
             string StopOrLimit = IsMarket ? "" : (btnSell.Text.ToLower().Contains("lim") ? " LIMIT" : " STOP");
-            string OrderType = "SELL" + StopOrLimit;
-            AllTooltip.Instance.TT.SetToolTip(btnSell, "Click to open " + OrderType + " Order");
+            string operationName = "SELL" + StopOrLimit;
+            AllTooltip.Instance.TT.SetToolTip(btnSell, "Click to open " + operationName + " Order");
         }
 
         private void SetToolTipForBuyButton()
         {
             string StopOrLimit = IsMarket ? "" : (btnBuy.Text.ToLower().Contains("lim") ? " LIMIT" : " STOP");
-            string OrderType = "BUY" + StopOrLimit;
-            AllTooltip.Instance.TT.SetToolTip(btnBuy, "Click to open " + OrderType + " Order");
+            string operationName = "BUY" + StopOrLimit;
+            AllTooltip.Instance.TT.SetToolTip(btnBuy, "Click to open " + operationName + " Order");
         }
 
         /// <summary>

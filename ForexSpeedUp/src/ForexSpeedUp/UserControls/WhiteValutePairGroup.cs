@@ -215,7 +215,7 @@ namespace ForexSpeedUp.UserControls
             {
                 var op = GetOpType(orderData.OrderType);
 
-                var valutePair = 0.00001;
+                var price = 0.00001;
                 var symbolPrices = MarketInfoFetcher.Instance.GetSymbolPrices(orderData.ValutePairName);
                 var ask = symbolPrices.Ask;
                 var bid = symbolPrices.Bid;
@@ -223,7 +223,7 @@ namespace ForexSpeedUp.UserControls
 
                 // Longs are priced from the ask and shorts from the bid. SL, TP and the pending
                 // offset are all measured from this base price.
-                valutePair = OpTypeHelper.IsLong(op) ? ask : bid;
+                price = OpTypeHelper.IsLong(op) ? ask : bid;
 
                 // Market orders keep a zero offset. For pending orders, PriceOffsetPips is scaled
                 // by the symbol's Point, and its sign depends on the side of the market where that
@@ -253,24 +253,24 @@ namespace ForexSpeedUp.UserControls
                 // and 20 SL pips give 1.09980.
                 if (orderData.StopLossPips > 0)
                 {
-                    stopLoss = OpTypeHelper.IsLong(op) ? valutePair - orderData.StopLossPips * point : valutePair + orderData.StopLossPips * point;
+                    stopLoss = OpTypeHelper.IsLong(op) ? price - orderData.StopLossPips * point : price + orderData.StopLossPips * point;
                 }
                 // This mirrors the stop loss rule: the TP is above the base price for longs and
                 // below it for shorts. A value of zero or less leaves it at 0.
                 if (orderData.TakeProfitPips > 0)
                 {
-                    takeProfit = OpTypeHelper.IsLong(op) ? valutePair + orderData.TakeProfitPips * point : valutePair - orderData.TakeProfitPips * point;
+                    takeProfit = OpTypeHelper.IsLong(op) ? price + orderData.TakeProfitPips * point : price - orderData.TakeProfitPips * point;
                 }
 
                 //position of sl and tp aren't changed with price offset (pips)
-                valutePair += priceOffset;
+                price += priceOffset;
                 // SL and TP move by the same offset as the entry price, so their distance to the
                 // entry stays as set. A BuyLimit at ask 1.10000 with 10 offset and 20 SL pips gets
                 // entry 1.09990 and SL 1.09970. An unset SL or TP stays 0 and is not shifted.
                 if (orderData.StopLossPips > 0) stopLoss += priceOffset;
                 if (orderData.TakeProfitPips > 0) takeProfit += priceOffset;
 
-                var order = new Order(op, orderData.ValutePairName, valutePair, (double)orderData.Lot, stopLoss, takeProfit);
+                var order = new Order(op, orderData.ValutePairName, price, (double)orderData.Lot, stopLoss, takeProfit);
                 // With no folders selected, the order is built but not sent. The filter writes
                 // back into mtFolders, so folders that are gone from Config are dropped for later
                 // clicks and for GetValutePairData too.
@@ -380,7 +380,7 @@ namespace ForexSpeedUp.UserControls
         {
             // The edit form gets the live lists. Changes take effect here only through
             // GroupSettingAreFilled.
-            var groupForm = new GroupOfOrders
+            var groupOfOrders = new GroupOfOrders
             {
                 Name = lbValutePairGroupName.Text,
                 OrderValutePairDatas = vpValutePairDatas,
@@ -389,7 +389,7 @@ namespace ForexSpeedUp.UserControls
 
             if (Global.Instance.IsMultipleMtVersion)
             {
-                using (var frm = new WhiteNewOrderShortcutForm_MultipleMt(groupForm))
+                using (var frm = new WhiteNewOrderShortcutForm_MultipleMt(groupOfOrders))
                 {
                     frm.GroupSettingAreFilled += GroupForm_GroupWasChanged;
                     frm.ShowDialog();
@@ -397,7 +397,7 @@ namespace ForexSpeedUp.UserControls
             }
             else
             {
-                using (var frm = new WhiteNewOrderShortcutForm(groupForm))
+                using (var frm = new WhiteNewOrderShortcutForm(groupOfOrders))
                 {
                     frm.GroupSettingAreFilled += GroupForm_GroupWasChanged;
                     frm.ShowDialog();
