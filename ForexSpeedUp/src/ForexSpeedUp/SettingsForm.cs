@@ -209,11 +209,11 @@ namespace ForexSpeedUp
             {
                 Control.ControlCollection collections = AliasContainer.Controls;
                 List<AliasSetting> aliasesControls = new List<AliasSetting>();
-                foreach (object t in collections)
+                foreach (object control in collections)
                 {
-                    if (t is AliasSetting)
+                    if (control is AliasSetting)
                     {
-                        aliasesControls.Add((AliasSetting)t);
+                        aliasesControls.Add((AliasSetting)control);
                     }
                 }
                 return aliasesControls;
@@ -323,17 +323,17 @@ namespace ForexSpeedUp
             Control controlToScrollTo = null;
             if (aliasControls != null)
             {
-                foreach (AliasSetting t in aliasControls)
+                foreach (AliasSetting aliasControl in aliasControls)
                 {
-                    if (t.Top > deletedAlias.Top)
+                    if (aliasControl.Top > deletedAlias.Top)
                     {
                         // The first row found below the deleted one becomes the scroll target.
                         // Rows are visited in collection order.
                         if (controlToScrollTo == null)
                         {
-                            controlToScrollTo = t;
+                            controlToScrollTo = aliasControl;
                         }
-                        t.Top -= deletedAlias.Height + 2;
+                        aliasControl.Top -= deletedAlias.Height + 2;
                     }
                 }
             }

@@ -246,11 +246,11 @@ namespace ForexSpeedUp
             {
                 Control.ControlCollection result = AliasContainer.Controls;
                 List<ForexSpeedUp.UserControls.AliasSetting> list = new List<AliasSetting>();
-                foreach (object el in result)
+                foreach (object control in result)
                 {
-                    if (el is AliasSetting)
+                    if (control is AliasSetting)
                     {
-                        list.Add(el as AliasSetting);
+                        list.Add(control as AliasSetting);
                     }
                 }
 

@@ -253,11 +253,11 @@ namespace ForexSpeedUp.Forms
 			_groupOfOrders.MtFolders = new List<string>();
 			// Every control in executionMtFolders is cast to CheckBox. A control of any other type
 			// added here would throw InvalidCastException.
-			foreach (CheckBox el in executionMtFolders.Controls)
+			foreach (CheckBox checkBox in executionMtFolders.Controls)
 			{
-				if (el.Checked)
+				if (checkBox.Checked)
 				{
-					_groupOfOrders.MtFolders.Add(el.Text);
+					_groupOfOrders.MtFolders.Add(checkBox.Text);
 				}
 			}
 

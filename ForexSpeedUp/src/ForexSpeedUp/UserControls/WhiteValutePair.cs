@@ -1301,11 +1301,11 @@ namespace ForexSpeedUp.UserControls
             if (_waitForRiskTooltip)
             {
                 var box = (TextBox)sender;
-                ToolTip t = new ToolTip();
-                t.ToolTipIcon = ToolTipIcon.Info;
-                t.ToolTipTitle = Localizator.Instance.GetPhrase(ShortcutPhrases.EnterRiskPercentageOfEquity, "Enter risk percentage of equity");
-                t.IsBalloon = true;
-                t.Show(" test ", box, 0, 0, 3000);
+                ToolTip toolTip = new ToolTip();
+                toolTip.ToolTipIcon = ToolTipIcon.Info;
+                toolTip.ToolTipTitle = Localizator.Instance.GetPhrase(ShortcutPhrases.EnterRiskPercentageOfEquity, "Enter risk percentage of equity");
+                toolTip.IsBalloon = true;
+                toolTip.Show(" test ", box, 0, 0, 3000);
             }
 
             _waitForRiskTooltip = false;
