@@ -342,7 +342,7 @@ namespace ForexSpeedUp
 
 		private double ShiftAliases(AliasSetting deletedAlias)
 		{
-			double scrollFraction = (double)AliasContainer.VerticalScroll.Value / (double)AliasContainer.VerticalScroll.Maximum;
+			double scrollFraction = (double)AliasContainer.VerticalScroll.Value / AliasContainer.VerticalScroll.Maximum;
 			var aliasesControl = GetAliasesControls();
 			// Rows below the deleted one and the add button move up by Height + 2, the same
 			// spacing AddNewAliasControl uses.

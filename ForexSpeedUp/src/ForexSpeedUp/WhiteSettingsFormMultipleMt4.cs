@@ -358,7 +358,7 @@ namespace ForexSpeedUp
         //return position of scroll of form
         private double ShiftAliases(AliasSetting deletedAlias)
         {
-            double posOfScroll = ((double)AliasContainer.VerticalScroll.Value / (double)AliasContainer.VerticalScroll.Maximum);
+            double posOfScroll = ((double)AliasContainer.VerticalScroll.Value / AliasContainer.VerticalScroll.Maximum);
             //Shift aliases
             List<AliasSetting> aliasesSettings = GetAliasesControls();
             // Rows shift up by their height plus 2, which is the same 2-pixel gap that

@@ -624,8 +624,8 @@ namespace ForexSpeedUp.UserControls
                     // In pips mode the distances are sent negated. In price mode the absolute
                     // prices are sent in the same fields, so the sign is what distinguishes pips
                     // from prices.
-                    slPips = (double)(double)nudStopLoss.Value * -1;
-                    tpPips = (double)(double)nudTakeProfit.Value * -1;
+                    slPips = (double)nudStopLoss.Value * -1;
+                    tpPips = (double)nudTakeProfit.Value * -1;
 
                 }
                 else
@@ -634,7 +634,7 @@ namespace ForexSpeedUp.UserControls
                     tpPips = tbpTakeProfit.CurrentPrice;
 
                 }
-                var lot = UseRiskControls ? CalculateExpectedLotSize() : (double)(double)nudLot.Value;
+                var lot = UseRiskControls ? CalculateExpectedLotSize() : (double)nudLot.Value;
                 if (lot > 0)
                 {
                     // A click arriving within 500 ms of the risk editor collapsing into labels
@@ -760,8 +760,8 @@ namespace ForexSpeedUp.UserControls
             tbpTakeProfit.CurrentPrice = valutePairData.TakeProfit;
             tbpStopLoss.CurrentPrice = valutePairData.StopLoss;
             tbpEntryPrice.CurrentPrice = valutePairData.EntryPrice;
-            nudStopLoss.Value = (decimal)valutePairData.StopLossPips;
-            nudTakeProfit.Value = (decimal)valutePairData.TakeProfitPips;
+            nudStopLoss.Value = valutePairData.StopLossPips;
+            nudTakeProfit.Value = valutePairData.TakeProfitPips;
 
             RiskPercentage = valutePairData.RiskPercentage;
             UseRiskControls = valutePairData.UseRisk;
