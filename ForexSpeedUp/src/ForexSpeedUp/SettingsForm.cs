@@ -367,7 +367,7 @@ namespace ForexSpeedUp
 
         private Dictionary<string, string> GetDefaultAliases()
         {
-            Dictionary<string, string> dictAliases = new Dictionary<string, string>
+            return new Dictionary<string, string>
             {
                 {"EURUSD", "EU"},
                 {"GBPUSD", "GU"},
@@ -386,7 +386,6 @@ namespace ForexSpeedUp
                 {"EURCAD", "EC"},
                 {"EURAUD", "EA"}
             };
-            return dictAliases;
         }
 
         private void LoadAliasesData()

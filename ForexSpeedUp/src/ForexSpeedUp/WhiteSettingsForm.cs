@@ -391,7 +391,7 @@ namespace ForexSpeedUp
 
 		private Dictionary<string, string> GetDefaultAliases()
 		{
-			var aliases = new Dictionary<string, string>
+			return new Dictionary<string, string>
 			{
 				{"EURUSD", "EU"},
 				{"GBPUSD", "GU"},
@@ -410,7 +410,6 @@ namespace ForexSpeedUp
 				{"EURCAD", "EC"},
 				{"EURAUD", "EA"}
 			};
-			return aliases;
 		}
 
 		private void LoadAliasesData()

@@ -432,7 +432,7 @@ namespace ForexSpeedUp
 
         private Dictionary<string, string> GetDefaultAliases()
         {
-            Dictionary<string, string> defaults = new Dictionary<string, string>()
+            return new Dictionary<string, string>()
                                                       {
                                                           {"EURUSD", "EU"},
                                                           {"GBPUSD", "GU"},
@@ -451,7 +451,6 @@ namespace ForexSpeedUp
                                                           {"EURCAD", "EC"},
                                                           {"EURAUD", "EA"}
                                                       };
-            return defaults;
         }
 
         private void LoadAliasesData()

@@ -415,7 +415,7 @@ namespace ForexSpeedUp
 
         private Dictionary<string, string> GetDefaultAliases()
         {
-            Dictionary<string, string> defaultAliases = new Dictionary<string, string>()
+            return new Dictionary<string, string>()
             {
                 { "EURUSD", "EU" }, 
                 {"GBPUSD", "GU"},
@@ -434,7 +434,6 @@ namespace ForexSpeedUp
                 {"EURCAD", "EC"},
                 {"EURAUD", "EA"}
             };
-            return defaultAliases;
         }
 
         private void LoadAliasesData()

@@ -133,8 +133,7 @@ namespace ForexSpeedUp.Forms
         protected override void WndProc(ref Message m)
         {
             // 132 is WM_NCHITTEST; answering 17 (HTBOTTOMRIGHT) marks the area as a resize grip.
-            int tag = m.Msg;
-            switch (tag)
+            switch (m.Msg)
             {
                 case 132:
                     // The screen coordinates are packed into LParam, X in the low 16 bits and Y in

@@ -69,8 +69,7 @@ namespace ForexSpeedUp.UserControls
             List<ValutePairData> pairs = new List<ValutePairData>();
             foreach (var pair in valPairs)
             {
-                ValutePairData p = pair.GetValutePairData();
-                pairs.Add(p);
+                pairs.Add(pair.GetValutePairData());
             }
             return pairs;
         }

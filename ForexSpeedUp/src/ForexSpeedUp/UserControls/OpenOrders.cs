@@ -369,11 +369,9 @@ namespace ForexSpeedUp.UserControls
             if (cbCloseOrdersType.Items.Count == 0)
             {
                 cbCloseOrdersType.Items.AddRange(closeTypes);
-                int selectedIndex = 0;
-                selectedIndex = GetCloseOrdersTypeIndex();
                 // Setting SelectedIndex raises SelectedIndexChanged, which writes the value back
                 // to the config and saves it.
-                cbCloseOrdersType.SelectedIndex = selectedIndex;
+                cbCloseOrdersType.SelectedIndex = GetCloseOrdersTypeIndex();
             }
 
             CheckWidth();

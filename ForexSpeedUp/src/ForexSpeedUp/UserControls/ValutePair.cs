@@ -719,7 +719,7 @@ namespace ForexSpeedUp.UserControls
 
         protected internal override ValutePairData GetValutePairData()
         {
-            var result = new ValutePairData
+            return new ValutePairData
             {
                     Lot = nudLot.Value,
                     ValutePairName = lbValutePairName.Text,
@@ -745,8 +745,6 @@ namespace ForexSpeedUp.UserControls
                     ShowAsk = ShowAskPrice,
                     ShowBid = ShowBidPrice
             };
-
-            return result;
         }
 
         /// <summary>

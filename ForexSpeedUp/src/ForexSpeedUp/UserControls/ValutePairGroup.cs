@@ -251,13 +251,12 @@ namespace ForexSpeedUp.UserControls
         /// </summary>
         protected override internal ValutePairData GetValutePairData()
         {
-            ValutePairData valutePairData = new ValutePairData()
+            return new ValutePairData()
             {
                 isGroupOrders = true,
                 ValutePairName = lbValutePairGroupName.Text,
                 GroupParts = vpValutePairDatas
             };
-            return valutePairData;
         }
         /// <summary>
         /// Unlike the data constructor, this does not request symbol prices.

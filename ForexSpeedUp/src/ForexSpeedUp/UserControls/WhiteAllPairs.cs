@@ -102,8 +102,7 @@ namespace ForexSpeedUp.UserControls
 
 			foreach (ValutePairShortcut pair in valPairs)
 			{
-				ValutePairData pairData = pair.GetValutePairData();
-				pairsData.Add(pairData);
+				pairsData.Add(pair.GetValutePairData());
 			}
 							
 			return pairsData;
@@ -513,10 +512,9 @@ namespace ForexSpeedUp.UserControls
 				var whiteValutePair = valutePairShortcut as WhiteValutePair;
 				if (whiteValutePair != null)
 				{
-					WhiteValutePair whiteValute = whiteValutePair;
-					if (whiteValute.IsMarket && whiteValute.Location.Y + whiteValute.Height > lastYPosition)
+					if (whiteValutePair.IsMarket && whiteValutePair.Location.Y + whiteValutePair.Height > lastYPosition)
 					{
-						lastYPosition = whiteValute.Location.Y + whiteValute.Height;
+						lastYPosition = whiteValutePair.Location.Y + whiteValutePair.Height;
 					}
 				}
 			}

@@ -369,8 +369,7 @@ namespace ForexSpeedUp.UserControls
             InitCloseTypesDict();
             string[] closeTypesAsString = GetCloseTypesAsStringArray();
             cbCloseOrdersType.Items.Clear();
-            var objects = cbCloseOrdersType.Items;
-            objects.AddRange(closeTypesAsString);
+            cbCloseOrdersType.Items.AddRange(closeTypesAsString);
             string closeOrderType = GetCloseOrdersTypeValue();
             cbCloseOrdersType.SelectedItem = closeOrderType;
         }

@@ -722,7 +722,7 @@ namespace ForexSpeedUp.UserControls
 
         protected internal override ValutePairData GetValutePairData()
         {
-            var data = new ValutePairData
+            return new ValutePairData
             {
                 Lot = nudLot.Value,
                 ValutePairName = lbValutePairName.Text,
@@ -744,7 +744,6 @@ namespace ForexSpeedUp.UserControls
                 ShowAsk = ShowAskPrice,
                 ShowBid = ShowBidPrice
             };
-            return data;
         }
 
 

@@ -316,14 +316,13 @@ namespace ForexSpeedUp.UserControls
         {
             // The same list instances are handed out, not copies. Changes made to them by the
             // caller change this control's group too.
-            var vpd = new ValutePairData
+            return new ValutePairData
             {
                 isGroupOrders = true,
                 ValutePairName = lbValutePairGroupName.Text,
                 GroupParts = vpValutePairDatas,
                 MtFolders = mtFolders
             };
-            return vpd;
         }
         /// <summary>
         /// This applies the same state as the data constructor, but without requesting symbol
