@@ -276,12 +276,12 @@ namespace ForexSpeedUp.Forms
         {
             using (_newOrderForGroup = new WhiteOrderFromGroupForm())
             {
-                _newOrderForGroup.OrderWasSaved += _newOrder_OrderWasSaved;
+                _newOrderForGroup.OrderWasSaved += NewOrderForGroup_OrderWasSaved;
                 _newOrderForGroup.ShowDialog();
             }
         }
 
-        private void _newOrder_OrderWasSaved(ValutePairData orderSettings)
+        private void NewOrderForGroup_OrderWasSaved(ValutePairData orderSettings)
         {
             // A new group is created lazily on the first added order, because the parameterless
             // constructor leaves _groupOfOrders null.

@@ -193,11 +193,11 @@ namespace ForexSpeedUp.Forms
 		{
 			using (_newOrderForGroup = new WhiteOrderFromGroupForm())
 			{
-				_newOrderForGroup.OrderWasSaved += _newOrder_OrderWasSaved;
+				_newOrderForGroup.OrderWasSaved += NewOrderForGroup_OrderWasSaved;
 				_newOrderForGroup.ShowDialog();
 			}
 		}
-		private void _newOrder_OrderWasSaved(ValutePairData orderSettings)
+		private void NewOrderForGroup_OrderWasSaved(ValutePairData orderSettings)
 		{
 			// In new-shortcut mode no group exists until the first order is saved, so the group is
 			// created here.
