@@ -342,7 +342,7 @@ namespace ForexSpeedUp.UserControls
         }
 
         /// <summary>
-        /// Event subscriptions are added on each Load and are never removed in the code shown.
+        /// Event subscriptions are added on each Load and are never removed.
         /// </summary>
         private void OpenOrders_Load(object sender, EventArgs e)
         {
