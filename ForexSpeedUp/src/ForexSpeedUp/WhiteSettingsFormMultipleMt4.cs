@@ -73,12 +73,12 @@ namespace ForexSpeedUp
         {
             SaveAliases();
             // Collects every non-blank folder path in on-screen order. The first entry becomes the
-            // primary folder in ChangeTradePlatformPathes.
-            var foldersToRemove = mtFolderControls.Controls.Cast<MtFoldersUc>()
+            // primary folder in ChangeTradePlatformPaths.
+            var selectedFolders = mtFolderControls.Controls.Cast<MtFoldersUc>()
                 .Where(mtFolder => !string.IsNullOrWhiteSpace(mtFolder.SelectedMtFolder)).Select(mtFolder => mtFolder.SelectedMtFolder).ToList();
             // Folders are saved before ApplySettingsForTradePlatform, because its folder
             // validation and install read the newly saved configuration.
-            ChangeTradePlatformPathes(foldersToRemove);
+            ChangeTradePlatformPaths(selectedFolders);
             ApplySettingsForTradePlatform();
             // The language is applied last, so a change of language does not happen before the
             // other settings are saved.
@@ -358,7 +358,7 @@ namespace ForexSpeedUp
         //return position of scroll of form
         private double ShiftAliases(AliasSetting deletedAlias)
         {
-            double posOfScroll = ((double)AliasContainer.VerticalScroll.Value / (double)AliasContainer.VerticalScroll.Maximum);
+            double posOfScroll = ((double)AliasContainer.VerticalScroll.Value / AliasContainer.VerticalScroll.Maximum);
             //Shift aliases
             List<AliasSetting> aliasesSettings = GetAliasesControls();
             // Rows shift up by their height plus 2, which is the same 2-pixel gap that
@@ -415,7 +415,7 @@ namespace ForexSpeedUp
 
         private Dictionary<string, string> GetDefaultAliases()
         {
-            Dictionary<string, string> defaultAliases = new Dictionary<string, string>()
+            return new Dictionary<string, string>()
             {
                 { "EURUSD", "EU" }, 
                 {"GBPUSD", "GU"},
@@ -434,7 +434,6 @@ namespace ForexSpeedUp
                 {"EURCAD", "EC"},
                 {"EURAUD", "EA"}
             };
-            return defaultAliases;
         }
 
         private void LoadAliasesData()
@@ -496,7 +495,7 @@ namespace ForexSpeedUp
         {
         }
 
-        public static void ChangeTradePlatformPathes(List<string> mtFolders)
+        public static void ChangeTradePlatformPaths(List<string> mtFolders)
         {
             // The first folder is the primary terminal path. An empty list gives an empty path,
             // and then no terminal is registered.
@@ -535,7 +534,7 @@ namespace ForexSpeedUp
             Terminal.Pump(Config.Instance.MTFolderPath);
         }
 
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void CbApplicationChecker_CheckedChanged(object sender, EventArgs e)
         {
             // The value 15 switches the checker on and -1 switches it off. SettingsForm_Load reads
             // it back by testing for a negative value. A stored interval that already agrees with

@@ -60,7 +60,7 @@ namespace ForexSpeedUp.Forms
 
         public string Comment => tbComment.Text;
 
-        private void NewOrderFromGorupForm_Load(object sender, EventArgs e)
+        private void NewOrderFromGroupForm_Load(object sender, EventArgs e)
         {
             // Selects "Buy" by default so the offset controls start in the market-order state.
             if (cbOrderTypes.Items.Count > 0) cbOrderTypes.SelectedIndex = 0;
@@ -121,13 +121,13 @@ namespace ForexSpeedUp.Forms
         {
             // SelectedItem is null until an index is set; Load selects index 0 before the first
             // call, or ToString would throw.
-            string selecteditem = cbOrderTypes.SelectedItem.ToString().Trim().ToLower();
+            string selectedItem = cbOrderTypes.SelectedItem.ToString().Trim().ToLower();
 
             // Pending types are told apart by their display text, so renaming "limit" or "stop"
             // entries changes which types enable the offset.
-            bool isnature = selecteditem.Contains("limit") || selecteditem.Contains("stop");
+            bool isPending = selectedItem.Contains("limit") || selectedItem.Contains("stop");
 
-            if (isnature)
+            if (isPending)
             {
                 // Runs only when switching from a market type, so moving between pending types
                 // keeps the offset the user entered.
@@ -386,7 +386,7 @@ namespace ForexSpeedUp.Forms
             StartPosition = FormStartPosition.CenterParent;
             Text = "Order properties";
             TopMost = true;
-            Load += NewOrderFromGorupForm_Load;
+            Load += NewOrderFromGroupForm_Load;
             ((ISupportInitialize) nudOffset).EndInit();
             ((ISupportInitialize) nudStopLoss).EndInit();
             ((ISupportInitialize) nudTakeProfit).EndInit();

@@ -17,8 +17,8 @@ namespace ForexSpeedUp.Forms
         private Font _activeTabFont = new Font("Segoe UI", 9.75F, FontStyle.Bold);
         private Font _inActiveTabFont = new Font("Segoe UI", 9.75F, FontStyle.Regular);
 
-        public delegate void GroupOfOrdsersSettingsDelegate(GroupOfOrders groupOfOrders);
-        public event GroupOfOrdsersSettingsDelegate GroupSettingAreFilled;
+        public delegate void GroupOfOrdersSettingsDelegate(GroupOfOrders groupOfOrders);
+        public event GroupOfOrdersSettingsDelegate GroupSettingAreFilled;
 
         private WhiteOrderFromGroupForm _newOrderForGroup;
         private GroupOfOrders _groupOfOrders;
@@ -214,12 +214,12 @@ namespace ForexSpeedUp.Forms
         {
             using (_newOrderForGroup = new WhiteOrderFromGroupForm())
             {
-                _newOrderForGroup.OrderWasSaved += _newOrder_OrderWasSaved;
+                _newOrderForGroup.OrderWasSaved += NewOrderForGroup_OrderWasSaved;
                 _newOrderForGroup.ShowDialog();
             }
         }
 
-        private void _newOrder_OrderWasSaved(ValutePairData orderSettings)
+        private void NewOrderForGroup_OrderWasSaved(ValutePairData orderSettings)
         {
             // Group and list are created lazily because the parameterless constructor leaves
             // _groupOfOrders null.

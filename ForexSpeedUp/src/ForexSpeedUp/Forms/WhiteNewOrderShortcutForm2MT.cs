@@ -60,7 +60,7 @@ namespace ForexSpeedUp.Forms
         private Font _inActiveTabFont = new Font("Segoe UI", 9.75F, FontStyle.Regular);
         private IContainer components = null;
 
-        public delegate void GroupOfOrdsersSettingsDelegate(GroupOfOrders groupOfOrders);
+        public delegate void GroupOfOrdersSettingsDelegate(GroupOfOrders groupOfOrders);
 
         public delegate void ReadyToAddDelegate(OrderShortCutSettings orderShortcutSettings);
 
@@ -137,7 +137,7 @@ namespace ForexSpeedUp.Forms
                 && _groupOfOrders.MtFolders.Contains(Config.Instance.MTFolderPath2);
         }
 
-        public event GroupOfOrdsersSettingsDelegate GroupSettingAreFilled;
+        public event GroupOfOrdersSettingsDelegate GroupSettingAreFilled;
 
         protected virtual void OnGroupSettingAreFilled(GroupOfOrders groupoforders)
         {
@@ -276,12 +276,12 @@ namespace ForexSpeedUp.Forms
         {
             using (_newOrderForGroup = new WhiteOrderFromGroupForm())
             {
-                _newOrderForGroup.OrderWasSaved += _newOrder_OrderWasSaved;
+                _newOrderForGroup.OrderWasSaved += NewOrderForGroup_OrderWasSaved;
                 _newOrderForGroup.ShowDialog();
             }
         }
 
-        private void _newOrder_OrderWasSaved(ValutePairData orderSettings)
+        private void NewOrderForGroup_OrderWasSaved(ValutePairData orderSettings)
         {
             // A new group is created lazily on the first added order, because the parameterless
             // constructor leaves _groupOfOrders null.

@@ -72,8 +72,8 @@ namespace ForexSpeedUp.Forms
 				executionMtFolders.Controls.Add(checkBox);
 			}
 		}
-		public delegate void GroupOfOrdsersSettingsDelegate(GroupOfOrders groupOfOrders);
-		public event GroupOfOrdsersSettingsDelegate GroupSettingAreFilled;
+		public delegate void GroupOfOrdersSettingsDelegate(GroupOfOrders groupOfOrders);
+		public event GroupOfOrdersSettingsDelegate GroupSettingAreFilled;
 		protected virtual void OnGroupSettingAreFilled(GroupOfOrders groupoforders)
 		{
 			GroupSettingAreFilled?.Invoke(groupoforders);
@@ -193,11 +193,11 @@ namespace ForexSpeedUp.Forms
 		{
 			using (_newOrderForGroup = new WhiteOrderFromGroupForm())
 			{
-				_newOrderForGroup.OrderWasSaved += _newOrder_OrderWasSaved;
+				_newOrderForGroup.OrderWasSaved += NewOrderForGroup_OrderWasSaved;
 				_newOrderForGroup.ShowDialog();
 			}
 		}
-		private void _newOrder_OrderWasSaved(ValutePairData orderSettings)
+		private void NewOrderForGroup_OrderWasSaved(ValutePairData orderSettings)
 		{
 			// In new-shortcut mode no group exists until the first order is saved, so the group is
 			// created here.
@@ -253,11 +253,11 @@ namespace ForexSpeedUp.Forms
 			_groupOfOrders.MtFolders = new List<string>();
 			// Every control in executionMtFolders is cast to CheckBox. A control of any other type
 			// added here would throw InvalidCastException.
-			foreach (CheckBox el in executionMtFolders.Controls)
+			foreach (CheckBox checkBox in executionMtFolders.Controls)
 			{
-				if (el.Checked)
+				if (checkBox.Checked)
 				{
-					_groupOfOrders.MtFolders.Add(el.Text);
+					_groupOfOrders.MtFolders.Add(checkBox.Text);
 				}
 			}
 

@@ -10,7 +10,7 @@ using OrdersEngine;
 
 namespace ForexSpeedUp.UserControls
 {
-    public class ValutePair : ValutePaitShortcut
+    public class ValutePair : ValutePairShortcut
     {
         private enum RiskCalculationResult
         {
@@ -624,8 +624,8 @@ namespace ForexSpeedUp.UserControls
                     // In pips mode the distances are sent negated. In price mode the absolute
                     // prices are sent in the same fields, so the sign is what distinguishes pips
                     // from prices.
-                    slPips = (double)(double)nudStopLoss.Value * -1;
-                    tpPips = (double)(double)nudTakeProfit.Value * -1;
+                    slPips = (double)nudStopLoss.Value * -1;
+                    tpPips = (double)nudTakeProfit.Value * -1;
 
                 }
                 else
@@ -634,7 +634,7 @@ namespace ForexSpeedUp.UserControls
                     tpPips = tbpTakeProfit.CurrentPrice;
 
                 }
-                var lot = UseRiskControls ? CalculateExpectedLotSize() : (double)(double)nudLot.Value;
+                var lot = UseRiskControls ? CalculateExpectedLotSize() : (double)nudLot.Value;
                 if (lot > 0)
                 {
                     // A click arriving within 500 ms of the risk editor collapsing into labels
@@ -719,7 +719,7 @@ namespace ForexSpeedUp.UserControls
 
         protected internal override ValutePairData GetValutePairData()
         {
-            var result = new ValutePairData
+            return new ValutePairData
             {
                     Lot = nudLot.Value,
                     ValutePairName = lbValutePairName.Text,
@@ -745,8 +745,6 @@ namespace ForexSpeedUp.UserControls
                     ShowAsk = ShowAskPrice,
                     ShowBid = ShowBidPrice
             };
-
-            return result;
         }
 
         /// <summary>
@@ -760,8 +758,8 @@ namespace ForexSpeedUp.UserControls
             tbpTakeProfit.CurrentPrice = valutePairData.TakeProfit;
             tbpStopLoss.CurrentPrice = valutePairData.StopLoss;
             tbpEntryPrice.CurrentPrice = valutePairData.EntryPrice;
-            nudStopLoss.Value = (decimal)valutePairData.StopLossPips;
-            nudTakeProfit.Value = (decimal)valutePairData.TakeProfitPips;
+            nudStopLoss.Value = valutePairData.StopLossPips;
+            nudTakeProfit.Value = valutePairData.TakeProfitPips;
 
             RiskPercentage = valutePairData.RiskPercentage;
             UseRiskControls = valutePairData.UseRisk;

@@ -13,7 +13,7 @@ using OrdersEngine;
 
 namespace ForexSpeedUp.UserControls
 {
-    public class WhiteValutePair : ValutePaitShortcut
+    public class WhiteValutePair : ValutePairShortcut
     {
         private List<IPipetEditor> _pipetEditors = new List<IPipetEditor>();
         /// <summary>
@@ -305,15 +305,15 @@ namespace ForexSpeedUp.UserControls
             // The limit or stop choice is read back from the button caption; any caption
             // containing "lim" counts as a limit order.
             string StopOrLimit = IsMarket ? "" : (btnSell.Text.ToLower().Contains("lim") ? " LIMIT" : " STOP");
-            string OrderType = "SELL" + StopOrLimit;
-            AllTooltip.Instance.TT.SetToolTip(btnSell, "Click to open " + OrderType + " Order");
+            string operationName = "SELL" + StopOrLimit;
+            AllTooltip.Instance.TT.SetToolTip(btnSell, "Click to open " + operationName + " Order");
         }
 
         private void SetToolTipForBuyButton()
         {
             string StopOrLimit = IsMarket ? "" : (btnBuy.Text.ToLower().Contains("lim") ? " LIMIT" : " STOP");
-            string OrderType = "BUY" + StopOrLimit;
-            AllTooltip.Instance.TT.SetToolTip(btnBuy, "Click to open " + OrderType + " Order");
+            string operationName = "BUY" + StopOrLimit;
+            AllTooltip.Instance.TT.SetToolTip(btnBuy, "Click to open " + operationName + " Order");
         }
 
         /// <summary>
@@ -722,7 +722,7 @@ namespace ForexSpeedUp.UserControls
 
         protected internal override ValutePairData GetValutePairData()
         {
-            var data = new ValutePairData
+            return new ValutePairData
             {
                 Lot = nudLot.Value,
                 ValutePairName = lbValutePairName.Text,
@@ -744,7 +744,6 @@ namespace ForexSpeedUp.UserControls
                 ShowAsk = ShowAskPrice,
                 ShowBid = ShowBidPrice
             };
-            return data;
         }
 
 
@@ -1301,11 +1300,11 @@ namespace ForexSpeedUp.UserControls
             if (_waitForRiskTooltip)
             {
                 var box = (TextBox)sender;
-                ToolTip t = new ToolTip();
-                t.ToolTipIcon = ToolTipIcon.Info;
-                t.ToolTipTitle = Localizator.Instance.GetPhrase(ShortcutPhrases.EnterRiskPercentageOfEquity, "Enter risk percentage of equity");
-                t.IsBalloon = true;
-                t.Show(" test ", box, 0, 0, 3000);
+                ToolTip toolTip = new ToolTip();
+                toolTip.ToolTipIcon = ToolTipIcon.Info;
+                toolTip.ToolTipTitle = Localizator.Instance.GetPhrase(ShortcutPhrases.EnterRiskPercentageOfEquity, "Enter risk percentage of equity");
+                toolTip.IsBalloon = true;
+                toolTip.Show(" test ", box, 0, 0, 3000);
             }
 
             _waitForRiskTooltip = false;

@@ -15,7 +15,7 @@ using GroupOfOrders = ForexSpeedUp.Forms.GroupOfOrders;
 
 namespace ForexSpeedUp.UserControls
 {
-    public partial class WhiteValutePairGroup : ValutePaitShortcut
+    public partial class WhiteValutePairGroup : ValutePairShortcut
     {
         private readonly List<IPipetEditor> _pipetEditors = new List<IPipetEditor>();
 
@@ -88,7 +88,7 @@ namespace ForexSpeedUp.UserControls
             vpValutePairDatas = valutePairData.GroupParts;
             mtFolders = valutePairData.MtFolders;
 
-            btnOpenGorup.ForeColor = _defaultMarketButtonForeColor;
+            btnOpenGroup.ForeColor = _defaultMarketButtonForeColor;
         }
 
         private void SetCheckingSymbolInformation(ValutePairData valutePairData)
@@ -140,7 +140,7 @@ namespace ForexSpeedUp.UserControls
         {
             var text = Localizator.Instance.GetPhrase(GroupShortcutPhrases.ClickToOpenGroupOfOrders, 
                 "Click to open group of orders");
-            AllTooltip.Instance.SetToolTip(btnOpenGorup, text);
+            AllTooltip.Instance.SetToolTip(btnOpenGroup, text);
         }
 
         /// <summary>
@@ -156,9 +156,9 @@ namespace ForexSpeedUp.UserControls
             Color sellButtonColor = _defaultSellButtonColor;
             Color foreColor = _defaultMarketButtonForeColor;
 
-            btnOpenGorup.Text = text;
-            btnOpenGorup.BackColor = buyButtonColor;
-            btnOpenGorup.ForeColor = foreColor;
+            btnOpenGroup.Text = text;
+            btnOpenGroup.BackColor = buyButtonColor;
+            btnOpenGroup.ForeColor = foreColor;
         }
 
         private void ValutePairs_Load(object sender, EventArgs e)
@@ -182,7 +182,7 @@ namespace ForexSpeedUp.UserControls
             CheckButtonsBuySellEnabling();
 
             //Nut Otvorit bude viditelne pri editacii
-            btnOpenGorup.Visible = edit;
+            btnOpenGroup.Visible = edit;
         }
 
         private OpType GetOpType(OrderType orderType)
@@ -215,7 +215,7 @@ namespace ForexSpeedUp.UserControls
             {
                 var op = GetOpType(orderData.OrderType);
 
-                var valutePair = 0.00001;
+                var price = 0.00001;
                 var symbolPrices = MarketInfoFetcher.Instance.GetSymbolPrices(orderData.ValutePairName);
                 var ask = symbolPrices.Ask;
                 var bid = symbolPrices.Bid;
@@ -223,7 +223,7 @@ namespace ForexSpeedUp.UserControls
 
                 // Longs are priced from the ask and shorts from the bid. SL, TP and the pending
                 // offset are all measured from this base price.
-                valutePair = OpTypeHelper.IsLong(op) ? ask : bid;
+                price = OpTypeHelper.IsLong(op) ? ask : bid;
 
                 // Market orders keep a zero offset. For pending orders, PriceOffsetPips is scaled
                 // by the symbol's Point, and its sign depends on the side of the market where that
@@ -253,24 +253,24 @@ namespace ForexSpeedUp.UserControls
                 // and 20 SL pips give 1.09980.
                 if (orderData.StopLossPips > 0)
                 {
-                    stopLoss = OpTypeHelper.IsLong(op) ? valutePair - orderData.StopLossPips * point : valutePair + orderData.StopLossPips * point;
+                    stopLoss = OpTypeHelper.IsLong(op) ? price - orderData.StopLossPips * point : price + orderData.StopLossPips * point;
                 }
                 // This mirrors the stop loss rule: the TP is above the base price for longs and
                 // below it for shorts. A value of zero or less leaves it at 0.
                 if (orderData.TakeProfitPips > 0)
                 {
-                    takeProfit = OpTypeHelper.IsLong(op) ? valutePair + orderData.TakeProfitPips * point : valutePair - orderData.TakeProfitPips * point;
+                    takeProfit = OpTypeHelper.IsLong(op) ? price + orderData.TakeProfitPips * point : price - orderData.TakeProfitPips * point;
                 }
 
                 //position of sl and tp aren't changed with price offset (pips)
-                valutePair += priceOffset;
+                price += priceOffset;
                 // SL and TP move by the same offset as the entry price, so their distance to the
                 // entry stays as set. A BuyLimit at ask 1.10000 with 10 offset and 20 SL pips gets
                 // entry 1.09990 and SL 1.09970. An unset SL or TP stays 0 and is not shifted.
                 if (orderData.StopLossPips > 0) stopLoss += priceOffset;
                 if (orderData.TakeProfitPips > 0) takeProfit += priceOffset;
 
-                var order = new Order(op, orderData.ValutePairName, valutePair, (double)orderData.Lot, stopLoss, takeProfit);
+                var order = new Order(op, orderData.ValutePairName, price, (double)orderData.Lot, stopLoss, takeProfit);
                 // With no folders selected, the order is built but not sent. The filter writes
                 // back into mtFolders, so folders that are gone from Config are dropped for later
                 // clicks and for GetValutePairData too.
@@ -316,14 +316,13 @@ namespace ForexSpeedUp.UserControls
         {
             // The same list instances are handed out, not copies. Changes made to them by the
             // caller change this control's group too.
-            var vpd = new ValutePairData
+            return new ValutePairData
             {
                 isGroupOrders = true,
                 ValutePairName = lbValutePairGroupName.Text,
                 GroupParts = vpValutePairDatas,
                 MtFolders = mtFolders
             };
-            return vpd;
         }
         /// <summary>
         /// This applies the same state as the data constructor, but without requesting symbol
@@ -332,7 +331,7 @@ namespace ForexSpeedUp.UserControls
         protected internal override void SetValutePairData(ValutePairData valutePairData)
         {
             ShowCorrectControls();
-            btnOpenGorup.ForeColor = _defaultMarketButtonForeColor;
+            btnOpenGroup.ForeColor = _defaultMarketButtonForeColor;
             lbValutePairGroupName.Text = valutePairData.ValutePairName;
 
             vpValutePairDatas = valutePairData.GroupParts;
@@ -348,14 +347,14 @@ namespace ForexSpeedUp.UserControls
         /// </summary>
         private void EnableBuyButton()
         {
-            btnOpenGorup.Enabled = true;
-            btnOpenGorup.BackColor = _defaultBuyButtonColor;
-            btnOpenGorup.ForeColor = _defaultMarketButtonForeColor;
+            btnOpenGroup.Enabled = true;
+            btnOpenGroup.BackColor = _defaultBuyButtonColor;
+            btnOpenGroup.ForeColor = _defaultMarketButtonForeColor;
         }
         private void DisableBuyButton()
         {
-            btnOpenGorup.Enabled = false;
-            btnOpenGorup.BackColor = Color.LightGray;
+            btnOpenGroup.Enabled = false;
+            btnOpenGroup.BackColor = Color.LightGray;
         }
 
         public void ShowRiskTooltip()
@@ -380,7 +379,7 @@ namespace ForexSpeedUp.UserControls
         {
             // The edit form gets the live lists. Changes take effect here only through
             // GroupSettingAreFilled.
-            var groupForm = new GroupOfOrders
+            var groupOfOrders = new GroupOfOrders
             {
                 Name = lbValutePairGroupName.Text,
                 OrderValutePairDatas = vpValutePairDatas,
@@ -389,7 +388,7 @@ namespace ForexSpeedUp.UserControls
 
             if (Global.Instance.IsMultipleMtVersion)
             {
-                using (var frm = new WhiteNewOrderShortcutForm_MultipleMt(groupForm))
+                using (var frm = new WhiteNewOrderShortcutForm_MultipleMt(groupOfOrders))
                 {
                     frm.GroupSettingAreFilled += GroupForm_GroupWasChanged;
                     frm.ShowDialog();
@@ -397,7 +396,7 @@ namespace ForexSpeedUp.UserControls
             }
             else
             {
-                using (var frm = new WhiteNewOrderShortcutForm(groupForm))
+                using (var frm = new WhiteNewOrderShortcutForm(groupOfOrders))
                 {
                     frm.GroupSettingAreFilled += GroupForm_GroupWasChanged;
                     frm.ShowDialog();
